@@ -1,0 +1,21 @@
+using System.Runtime.InteropServices;
+using System.Drawing.Imaging;
+
+namespace IWatermarkPro
+{
+    class CustomImageFormates
+    {
+        /// <summary>
+        /// The returned handle goes to FreeImage_Save and must be released once with
+        /// FreeImage_Unload.
+        /// </summary>
+        [DllImport(@"packages\FreeImage\FreeImage.dll", EntryPoint = "FreeImage_Load")]
+        public static extern int FreeImage_Load(FIF format, string filename, int flags);
+
+        [DllImport(@"packages\FreeImage\FreeImage.dll", EntryPoint = "FreeImage_Unload")]
+        public static extern void FreeImage_Unload(int handle);
+
+        [DllImport(@"packages\FreeImage\FreeImage.dll", EntryPoint = "FreeImage_Save")]
+        public static extern bool FreeImage_Save(FIF format, int handle, string filename, int flags);
+    }
+}

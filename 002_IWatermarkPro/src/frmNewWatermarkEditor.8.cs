@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+namespace IWatermarkPro
+{
+	public partial class frmNewWatermarkEditor : Form
+	{
+	}
+}
