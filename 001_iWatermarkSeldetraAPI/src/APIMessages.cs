@@ -67,7 +67,7 @@ namespace iWatermarkSeldetraAPI
                 // BaseAddress below, it keeps the logout path and adds the token and email as
                 // query parameters.
                 String data = "?access_token=" + Endclient.Token + "&email=" + Endclient.Email;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/oauthapi/oauthapi/logout");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/oauthapi/oauthapi/logout");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -148,7 +148,7 @@ namespace iWatermarkSeldetraAPI
                 // The secret is sent in hashed form as produced by Client, not as the raw value
                 // passed to Login.
                 String data = "?email=" + Endclient.Email + "&secret=" + Endclient.GetHashedPassword();
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/oauthapi/oauthapi/getToken");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/oauthapi/oauthapi/getToken");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 
@@ -208,7 +208,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?email=" + Endclient.Email + "&access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/oauthapi/oauthapi/getLicenseInfo");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/oauthapi/oauthapi/getLicenseInfo");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -290,7 +290,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?email=" + Endclient.Email + "&access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/seldetra/API/getUserID");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/seldetra/API/getUserID");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -342,7 +342,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?userid=" + Endclient.UserID + "&access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/seldetra/API/getUserAccountDetail");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/seldetra/API/getUserAccountDetail");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -407,7 +407,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?userid=" + Endclient.UserID + "&access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/seldetra/API/getUserAlbums");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/seldetra/API/getUserAlbums");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -467,7 +467,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/seldetra/API/getPublicAlbumIDs");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/seldetra/API/getPublicAlbumIDs");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -518,7 +518,7 @@ namespace iWatermarkSeldetraAPI
             {
                 SeldetraHttpClient.DisposeInstance();
                 String data = "?albumid=" + _publicAlbum.id;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/register/register/getPublicFiles");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/register/register/getPublicFiles");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -583,7 +583,7 @@ namespace iWatermarkSeldetraAPI
                 // The album id is resolved from the locally cached album list, so the album has to
                 // be present in Endclient.Albums.
                 String data = "?albumid=" + Endclient.GetAlbumIDFromName(_albumName) + "&access_token=" + Endclient.Token;
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example/pn/seldetra/API/getAllFilesInAlbum");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress + "/pn/seldetra/API/getAllFilesInAlbum");
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -643,7 +643,7 @@ namespace iWatermarkSeldetraAPI
                 SeldetraHttpClient.DisposeInstance();
                 // Only the host is set here, and the POST uses an absolute path. The form body
                 // carries the parameters instead of a query string.
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress);
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var parameters = new List<KeyValuePair<string, string>>
@@ -734,7 +734,7 @@ namespace iWatermarkSeldetraAPI
                 // so the DisposeInstance calls made by other operations do not replace this
                 // client.
                 SeldetraWatermarkHttpClient.DisposeInstance();
-                SeldetraWatermarkHttpClient.Instance.BaseAddress = new Uri("https://service.example");
+                SeldetraWatermarkHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress);
                 SeldetraWatermarkHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraWatermarkHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                
@@ -805,7 +805,7 @@ namespace iWatermarkSeldetraAPI
             try
             {
                 SeldetraWatermarkedImageHttpClient.DisposeInstance();
-                SeldetraWatermarkedImageHttpClient.Instance.BaseAddress = new Uri("https://service.example");
+                SeldetraWatermarkedImageHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress);
                 SeldetraWatermarkedImageHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraWatermarkedImageHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -887,7 +887,7 @@ namespace iWatermarkSeldetraAPI
             try
             {
                 SeldetraHttpClient.DisposeInstance();
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress);
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -950,7 +950,7 @@ namespace iWatermarkSeldetraAPI
             try
             {
                 SeldetraHttpClient.DisposeInstance();
-                SeldetraHttpClient.Instance.BaseAddress = new Uri("https://service.example");
+                SeldetraHttpClient.Instance.BaseAddress = new Uri(SeldetraService.BaseAddress);
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Clear();
                 SeldetraHttpClient.Instance.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 var parameters = new List<KeyValuePair<string, string>>

@@ -2,7 +2,6 @@ using ImageMagick;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WatermarkLibX;
 
 namespace IWatermarkPro
 {

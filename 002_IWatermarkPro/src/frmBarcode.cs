@@ -76,7 +76,7 @@ namespace IWatermarkPro
 						Directory.CreateDirectory(globalDefines.GetISBNBarcodeFolderFullyQualifiedPath());
 					}
 					this.globalBarcodeImage.Save(Path.Combine(globalDefines.GetISBNBarcodeFolderFullyQualifiedPath(), this.TextBoxFileName.Text + globalDefines.DefaultExtensionForImageSave), System.Drawing.Imaging.ImageFormat.Png);
-					((frmWatermarkEditor)this._oOwner).SetBarcodeImageInformationToList(Path.Combine(globalDefines.GetISBNBarcodeFolderFullyQualifiedPath(), this.TextBoxFileName.Text + globalDefines.DefaultExtensionForImageSave));
+					((frmNewWatermarkEditor)this._oOwner).SetBarcodeImageInformationToList(Path.Combine(globalDefines.GetISBNBarcodeFolderFullyQualifiedPath(), this.TextBoxFileName.Text + globalDefines.DefaultExtensionForImageSave));
 					// The number is remembered only after a successful save.
 					Properties.Settings.Default.barcode = this.BarCodeText.Text;
 					Properties.Settings.Default.Save();
@@ -96,14 +96,14 @@ namespace IWatermarkPro
 			try
 			{
 				base.Hide();
-                ((frmWatermarkEditor)this._oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
-				((frmWatermarkEditor)this._oOwner).SetImageEditMode(false);
+                ((frmNewWatermarkEditor)this._oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
+				((frmNewWatermarkEditor)this._oOwner).SetImageEditMode(false);
 				base.Owner.Activate();
 				// The owner is told of a change only when _bModified is set, and the flag is then
 				// cleared.
 				if (this._bModified)
 				{
-					((frmWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityModified(false, false);
+					((frmNewWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityModified(false, false);
 				}
 				this._bModified = false;
 			}

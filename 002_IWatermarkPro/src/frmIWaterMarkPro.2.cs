@@ -14,13 +14,9 @@ using System.IO;
 using System.Management;
 using IWatermarkPro.Properties;
 using Microsoft.VisualBasic.FileIO;
-using KnobControl;
 using Newtonsoft.Json;
-using ThoughtWorks.QRCode.Codec;
 using Microsoft.Win32;
-using CustomColorDialog;
 #endregion
-using NetSparkle;
 
 namespace IWatermarkPro
 {

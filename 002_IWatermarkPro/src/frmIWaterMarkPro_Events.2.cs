@@ -1,5 +1,3 @@
-using CustomControlFENDETRO;
-using ExifReadWrite;
 using IWatermarkPro.Properties;
 using ImageMagick;
 using MetadataExtractor;
@@ -21,7 +19,6 @@ using ColorBlend = System.Drawing.Drawing2D.ColorBlend;
 using ListViewItem = System.Windows.Forms.ListViewItem;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using UIClassLibrary;
 using Directory = MetadataExtractor.Directory;
 
 namespace IWatermarkPro

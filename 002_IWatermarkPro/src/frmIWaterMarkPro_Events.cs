@@ -6,26 +6,16 @@ using IWatermarkPro.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Drawing;
-using AWCS.Colorant.Photoshop;
-using IWatermarkPro.FileFormats;
 using System.Drawing.Design;
-using IWatermarkPro.UtilityClasses;
-using iWatermarkProS;
+using iWatermarkProS = IWatermarkPro;
 using System.Drawing.Drawing2D;
 using System.Text;
 using System.Xml.Serialization;
-using IWatermarkPro.UtilityClasses.JsonOperations;
 using System.Threading;
 using System.IO.Compression;
 using AutocompleteMenuNS;
 using ImageMagick;
-using IWatermarkPro.Helpers;
-using CustomColorDialog;
 using System.ComponentModel;
-using IWatermarkPro.Forms.Popup;
-using AdobAhead.AdobeIntegration;
-using IWatermarkPro.FFMeg;
-using dorneLioProNew.utilityclasses;
 
 namespace IWatermarkPro
 {

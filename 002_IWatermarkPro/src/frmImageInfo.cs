@@ -126,7 +126,7 @@ namespace IWatermarkPro
             }
             try
             {
-                frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                 // With no matching editor open, _oOwner is cast to frmIWaterMarkPro. If it is null
                 // or another form, the exception is caught and logged below.
@@ -159,7 +159,7 @@ namespace IWatermarkPro
 
             // Without an editor the preview shows imgZoom as built above; with one, the source
             // image is fitted to the picture box size.
-            if (GetForm<frmWatermarkEditor>() == null)
+            if (GetForm<frmNewWatermarkEditor>() == null)
                 pictureBoxSlideShow.Image = imgZoom;
             else
             {
@@ -404,7 +404,7 @@ namespace IWatermarkPro
         {
             try
             {
-                frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                 if (watermarkEditor == null)
                 {
@@ -429,7 +429,7 @@ namespace IWatermarkPro
         {
             try
             {
-                frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                 if (watermarkEditor == null)
                 {
@@ -457,7 +457,7 @@ namespace IWatermarkPro
             this._dragdropInputImageInfo = DDInfo;
             try
             {
-                frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                 if (watermarkEditor == null)
                 {
@@ -504,7 +504,7 @@ namespace IWatermarkPro
             {
                 try
                 {
-                    frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                    frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                     if (watermarkEditor == null)
                     {
@@ -563,7 +563,7 @@ namespace IWatermarkPro
         {
             try
             {
-                frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+                frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
                 if (watermarkEditor != null)
                     watermarkEditor.RemoveItemFromWindowMenu(this.Name);
@@ -591,7 +591,7 @@ namespace IWatermarkPro
                     return getInstance;
             }
 
-            return default(frmWatermarkEditor);
+            return default(frmNewWatermarkEditor);
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace IWatermarkPro
         {
             this._dragdropInputImageInfo = DDinfo;
 
-            frmWatermarkEditor watermarkEditor = GetForm<frmWatermarkEditor>();
+            frmNewWatermarkEditor watermarkEditor = GetForm<frmNewWatermarkEditor>();
 
             if (watermarkEditor != null)
             {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.Text;
 using ImageMagick;
-using GongSolutions.Shell;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
@@ -45,7 +44,7 @@ namespace IWatermarkPro
                 // The editor is told that no tool form is showing. Owner here is the Form.Owner
                 // property, not _oOwner.
                 Hide();
-                ((frmWatermarkEditor)_oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
+                ((frmNewWatermarkEditor)_oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
                 Owner.Activate();
             }
             catch { }
@@ -53,7 +52,7 @@ namespace IWatermarkPro
 
         public void LoadParameterValues()
         {
-            WatermarkItem item = ((frmWatermarkEditor)_oOwner).SelectedWatermark;
+            WatermarkItem item = ((frmNewWatermarkEditor)_oOwner).SelectedWatermark;
             if (item != null)
             {
                 EnableControls(true);
@@ -254,33 +253,33 @@ namespace IWatermarkPro
                 // Picking the current position again returns here, so the existing offsets are not
                 // overwritten by the bar values. If no watermark is selected this line throws and
                 // the empty catch ends the handler.
-                if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == newPosition)
+                if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == newPosition)
                 {
                     return;
                 }
 
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position = newPosition;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position = newPosition;
 
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
 
                 // Offsets along a centered axis are forced to 0. Center zeroes both, TopMiddle and
                 // BottomMiddle zero X, and MiddleLeft and MiddleRight zero Y. Only the item is
                 // changed here, and the bars keep their values.
-                if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.Center)
+                if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.Center)
                 {
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = 0;
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = 0;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = 0;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = 0;
                 }
-                else if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.TopMiddle ||
-                         ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.BottomMiddle)
+                else if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.TopMiddle ||
+                         ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.BottomMiddle)
                 {
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = 0;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = 0;
                 }
-                else if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.MiddleLeft ||
-                         ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.MiddleRight)
+                else if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.MiddleLeft ||
+                         ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position == WatermarkItem.WatermarkPosition.MiddleRight)
                 {
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = 0;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = 0;
                 }
                 // Reported with IsY false, so a position change goes through the same callback as
                 // an X offset edit.
@@ -294,15 +293,15 @@ namespace IWatermarkPro
         {
             try
             {
-                labelOffsetXValue.Text = trackBarOffsetX.Value.ToString() + ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
+                labelOffsetXValue.Text = trackBarOffsetX.Value.ToString() + ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
 
                 // X is not stored for horizontally centered positions, matching the zeroing done
                 // on a position change. The label still follows the thumb either way.
-                if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.TopMiddle &&
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.Center &&
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.BottomMiddle)
+                if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.TopMiddle &&
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.Center &&
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.BottomMiddle)
                 {
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
                     // Focus separates input on this bar, which is reported as a modification, from
                     // a Scroll raised while the bar lacks focus, which is reported as a move.
                     if((sender as TrackBar).Focused)
@@ -328,15 +327,15 @@ namespace IWatermarkPro
         {
             try
             {
-                labelOffsetYValue.Text = trackBarOffsetY.Value.ToString() + ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
+                labelOffsetYValue.Text = trackBarOffsetY.Value.ToString() + ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
 
                 // Y is not stored for vertically centered positions (MiddleLeft, MiddleRight,
                 // Center), as with X above.
-                if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.MiddleLeft &&
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.Center &&
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.MiddleRight)
+                if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.MiddleLeft &&
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.Center &&
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.Position != WatermarkItem.WatermarkPosition.MiddleRight)
                 {
-                    ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
+                    ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
                     // Same split as the X bar, with IsY true so the editor knows the vertical axis
                     // changed.
                     if((sender as TrackBar).Focused)
@@ -366,7 +365,7 @@ namespace IWatermarkPro
         {
             try
             {
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.RepeatToCoverImage = checkBoxRepeatCoverImage.Checked;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.RepeatToCoverImage = checkBoxRepeatCoverImage.Checked;
                 this.watermarkModified();
 
                 //if the log user interface checkbox is checked, put log message
@@ -399,7 +398,7 @@ namespace IWatermarkPro
             }
 
             //if already selected then return
-            if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit == WatermarkItem.LocationUnits.Percentage)
+            if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit == WatermarkItem.LocationUnits.Percentage)
             {
                 return;
             }
@@ -408,16 +407,16 @@ namespace IWatermarkPro
             // against the new unit's limits.
             SetOffsetTrackBarsRange(WatermarkItem.LocationUnits.Percentage);
 
-            if (((frmWatermarkEditor)this._oOwner).SelectedWatermark != null)
+            if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark != null)
             {
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit = WatermarkItem.LocationUnits.Percentage;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit = WatermarkItem.LocationUnits.Percentage;
 
                 // The item's unit is switched before this call, so the offset is read back in the
                 // new unit. The label suffix written by UpdateOffsets comes from that unit too.
-                PointF offset = ((frmWatermarkEditor)this._oOwner).GetSelectedItemOffset(WatermarkItem.LocationUnits.Percentage);
+                PointF offset = ((frmNewWatermarkEditor)this._oOwner).GetSelectedItemOffset(WatermarkItem.LocationUnits.Percentage);
 
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = offset.X;
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = offset.Y;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = offset.X;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = offset.Y;
                 // An offset outside the new range is still stored on the item above, but
                 // UpdateOffsets leaves that axis's bar and label unchanged. For example, 2500 px
                 // against the -2000..2000 range.
@@ -442,7 +441,7 @@ namespace IWatermarkPro
             }
 
             //if already selected then return
-            if (((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit == WatermarkItem.LocationUnits.Pixel)
+            if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit == WatermarkItem.LocationUnits.Pixel)
             {
                 return;
             }
@@ -451,16 +450,16 @@ namespace IWatermarkPro
             // then convert and apply the offsets.
             SetOffsetTrackBarsRange(WatermarkItem.LocationUnits.Pixel);
 
-            if (((frmWatermarkEditor)this._oOwner).SelectedWatermark != null)
+            if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark != null)
             {
                 //move watermark to pixel based location
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit = WatermarkItem.LocationUnits.Pixel;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnit = WatermarkItem.LocationUnits.Pixel;
 
                 //convert to pixels
-                PointF offset = ((frmWatermarkEditor)this._oOwner).GetSelectedItemOffset(WatermarkItem.LocationUnits.Pixel);
+                PointF offset = ((frmNewWatermarkEditor)this._oOwner).GetSelectedItemOffset(WatermarkItem.LocationUnits.Pixel);
 
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = offset.X;
-                ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = offset.Y;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = offset.X;
+                ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = offset.Y;
 
                 UpdateOffsets(offset.X, offset.Y, WatermarkItem.LocationUnits.Pixel);
             }
@@ -469,13 +468,13 @@ namespace IWatermarkPro
         private void watermarkModified(bool IsY = false)
         {
             //inform to user interface that something is changed
-            ((frmWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityModifiedLocation(false, IsY);
+            ((frmNewWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityModifiedLocation(false, IsY);
         }
 
         private void watermarkMoved(bool IsY = false)
         {
             // Inform to user interface that something is changed
-            ((frmWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityMoved(IsY);
+            ((frmNewWatermarkEditor)this._oOwner).OnSelectedWatermarkEntityMoved(IsY);
         }
 
         /// <summary>
@@ -502,7 +501,7 @@ namespace IWatermarkPro
         {
             try
             {
-                if (((frmWatermarkEditor)this._oOwner).SelectedWatermark == null)
+                if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark == null)
                 {
                     return;
                 }
@@ -513,11 +512,11 @@ namespace IWatermarkPro
                 if ((int)x >= this.trackBarOffsetX.Minimum && (int)x <= this.trackBarOffsetX.Maximum)
                 {
                     this.trackBarOffsetX.Value = (int)x;
-                    labelOffsetXValue.Text = trackBarOffsetX.Value.ToString() + ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
+                    labelOffsetXValue.Text = trackBarOffsetX.Value.ToString() + ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
 
-                    if (((frmWatermarkEditor)this._oOwner).SelectedWatermark != null)
+                    if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark != null)
                     {
-                        ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
+                        ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetX = trackBarOffsetX.Value;
                     }
 
                     //if the log user interface checkbox is checked, put log message
@@ -533,11 +532,11 @@ namespace IWatermarkPro
                 if ((int)y >= this.trackBarOffsetY.Minimum && (int)y <= this.trackBarOffsetY.Maximum)
                 {
                     this.trackBarOffsetY.Value = (int)y;
-                    labelOffsetYValue.Text = trackBarOffsetY.Value.ToString() + ((frmWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
+                    labelOffsetYValue.Text = trackBarOffsetY.Value.ToString() + ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.LocationUnitToString();
 
-                    if (((frmWatermarkEditor)this._oOwner).SelectedWatermark != null)
+                    if (((frmNewWatermarkEditor)this._oOwner).SelectedWatermark != null)
                     {
-                        ((frmWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
+                        ((frmNewWatermarkEditor)this._oOwner).SelectedWatermark.OffsetY = trackBarOffsetY.Value;
                     }
 
                     //if the log user interface checkbox is checked, put log message

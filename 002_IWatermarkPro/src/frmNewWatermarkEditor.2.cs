@@ -1,8 +1,5 @@
 #region
 
-using IWatermarkPro.Watermarks._3dText;
-using IWatermarkPro.Watermarks.Graphics;
-using IWatermarkPro.Watermarks.Lines;
 
 #endregion Using
 
@@ -22,16 +19,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ImageMagick;
-using iWatermarkProS.Data;
 using IWatermarkPro.Properties;
-using IWatermarkPro.Utilities;
 using IWatermarkPro.Watermarks;
-using IWatermarkPro.Watermarks.Bands;
-using IWatermarkPro.Watermarks.Borders;
-using IWatermarkPro.Watermarks.Borders.Effects;
-using IWatermarkPro.Watermarks.QRCode;
-using IWatermarkPro.Watermarks.Vectors;
-using iWatermarkProX;
 
 #endregion
 

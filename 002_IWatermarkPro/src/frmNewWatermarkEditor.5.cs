@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using IWatermarkPro.Watermarks;
 using Microsoft.Win32;
-using ThoughtWorks.QRCode.Codec;
 
 namespace IWatermarkPro
 {

@@ -8,13 +8,9 @@ using System.Text;
 using System.Threading;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using IWatermarkPro.WSResources;
 using ImageMagick;
 using System.Diagnostics.CodeAnalysis;
 using IWatermarkPro.Watermarks;
-using static IWatermarkPro.frmIWaterMarkProX;
-using IWatermarkPro.Configuration;
-using IWatermarkProS;
 
 namespace IWatermarkPro
 {

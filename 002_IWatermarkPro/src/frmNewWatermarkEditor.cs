@@ -2,11 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using IWatermarkMetaData;
-using GongSolutions.Shell.Interop;
 using System.Security;
-using BarcodeLib;
-using iWatermarkProX;
 using IWatermarkPro.Forms;
 using IWatermarkPro.Watermarks;
 

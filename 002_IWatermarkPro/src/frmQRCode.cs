@@ -65,7 +65,7 @@ namespace IWatermarkPro
             try
             {
                 this.Hide();
-                ((frmWatermarkEditor)_oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
+                ((frmNewWatermarkEditor)_oOwner).showedToolForm = ApplicationEnumerations.ToolsForms.None;
 				Owner.Activate();
                 _bModified = false;
             }
@@ -75,7 +75,7 @@ namespace IWatermarkPro
         void watermarkModified()
         {
             _bModified = true;
-            ((frmWatermarkEditor)_oOwner).OnSelectedWatermarkEntityModified(false, false);
+            ((frmNewWatermarkEditor)_oOwner).OnSelectedWatermarkEntityModified(false, false);
         }
         #endregion
 
@@ -137,7 +137,7 @@ namespace IWatermarkPro
                 if (GenerateQRCode() )
                 {
                     this.Hide();
-                    ((frmWatermarkEditor)_oOwner).AddQRCodeWatermarkItem(Path.Combine(globalDefines.GetQRCodeFolderFullyQualifiedPath(), textBoxFileName.Text + globalDefines.DefaultExtensionForImageSave ), QRScale, ErrorCorrect);
+                    ((frmNewWatermarkEditor)_oOwner).AddQRCodeWatermarkItem(Path.Combine(globalDefines.GetQRCodeFolderFullyQualifiedPath(), textBoxFileName.Text + globalDefines.DefaultExtensionForImageSave ), QRScale, ErrorCorrect);
                     LogManager.GetInstance().GoLogMessage("Save QRCode: " + Path.Combine(globalDefines.GetQRCodeFolderFullyQualifiedPath(), textBoxFileName.Text), 8);
                 }
             }

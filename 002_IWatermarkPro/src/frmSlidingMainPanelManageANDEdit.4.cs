@@ -60,7 +60,7 @@ namespace IWatermarkPro
                         IWatermarkPro.Properties.Settings.Default.SelectedWatermarkCollection = newIWKFileName;
                         IWatermarkPro.Properties.Settings.Default.Save();
 
-                        frmWatermarkEditor objEditorFrm = new frmWatermarkEditor(objMetadata, this, true, false);
+                        frmNewWatermarkEditor objEditorFrm = new frmNewWatermarkEditor(objMetadata, this, true, false);
                         objEditorFrm.Show(_oOwner);
                         if (objEditorFrm.IsWatermarkModified)
                             (_oOwner as frmIWaterMarkPro).watermarkSelectionChange();

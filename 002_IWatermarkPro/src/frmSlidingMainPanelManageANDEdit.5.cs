@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using IWatermarkPro.Global;
-using IWatermarkPro.ModelClass;
 using IWatermarkPro.Properties;
-using IWatermarkPro.Utils;
-using IWatermarkPro.Watermark;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace IWatermarkPro

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
 using System.Xml;
-using WaterMarksManager;
 using System.IO;
 
 namespace IWatermarkPro

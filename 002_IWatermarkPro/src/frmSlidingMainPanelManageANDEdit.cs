@@ -80,7 +80,7 @@ namespace IWatermarkPro
                         // This flag tells the editor side that it is working on a copy made from a
                         // locked watermark.
                         IsLockedWatermark = true;
-                        frmWatermarkEditor frm = new frmWatermarkEditor(wminfo2, this, true, false);
+                        frmNewWatermarkEditor frm = new frmNewWatermarkEditor(wminfo2, this, true, false);
                         frm.Show(((frmIWaterMarkPro)_oOwner));
 
                         // Show is modeless, so this check runs right after the window opens and

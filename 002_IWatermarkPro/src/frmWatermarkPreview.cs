@@ -1,4 +1,3 @@
-using IWatermarkPro.Watermark;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -139,7 +138,7 @@ namespace IWatermarkPro
 			// throws and is ignored.
 			try
 			{
-				((frmWatermarkEditor)_oOwner).AddItemToWindowMenu(Name);
+				((frmNewWatermarkEditor)_oOwner).AddItemToWindowMenu(Name);
 			}
 			catch
 			{
@@ -150,7 +149,7 @@ namespace IWatermarkPro
 		{
 			try
 			{
-				((frmWatermarkEditor)_oOwner).RemoveItemFromWindowMenu(Name);
+				((frmNewWatermarkEditor)_oOwner).RemoveItemFromWindowMenu(Name);
 				Hide();
 			}
 			catch
@@ -162,7 +161,7 @@ namespace IWatermarkPro
 		{
 			try
 			{
-				((frmWatermarkEditor)_oOwner).WatermarkPhotoToClipboard();
+				((frmNewWatermarkEditor)_oOwner).WatermarkPhotoToClipboard();
 				Close();
 			}
 			catch
@@ -174,7 +173,7 @@ namespace IWatermarkPro
 		{
 			try
 			{
-				((frmWatermarkEditor)_oOwner).WatermarkToFile();
+				((frmNewWatermarkEditor)_oOwner).WatermarkToFile();
 				Close();
 			}
 			catch
@@ -186,7 +185,7 @@ namespace IWatermarkPro
 		{
 			try
 			{
-				((frmWatermarkEditor)_oOwner).EmailWatermark();
+				((frmNewWatermarkEditor)_oOwner).EmailWatermark();
 				Close();
 			}
 			catch

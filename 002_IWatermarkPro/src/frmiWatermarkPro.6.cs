@@ -1098,7 +1098,7 @@ namespace IWatermarkPro
             try
             {
                 //save new watermark
-                frmWatermarkEditor editor = GetForm<frmWatermarkEditor>(); //If closed then it will return null
+                frmNewWatermarkEditor editor = GetForm<frmNewWatermarkEditor>(); //If closed then it will return null
                 if (editor != null)
                 {
                     //Save input i.e. save
@@ -1136,10 +1136,10 @@ namespace IWatermarkPro
                     // Only the first editor found is handled. Breaking right after OnEditorClosing
                     // stops the enumeration of OpenForms, which changes if the editor closes
                     // during the call.
-                    if (form.GetType() == typeof(frmWatermarkEditor))
+                    if (form.GetType() == typeof(frmNewWatermarkEditor))
                     {
                         //close new watermark editor
-                        frmWatermarkEditor editor = GetForm<frmWatermarkEditor>(); //if never opened, it will return null
+                        frmNewWatermarkEditor editor = GetForm<frmNewWatermarkEditor>(); //if never opened, it will return null
                         if (editor == null)
                         {
                             break;

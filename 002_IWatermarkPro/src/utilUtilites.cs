@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Management;
 using System.Windows.Forms;
-using IWatermarkPro.Printing;
 using System.Drawing.Printing;
-using IWatermarkPro.NAudio.Lame;
 using ImageMagick;
 
 namespace IWatermarkPro
