@@ -19,7 +19,7 @@ namespace IWatermarkPro
         {
             if( false == File.Exists(imagePath))
             {
-                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64. Image format is null." + imagePath); 
+                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64. Image format is null." + imagePath, 9); 
                 return null;
             }
             // The format comes from the path, and the Bitmap is re-encoded in it. A file whose
@@ -27,7 +27,7 @@ namespace IWatermarkPro
             ImageFormat imgType = globalDefines.GetImageFormat(imagePath);
             if (null == imgType)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64. Image format is null." + imagePath);
+                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64. Image format is null." + imagePath, 9);
                 return null;
             }
 
@@ -40,7 +40,7 @@ namespace IWatermarkPro
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot convert image '" + imagePath + "' to base64. Error detail: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot convert image '" + imagePath + "' to base64. Error detail: " + err.Message, 9);
             }
             return null;
             
@@ -70,14 +70,14 @@ namespace IWatermarkPro
                         // Base64 takes 4 characters per 3 bytes, rounded up. A 300-byte encoded
                         // image gives a 400-character string.
                         string imagebase64 = Convert.ToBase64String(ms.ToArray());
-                        LogManager.GetInstance().GoLogMessage("Image converted to base64. ");
+                        LogManager.GetInstance().GoLogMessage("Image converted to base64. ", 9);
                         return imagebase64;
                     }
                 }
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot convert image to base64: " + err.Message, 9);
             }
             return null;
 
@@ -101,11 +101,11 @@ namespace IWatermarkPro
                 // Unlike SaveBase64StringToBitmap, this writes the decoded bytes unchanged, so the
                 // file keeps its original format.
                 File.WriteAllBytes(outputPath, bytes);
-                LogManager.GetInstance().GoLogMessage("Image is save at path: " + outputPath);
+                LogManager.GetInstance().GoLogMessage("Image is save at path: " + outputPath, 9);
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image at location  " + outputPath + "Details: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image at location  " + outputPath + "Details: " + err.Message, 9);
                 
             }
         }
@@ -128,13 +128,13 @@ namespace IWatermarkPro
                 // The result is always PNG, whatever format the encoded bytes held and whatever
                 // extension outputPath has.
                 img.Save(outputPath, ImageFormat.Png);
-                LogManager.GetInstance().GoLogMessage("Image is saved at path: " + outputPath);
+                LogManager.GetInstance().GoLogMessage("Image is saved at path: " + outputPath, 9);
                 memoryStream.Close();
                 img.Dispose();
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image at location  " + outputPath + "Details: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image at location  " + outputPath + "Details: " + err.Message, 9);
             }
         }
 
@@ -151,13 +151,13 @@ namespace IWatermarkPro
                 MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(base64String)) { Position = 0 };
                 img = Image.FromStream(memoryStream);
               
-                LogManager.GetInstance().GoLogMessage("Converted encoded text to image.");
+                LogManager.GetInstance().GoLogMessage("Converted encoded text to image.", 9);
                 memoryStream.Close();
                 return img;
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image. Details: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot extract encoded image. Details: " + err.Message, 9);
                 return null;
             }
         }
@@ -175,7 +175,7 @@ namespace IWatermarkPro
             }
             catch (Exception e)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot load encoded image into memory. Details: " + e.Message); 
+                LogManager.GetInstance().GoLogMessage("Cannot load encoded image into memory. Details: " + e.Message, 9); 
                 return null;
             }
         }
@@ -195,7 +195,7 @@ namespace IWatermarkPro
             }
             catch (Exception err)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot convert encoded text to plain text. Details: " + err.Message);
+                LogManager.GetInstance().GoLogMessage("Cannot convert encoded text to plain text. Details: " + err.Message, 9);
                 return null;
             }
         }

@@ -597,4 +597,14 @@ namespace IWatermarkPro {
             return true;
         }
     }
+
+    /// <summary>
+    /// The colour space of a source bitmap, as read from its pixel format and flags.
+    /// </summary>
+    internal enum ImageColorSpace {
+        Rgb,
+        Cmyk,
+        Grayscale,
+        Indexed
+    }
 }

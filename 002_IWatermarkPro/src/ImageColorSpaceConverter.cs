@@ -53,7 +53,7 @@ namespace IWatermarkPro
             {
                 MagickImage NativeColorSpaceImage = new MagickImage(_watermarkedImagePath);
                 //Added Quality of Image
-                NativeColorSpaceImage.Quality = _imageQuality;
+                NativeColorSpaceImage.Quality = (uint)_imageQuality;
               
 
 
@@ -93,7 +93,7 @@ namespace IWatermarkPro
                 {
                     // Tagging the pixels as sRGB first gives the following SetProfile calls a
                     // profile to convert from.
-                    NativeColorSpaceImage.SetProfile(ColorProfile.SRGB);
+                    NativeColorSpaceImage.SetProfile(ColorProfiles.SRGB);
                     if (this.sourceImageColorProfile != null)
                     {
                         NativeColorSpaceImage.SetProfile(this.sourceImageColorProfile);
@@ -106,7 +106,7 @@ namespace IWatermarkPro
                 }
                 else
                 {
-                    NativeColorSpaceImage.SetProfile(ColorProfile.SRGB);
+                    NativeColorSpaceImage.SetProfile(ColorProfiles.SRGB);
                     if (this.sourceImageColorProfile != null)
                     {
                         NativeColorSpaceImage.SetProfile(this.sourceImageColorProfile);
@@ -331,7 +331,7 @@ namespace IWatermarkPro
                 NativeColorSpaceImage.Read(x as Bitmap);
 
                 //Added Quality of Image
-                NativeColorSpaceImage.Quality = _imageQuality;
+                NativeColorSpaceImage.Quality = (uint)_imageQuality;
                 var ext = null as string;
 
                 // With no format, the input file's extension is used, which has a leading dot,
@@ -362,7 +362,7 @@ namespace IWatermarkPro
                         if (Settings.Default.checkBoxUseJPEGProgressive == true)
                         {
                             NativeColorSpaceImage.Quality = 100;
-                            NativeColorSpaceImage.Interlace = Interlace.Plane;
+                            NativeColorSpaceImage.Settings.Interlace = Interlace.Plane;
                         }
                         break;
                     case "png":
@@ -385,7 +385,7 @@ namespace IWatermarkPro
                             _imageQuality = 100 - _imageQuality;
 
                         }
-                        NativeColorSpaceImage.Quality = _imageQuality;
+                        NativeColorSpaceImage.Quality = (uint)_imageQuality;
                         NativeColorSpaceImage.Format = MagickFormat.Png;
                         break;
                     case "tiff":
@@ -508,7 +508,7 @@ namespace IWatermarkPro
                 String CMYKProfilePath = this.getprofileByName(Settings.Default.ICCProfileCMYK, globalDefines._profilesCMYK);
                 String GRAYProfilePath = this.getprofileByName(Settings.Default.ICCProfileGray, globalDefines._profilesGRAY);
 
-                MagickImage image = new MagickImage((Bitmap)sourceImage);
+                MagickImage image = new MagickImage(); image.Read((Bitmap)sourceImage);
 
                 image = colorProfileAdjustments(image, RGBProfilePath, CMYKProfilePath, GRAYProfilePath, addNonDefinedProfile, removeOldAddNewProfile);
 

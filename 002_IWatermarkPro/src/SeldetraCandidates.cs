@@ -57,4 +57,12 @@ namespace IWatermarkPro
         }
     }
 
+    public enum SeldetraImageUploadStatus
+    {
+        pending
+    }
+    public enum SeldetraWatermarkUploadStatus
+    {
+        pending
+    }
 }

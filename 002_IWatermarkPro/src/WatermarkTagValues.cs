@@ -521,7 +521,7 @@ namespace IWatermarkPro
                     return utilUtilites.lensmodel  != null ? utilUtilites.lensmodel : string.Empty;
                 default:
                     // The tag is logged as the caller wrote it, before lowercasing and mapping.
-                    LogManager.GetInstance().GoLogMessage("Tag metadata support is not implemented. Returning blank text for tag " + tag, (int)LogManager.LogLevels.WARN);
+                    LogManager.GetInstance().GoLogMessage("Tag metadata support is not implemented. Returning blank text for tag " + tag, 9);
                     return string.Empty;
             }
         }
@@ -564,7 +564,7 @@ namespace IWatermarkPro
                 case "ab.email5":
                 case "ab.email6":
                 default:
-                    LogManager.GetInstance().GoLogMessage("AddressBook metadata support is not implemented. Returning blank text for tag " + tag, (int)LogManager.LogLevels.WARN);
+                    LogManager.GetInstance().GoLogMessage("AddressBook metadata support is not implemented. Returning blank text for tag " + tag, 9);
                     return string.Empty;
             }
         }
@@ -711,7 +711,7 @@ namespace IWatermarkPro
 
                     default:
                         // An unknown tag leaves tagValue empty, so the caller drops the tag.
-                        LogManager.GetInstance().GoLogMessage("Unknown tag " + tag + " for File Attributes Metadata\n", (int)LogManager.LogLevels.WARN);
+                        LogManager.GetInstance().GoLogMessage("Unknown tag " + tag + " for File Attributes Metadata\n", 9);
                         break;
                 }
             }
@@ -719,7 +719,7 @@ namespace IWatermarkPro
             {
                 // Any failure, such as a missing file or no access, is logged. The method then
                 // returns whatever tagValue held, which is normally empty.
-                LogManager.GetInstance().GoLogMessage("Error occured while retrieving metadata tag " + tag + " for File Attributes Metadata\n" + ex.Message, (int)LogManager.LogLevels.WARN);
+                LogManager.GetInstance().GoLogMessage("Error occured while retrieving metadata tag " + tag + " for File Attributes Metadata\n" + ex.Message, 9);
             }
 
             // Never returns null, so the caller treats a failure the same as an empty value.
@@ -1060,7 +1060,7 @@ namespace IWatermarkPro
 
                     foreach (System.Collections.DictionaryEntry de in hash)
                     {
-                        LogManager.GetInstance().GoLogMessage("EXIF: '" + (int)LogManager.LogLevels.VERBOSE + de.Key.ToString() + "' =  " + de.Value.ToString(), (int)LogManager.LogLevels.VERBOSE);
+                        LogManager.GetInstance().GoLogMessage("EXIF: '" + 9 + de.Key.ToString() + "' =  " + de.Value.ToString(), 9);
                         // Keys are lowercased before matching, but the tag is not. The caller must
                         // pass a lowercase tag or nothing will match.
                         if (de.Key.ToString().ToLower() == tag)
@@ -1075,11 +1075,11 @@ namespace IWatermarkPro
                 }
 
                 if (tagValue == string.Empty)
-                    LogManager.GetInstance().GoLogMessage("No EXIF data for '" + tag + "' returning blank text.", (int)LogManager.LogLevels.WARN);
+                    LogManager.GetInstance().GoLogMessage("No EXIF data for '" + tag + "' returning blank text.", 9);
             }
             catch
             {
-                LogManager.GetInstance().GoLogMessage("GetExifTagValue metadata failed. Returning blank text for tag " + tag, (int)LogManager.LogLevels.WARN);
+                LogManager.GetInstance().GoLogMessage("GetExifTagValue metadata failed. Returning blank text for tag " + tag, 9);
             }
 
             return tagValue;
@@ -1168,7 +1168,7 @@ namespace IWatermarkPro
                     }
                     return geoValue;
                 default:
-                    LogManager.GetInstance().GoLogMessage("GeoTag metadata support is not implemented. Returning blank text for tag " + tag, (int)LogManager.LogLevels.WARN);
+                    LogManager.GetInstance().GoLogMessage("GeoTag metadata support is not implemented. Returning blank text for tag " + tag, 9);
                     return string.Empty;
             }
         }

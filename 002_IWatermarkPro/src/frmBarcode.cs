@@ -86,7 +86,7 @@ namespace IWatermarkPro
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetInstance().GoLogMessage("Failed to save barcode. Error detail: " + ex.Message, ErrorLevel.ERR);
+				LogManager.GetInstance().GoLogMessage("Failed to save barcode. Error detail: " + ex.Message, 8);
 				System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedSaveBarcode", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
@@ -141,7 +141,7 @@ namespace IWatermarkPro
 				string text = frmBarcode.NormalizeIsbn(this.BarCodeText.Text);
 				if (!this.IsDigitsOnly(text))
 				{
-					LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, ErrorLevel.ERR);
+					LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, 8);
 					System.Windows.Forms.MessageBox.Show(globalDefines.ISBNBarcodeFormatError, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 					this.TextBoxFileName.Text = this.TextBoxFileName.Text;
 					this.picPreview.Image = null;
@@ -168,7 +168,7 @@ namespace IWatermarkPro
 					this.TextBoxFileName.Text = text;
 					return true;
 				}
-				LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, ErrorLevel.ERR);
+				LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, 8);
 				System.Windows.Forms.MessageBox.Show(globalDefines.ISBNBarcodeFormatError, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				this.TextBoxFileName.Text = this.TextBoxFileName.Text;
 				this.picPreview.Image = null;
@@ -176,7 +176,7 @@ namespace IWatermarkPro
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetInstance().GoLogMessage("Cannot generate barcode for " + this.BarCodeText.Text + " Error detail: " + ex.Message, ErrorLevel.ERR);
+				LogManager.GetInstance().GoLogMessage("Cannot generate barcode for " + this.BarCodeText.Text + " Error detail: " + ex.Message, 8);
 				System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("CannotGenerateBarcode", Thread.CurrentThread.CurrentCulture) + this.BarCodeText.Text, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				return false;
 			}
@@ -218,7 +218,7 @@ namespace IWatermarkPro
 			{
 				bitmap = (Bitmap)barCodeImage;
 				Bitmap bitmap2 = new Bitmap(bitmap.Width, bitmap.Height + 40);
-				LogManager.GetInstance().GoLogMessage("File Open: #(" + bitmap2.GetHashCode().ToString() + ") new Bitmap(X,Y)", ErrorLevel.TRACE);
+				LogManager.GetInstance().GoLogMessage("File Open: #(" + bitmap2.GetHashCode().ToString() + ") new Bitmap(X,Y)", 8);
 				graphics = Graphics.FromImage(bitmap2);
 				graphics.DrawString(header, SystemFonts.DefaultFont, Brushes.Black, new RectangleF(0f, 5f, (float)bitmap.Width, 50f));
 				graphics.DrawImageUnscaled(bitmap, 0, 20);
@@ -230,7 +230,7 @@ namespace IWatermarkPro
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetInstance().GoLogMessage("Failed to Add Header Footer to Barcode Image for " + header + " Details: " + ex.Message, ErrorLevel.ERR);
+				LogManager.GetInstance().GoLogMessage("Failed to Add Header Footer to Barcode Image for " + header + " Details: " + ex.Message, 8);
 				result = null;
 			}
 			finally
@@ -320,7 +320,7 @@ namespace IWatermarkPro
 						barcodeFilePath,
 						"'. Error detail is:\n\t",
 						ex.Message
-					}), ErrorLevel.DEBUG);
+					}), 8);
 				}
 				catch (Exception ex2)
 				{
@@ -330,7 +330,7 @@ namespace IWatermarkPro
 						barcodeFilePath,
 						"'. Error detail is:\n\t",
 						ex2.Message
-					}), ErrorLevel.DEBUG);
+					}), 8);
 				}
 				this.BarCodeText.Text = Path.GetFileNameWithoutExtension(barcodeFilePath);
 				this.TextBoxFileName.Text = Path.GetFileNameWithoutExtension(barcodeFilePath);

@@ -233,4 +233,18 @@ namespace IWatermarkPro
         }
         #endregion
     }
+
+    /// <summary>
+    /// The answer to the overwrite prompt. Unknown until the user answers; the "All" values apply
+    /// the answer to the remaining files of the run, and Stop ends the run.
+    /// </summary>
+    public enum OverwriteOutputChoice
+    {
+        Unknown,
+        Yes,
+        YesAll,
+        No,
+        NoAll,
+        Stop
+    }
 }

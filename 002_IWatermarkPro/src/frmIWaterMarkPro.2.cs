@@ -172,7 +172,7 @@ namespace IWatermarkPro
                 {
                     // The path is built with a literal backslash separator, so ImageFolder is
                     // expected without a trailing separator.
-                    var sourcefilepath = dragDropimageinfo.ImageFolder + "\\" + dragDropimageinfo.ImageFileNameOnly;
+                    var sourcefilepath = Path.Combine(dragDropimageinfo.ImageFolder, dragDropimageinfo.ImageFileNameOnly);
                     var extension = Path.GetExtension(sourcefilepath);
                     // Unsupported files are reported one message at a time and skipped; the rest
                     // of the batch goes on.

@@ -403,7 +403,7 @@ namespace IWatermarkPro
             this.pictureBoxDropBoxImage.Image = global::IWatermarkPro.Properties.Resources.DropBox;
             this.pictureBoxDropBoxImage.Name = "pictureBoxDropBoxImage";
             this.pictureBoxDropBoxImage.TabStop = false;
-            this.pictureBoxDropBoxImage.Click += new System.EventHandler(this.pictureBoxDropBoxImage_Click_1);
+            this.pictureBoxDropBoxImage.Click += new System.EventHandler(this.pictureBoxDropBoxImage_Click);
             // 
             // buttonCreateDropboxAccount
             // 

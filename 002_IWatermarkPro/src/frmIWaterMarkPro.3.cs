@@ -39,7 +39,7 @@ namespace IWatermarkPro
             Settings.Default.comboBoxThumbnailFormat = "JPEG";
             // The index is looked up from the saved format, so the format setting must be written
             // before this line.
-            this.comboBoxThumbnailFormat.SelectedIndex = this.utilFileIOAndImage.comboBoxThumnailFormat_SelectedItemIndex();
+            this.comboBoxThumbnailFormat.SelectedIndex = utilFileIOAndImage.comboBoxThumnailFormat_SelectedItemIndex();
             // Thumbnails are turned off above, so the format and quality controls stay disabled
             // until thumbnails are enabled again.
             this.comboBoxThumbnailFormat.Enabled = false;
@@ -491,9 +491,9 @@ namespace IWatermarkPro
             this.pictureBoxViewInputFileInfo.Visible = false;
             this.pictureBoxSlideShow.Image = (Image)null;
             // With no inputs left, source and preview both fall back to the built-in sample image.
-            this.utilUtilites.sourceImage = this.utilUtilites.sampleImage;
-            this.utilUtilites.previewImage = this.utilUtilites.sampleImage;
-            this.utilUtilites.fileExtension = true;
+            utilUtilites.sourceImage = utilUtilites.sampleImage;
+            utilUtilites.previewImage = utilUtilites.sampleImage;
+            utilUtilites.fileExtension = true;
             this.labelPreviewedImageIndex.Text = "0";
             this.labelTotalImageCount.Text = "0";
             // Example: with the list just cleared this reads "0", the localized "of", then 0.
@@ -658,12 +658,12 @@ namespace IWatermarkPro
         {
             using (FileStream fileStream = new FileStream(Path, FileMode.Open, FileAccess.Read))
             {
-                System.Windows.Media.Imaging.BitmapDecoder bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)null;
+                ImageTitleAndKeywords bitmapDecoder = (ImageTitleAndKeywords)null;
                 Image image1 = (Image)null;
                 try
                 {
-                    Image image2 = this.utilUtilites.colorSpaceConverter.addColorProfileToImage(this.utilUtilites.sourceImage, Settings.Default.checkBoxNonDefinedProfile, Settings.Default.checkBoxDefinedProfile);
-                    image1 = this.utilUtilites.ResizeImageBasedOnAspectRatio(image2, new Size(this.utilUtilites.sourceImage.Height, this.utilUtilites.sourceImage.Width));
+                    Image image2 = utilUtilites.colorSpaceConverter.addColorProfileToImage(utilUtilites.sourceImage, Settings.Default.checkBoxNonDefinedProfile, Settings.Default.checkBoxDefinedProfile);
+                    image1 = utilUtilites.ResizeImageBasedOnAspectRatio(image2, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
                 }
                 catch (OutOfMemoryException ex)
                 {
@@ -679,14 +679,7 @@ namespace IWatermarkPro
                 }
                 try
                 {
-                    if (System.Drawing.Imaging.ImageFormat.Jpeg.Equals(image1.RawFormat))
-                        bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)new System.Windows.Media.Imaging.JpegBitmapDecoder((Stream)fileStream, System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.None);
-                    else if (System.Drawing.Imaging.ImageFormat.Tiff.Equals(image1.RawFormat))
-                        bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)new System.Windows.Media.Imaging.TiffBitmapDecoder((Stream)fileStream, System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.None);
-                    else if (System.Drawing.Imaging.ImageFormat.Bmp.Equals(image1.RawFormat))
-                        bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)new System.Windows.Media.Imaging.BmpBitmapDecoder((Stream)fileStream, System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.None);
-                    else if (System.Drawing.Imaging.ImageFormat.Gif.Equals(image1.RawFormat))
-                        bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)new System.Windows.Media.Imaging.GifBitmapDecoder((Stream)fileStream, System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.None);
+                    bitmapDecoder = ImageTitleAndKeywords.Read((Stream)fileStream);
                     // Only JPEG, TIFF, BMP and GIF get a decoder. Any other format fails the
                     // metadata filter.
                     if (bitmapDecoder == null)
@@ -694,15 +687,15 @@ namespace IWatermarkPro
                         fileStream.Dispose();
                         return false;
                     }
-                    System.Windows.Media.Imaging.BitmapMetadata metadata = bitmapDecoder.Frames[0].Metadata as System.Windows.Media.Imaging.BitmapMetadata;
+                    ImageTitleAndKeywords metadata = bitmapDecoder;
                     // The match is reversed: the file passes when the filter text contains the
                     // image title, not when the title contains the text. The match ignores case. A
                     // null Metadata cast throws here and the catch turns it into false.
                     if (metadata.Title != null && this.textBoxMetadata.Text.IndexOf(metadata.Title.ToString(), StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         fileStream.Dispose();
-                        bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)null;
-                        metadata = (System.Windows.Media.Imaging.BitmapMetadata)null;
+                        bitmapDecoder = (ImageTitleAndKeywords)null;
+                        metadata = (ImageTitleAndKeywords)null;
                         return true;
                     }
                     if (metadata.Keywords != null)
@@ -714,8 +707,8 @@ namespace IWatermarkPro
                             if (this.textBoxMetadata.Text.IndexOf(metadata.Keywords[index].ToString(), StringComparison.OrdinalIgnoreCase) >= 0)
                             {
                                 fileStream.Dispose();
-                                bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)null;
-                                metadata = (System.Windows.Media.Imaging.BitmapMetadata)null;
+                                bitmapDecoder = (ImageTitleAndKeywords)null;
+                                metadata = (ImageTitleAndKeywords)null;
                                 return true;
                             }
                         }
@@ -732,7 +725,7 @@ namespace IWatermarkPro
                     // more. The processed image is released here on every exit path.
                     if (fileStream != null)
                         fileStream.Dispose();
-                    bitmapDecoder = (System.Windows.Media.Imaging.BitmapDecoder)null;
+                    bitmapDecoder = (ImageTitleAndKeywords)null;
                     if (image1 != null)
                     {
                         if (Settings.Default.checkBoxGeneral)
@@ -747,7 +740,7 @@ namespace IWatermarkPro
         {
             // When the keyword filter is off every file passes. The matching itself lives in
             // utilFileIOAndImage.
-            return !Settings.Default.checkBoxKeywords || this.utilFileIOAndImage.IsKeyWordFilterTestPassedImpl(filePath, this.textBoxKeywords.Text);
+            return !Settings.Default.checkBoxKeywords || utilFileIOAndImage.IsKeyWordFilterTestPassedImpl(filePath, this.textBoxKeywords.Text);
         }
 
         private void listBoxDragDropDisabled()

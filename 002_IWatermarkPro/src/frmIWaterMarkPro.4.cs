@@ -186,7 +186,7 @@ namespace IWatermarkPro
                 // Every handler in this panel catches all exceptions and only logs them, so a
                 // failed Save or reload leaves the UI showing the new state without any prompt to
                 // the user.
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -217,7 +217,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -243,7 +243,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -272,7 +272,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -306,7 +306,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -336,7 +336,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -366,7 +366,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -396,7 +396,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -426,7 +426,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -456,7 +456,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -487,7 +487,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -516,7 +516,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -545,7 +545,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -562,7 +562,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -577,7 +577,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -594,7 +594,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -624,7 +624,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -659,7 +659,7 @@ namespace IWatermarkPro
                     {
                         if (IWatermarkPro.Properties.Settings.Default.checkBoxfilterOnImageFile)
                         {
-                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareSmallerThan:\n" + formateEx.Message, (int)globalDefines.LogLevels.LOGLEVEL_INFO);
+                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareSmallerThan:\n" + formateEx.Message, 1);
                         }
                         errDesc = "The value '" + textBoxFilesThatareSmallerThan.Text + "' is invalid.";
                         convertSuccess = false;
@@ -668,7 +668,7 @@ namespace IWatermarkPro
                     {
                         if (IWatermarkPro.Properties.Settings.Default.checkBoxfilterOnImageFile)
                         {
-                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareSmallerThan:\n" + of.Message, (int)globalDefines.LogLevels.LOGLEVEL_INFO);
+                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareSmallerThan:\n" + of.Message, 1);
                         }
                         errDesc = of.Message;
                         convertSuccess = false;
@@ -703,7 +703,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -733,7 +733,7 @@ namespace IWatermarkPro
                     {
                         if (IWatermarkPro.Properties.Settings.Default.checkBoxfilterOnImageFile)
                         {
-                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareLargerThan:\n" + formateEx.Message, (int)globalDefines.LogLevels.LOGLEVEL_INFO);
+                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareLargerThan:\n" + formateEx.Message, 1);
                         }
                         errDesc = "The value '" + textBoxFilesThatareLargerThan.Text + "' is invalid.";
                         convertSuccess = false;
@@ -742,7 +742,7 @@ namespace IWatermarkPro
                     {
                         if (IWatermarkPro.Properties.Settings.Default.checkBoxfilterOnImageFile)
                         {
-                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareLargerThan:\n" + of.Message, (int)globalDefines.LogLevels.LOGLEVEL_INFO);
+                            LogManager.GetInstance().GoLogMessage("Error in user input textBoxFilesThatareLargerThan:\n" + of.Message, 1);
                         }
                         errDesc = of.Message;
                         convertSuccess = false;
@@ -772,7 +772,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -787,7 +787,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -804,7 +804,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
         }
 
@@ -872,7 +872,7 @@ namespace IWatermarkPro
             }
             catch (Exception exc)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, (int)globalDefines.LogLevels.LOGLEVEL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + exc.Message, 1);
             }
 
         }

@@ -45,13 +45,13 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.checkBoxfilterOnImageFile == true)
                     {
-                        LogManager.GetInstance().GoLogMessage("File size option'" + Properties.Settings.Default.filesLargerThanSize.ToString() + "' on filtering is selected, " + _sourceImageFilesList.Count + " images selected", (int)LogManager.eMsgType.eMsgType_info);
+                        LogManager.GetInstance().GoLogMessage("File size option'" + Properties.Settings.Default.filesLargerThanSize.ToString() + "' on filtering is selected, " + _sourceImageFilesList.Count + " images selected", 1);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -64,7 +64,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -157,7 +157,7 @@ namespace IWatermarkPro
             {
                 if (Properties.Settings.Default.checkBoxfilterOnImageFile == true)
                 {
-                    LogManager.GetInstance().GoLogMessage("Reset filtering to default", (int)LogManager.eMsgType.eMsgType_info);
+                    LogManager.GetInstance().GoLogMessage("Reset filtering to default", 1);
                 }
             }
         }
@@ -296,17 +296,17 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.checkBoxMainPanelResizeImages == true)
                     {
-                        LogManager.GetInstance().GoLogMessage("Resize Images Selected on resizing panel", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Resize Images Selected on resizing panel", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Resize Images Unselected on resizing panel", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Resize Images Unselected on resizing panel", 9);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -328,17 +328,17 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.checkBoxMainPanelResizeImages == true)
                     {
-                        LogManager.GetInstance().GoLogMessage("Resize Images Selected", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Resize Images Selected", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Resize Images Unselected", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Resize Images Unselected", 9);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -372,18 +372,18 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.checkBoxResampleImages == true)
                     {
-                        LogManager.GetInstance().GoLogMessage("Output Image resolution applied on resizing panel", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Output Image resolution applied on resizing panel", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Output Image resolution unapplied on resizing panel", (int)LogManager.eMsgType.eMsgType_error);
+                        LogManager.GetInstance().GoLogMessage("Output Image resolution unapplied on resizing panel", 9);
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -470,7 +470,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -547,7 +547,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -709,12 +709,12 @@ namespace IWatermarkPro
 
                 if (Properties.Settings.Default.checkBoxGeneral)
                 {
-                    LogManager.GetInstance().GoLogMessage("Resize Images resolution changed on resizing panel, '" + Properties.Settings.Default.comboBoxResizingImageResolution + "'", (int)LogManager.eMsgType.eMsgType_error);
+                    LogManager.GetInstance().GoLogMessage("Resize Images resolution changed on resizing panel, '" + Properties.Settings.Default.comboBoxResizingImageResolution + "'", 9);
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -804,12 +804,12 @@ namespace IWatermarkPro
 
                 if (Properties.Settings.Default.checkBoxGeneral)
                 {
-                    LogManager.GetInstance().GoLogMessage("Sizing option changed on resizing panel, " + Properties.Settings.Default.comboBoxSizingOption, (int)LogManager.eMsgType.eMsgType_error);
+                    LogManager.GetInstance().GoLogMessage("Sizing option changed on resizing panel, " + Properties.Settings.Default.comboBoxSizingOption, 9);
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.eMsgType.eMsgType_error);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 

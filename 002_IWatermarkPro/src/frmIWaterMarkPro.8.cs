@@ -173,7 +173,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemMain.CheckOnClick = true;
             this.toolStripMenuItemMain.Name = "toolStripMenuItemMain";
             resources.ApplyResources(this.toolStripMenuItemMain, "toolStripMenuItemMain");
-            this.toolStripMenuItemMain.Click += new System.EventHandler(this.toolStripMenuItemMain_Click);
+            this.toolStripMenuItemMain.Click += new System.EventHandler(this.mainPanelToolStripMenuItem_Click);
             // 
             // toolStripMenuItemFiltering
             // 
@@ -181,7 +181,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemFiltering.CheckOnClick = true;
             this.toolStripMenuItemFiltering.Name = "toolStripMenuItemFiltering";
             resources.ApplyResources(this.toolStripMenuItemFiltering, "toolStripMenuItemFiltering");
-            this.toolStripMenuItemFiltering.Click += new System.EventHandler(this.toolStripMenuItemFiltering_Click);
+            this.toolStripMenuItemFiltering.Click += new System.EventHandler(this.filteringToolStripMenuItem_Click);
             // 
             // toolStripMenuItemResizing
             // 
@@ -189,7 +189,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemResizing.CheckOnClick = true;
             this.toolStripMenuItemResizing.Name = "toolStripMenuItemResizing";
             resources.ApplyResources(this.toolStripMenuItemResizing, "toolStripMenuItemResizing");
-            this.toolStripMenuItemResizing.Click += new System.EventHandler(this.toolStripMenuItemResizing_Click);
+            this.toolStripMenuItemResizing.Click += new System.EventHandler(this.resizingToolStripMenuItem_Click);
             // 
             // toolStripMenuItemRenaming
             // 
@@ -197,7 +197,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemRenaming.CheckOnClick = true;
             this.toolStripMenuItemRenaming.Name = "toolStripMenuItemRenaming";
             resources.ApplyResources(this.toolStripMenuItemRenaming, "toolStripMenuItemRenaming");
-            this.toolStripMenuItemRenaming.Click += new System.EventHandler(this.toolStripMenuItemRenaming_Click);
+            this.toolStripMenuItemRenaming.Click += new System.EventHandler(this.renamingToolStripMenuItem_Click);
             // 
             // toolStripMenuItemThumbs
             // 
@@ -205,7 +205,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemThumbs.CheckOnClick = true;
             this.toolStripMenuItemThumbs.Name = "toolStripMenuItemThumbs";
             resources.ApplyResources(this.toolStripMenuItemThumbs, "toolStripMenuItemThumbs");
-            this.toolStripMenuItemThumbs.Click += new System.EventHandler(this.toolStripMenuItemThumbs_Click);
+            this.toolStripMenuItemThumbs.Click += new System.EventHandler(this.thumbnailsToolStripMenuItem_Click);
             // 
             // toolStripMenuItemIPTCEXIF
             // 
@@ -213,7 +213,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemIPTCEXIF.CheckOnClick = true;
             this.toolStripMenuItemIPTCEXIF.Name = "toolStripMenuItemIPTCEXIF";
             resources.ApplyResources(this.toolStripMenuItemIPTCEXIF, "toolStripMenuItemIPTCEXIF");
-            this.toolStripMenuItemIPTCEXIF.Click += new System.EventHandler(this.toolStripMenuItemIPTCEXIF_Click);
+            this.toolStripMenuItemIPTCEXIF.Click += new System.EventHandler(this.metadataEXIFIPTCToolStripMenuItem_Click);
             // 
             // toolStripMenuItemAdvanced
             // 
@@ -221,7 +221,7 @@ namespace IWatermarkPro
             this.toolStripMenuItemAdvanced.CheckOnClick = true;
             this.toolStripMenuItemAdvanced.Name = "toolStripMenuItemAdvanced";
             resources.ApplyResources(this.toolStripMenuItemAdvanced, "toolStripMenuItemAdvanced");
-            this.toolStripMenuItemAdvanced.Click += new System.EventHandler(this.toolStripMenuItemAdvanced_Click);
+            this.toolStripMenuItemAdvanced.Click += new System.EventHandler(this.advancedToolStripMenuItem_Click);
             // 
             // toolStripSeparator15
             // 
@@ -232,13 +232,13 @@ namespace IWatermarkPro
             // 
             this.toolStripMenuItemNextInputPhoto.Name = "toolStripMenuItemNextInputPhoto";
             resources.ApplyResources(this.toolStripMenuItemNextInputPhoto, "toolStripMenuItemNextInputPhoto");
-            this.toolStripMenuItemNextInputPhoto.Click += new System.EventHandler(this.toolStripMenuItemNextInputPhoto_Click);
+            this.toolStripMenuItemNextInputPhoto.Click += new System.EventHandler(this.pictureBoxNext_Click);
             // 
             // toolStripMenuItemPrevInputPhoto
             // 
             this.toolStripMenuItemPrevInputPhoto.Name = "toolStripMenuItemPrevInputPhoto";
             resources.ApplyResources(this.toolStripMenuItemPrevInputPhoto, "toolStripMenuItemPrevInputPhoto");
-            this.toolStripMenuItemPrevInputPhoto.Click += new System.EventHandler(this.toolStripMenuItemPrevInputPhoto_Click);
+            this.toolStripMenuItemPrevInputPhoto.Click += new System.EventHandler(this.pictureBoxPrevious_Click);
             // 
             // toolStripSeparator16
             // 
@@ -495,7 +495,7 @@ namespace IWatermarkPro
             // 
             this.enterRegistrationDetailsToolStripMenuItem.Name = "enterRegistrationDetailsToolStripMenuItem";
             resources.ApplyResources(this.enterRegistrationDetailsToolStripMenuItem, "enterRegistrationDetailsToolStripMenuItem");
-            this.enterRegistrationDetailsToolStripMenuItem.Click += new System.EventHandler(this.enterRegistrationDetailsToolStripMenuItem_Click);
+            this.enterRegistrationDetailsToolStripMenuItem.Click += new System.EventHandler(this.registerToolStripMenuItem_Click);
             // 
             // toolStripMenuItem8
             // 
@@ -831,7 +831,7 @@ namespace IWatermarkPro
             // 
             resources.ApplyResources(this.toolStripMenuItem1GetInfo, "toolStripMenuItem1GetInfo");
             this.toolStripMenuItem1GetInfo.Name = "toolStripMenuItem1GetInfo";
-            this.toolStripMenuItem1GetInfo.Click += new System.EventHandler(this.toolStripMenuItem1GetInfo_Click);
+            this.toolStripMenuItem1GetInfo.Click += new System.EventHandler(this.getToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 

@@ -704,7 +704,7 @@ namespace IWatermarkPro
 			// 
 			this.toolStripMenuItemThumbnailOutFolder.Name = "toolStripMenuItemThumbnailOutFolder";
 			resources.ApplyResources(this.toolStripMenuItemThumbnailOutFolder, "toolStripMenuItemThumbnailOutFolder");
-			this.toolStripMenuItemThumbnailOutFolder.Click += new System.EventHandler(this.toolStripMenuItemThumbnailOutFolder_Click);
+			this.toolStripMenuItemThumbnailOutFolder.Click += new System.EventHandler(this.labelChoose_Click);
 			// 
 			// toolStripSeparator21
 			// 

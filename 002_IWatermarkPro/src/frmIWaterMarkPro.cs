@@ -69,7 +69,7 @@ namespace IWatermarkPro
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                utilUtilites.loadImage(_sourceImageFilesList[selectedImageNo - 1].ImageFolder + "\\" + _sourceImageFilesList[selectedImageNo - 1].ImageFileNameOnly);
+                utilUtilites.loadImage(Path.Combine(_sourceImageFilesList[selectedImageNo - 1].ImageFolder, _sourceImageFilesList[selectedImageNo - 1].ImageFileNameOnly));
                 // The brush and the preview are both built from utilUtilites.sourceImage, so the
                 // load call has to run first.
                 globalDefines.imageBrush = new System.Drawing.TextureBrush(utilUtilites.sourceImage, System.Drawing.Drawing2D.WrapMode.Clamp);
@@ -79,7 +79,7 @@ namespace IWatermarkPro
 
                 if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral)
                 {
-                    LogManager.GetInstance().GoLogMessage(@"Input " + _sourceImageFilesList.Count + " images selected for processing", (int)LogLevel.DEBUG);
+                    LogManager.GetInstance().GoLogMessage(@"Input " + _sourceImageFilesList.Count + " images selected for processing", 9);
                 }
             }
 
@@ -242,7 +242,7 @@ namespace IWatermarkPro
             }
             catch (Exception e)
             {
-                LogManager.GetInstance().GoLogMessage("Error creating list in LoadInputFolder. Error Details: " + e.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error creating list in LoadInputFolder. Error Details: " + e.Message, 9);
             }
 
             foreach (var file_folder in files_and_folders)
@@ -303,7 +303,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on getToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on getToolStripMenuItem Click. Error details: " + o.Message, 9);
             }
         }
 
@@ -317,7 +317,7 @@ namespace IWatermarkPro
             }
             catch (Exception o)
             {
-                LogManager.GetInstance().GoLogMessage("Error on showInToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on showInToolStripMenuItem Click. Error details: " + o.Message, 9);
             }
         }
 
@@ -330,7 +330,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on removeToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);                
+                LogManager.GetInstance().GoLogMessage("Error on removeToolStripMenuItem Click. Error details: " + o.Message, 9);                
             }
         }
 
@@ -343,7 +343,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on mainPanelToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);   
+                LogManager.GetInstance().GoLogMessage("Error on mainPanelToolStripMenuItem Click. Error details: " + o.Message, 9);   
             }
         }
 
@@ -356,7 +356,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on filteringToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on filteringToolStripMenuItem Click. Error details: " + o.Message, 9);
               
             }
         }
@@ -370,7 +370,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on resizingToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on resizingToolStripMenuItem Click. Error details: " + o.Message, 9);
             }
 
         }
@@ -384,7 +384,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on renamingToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on renamingToolStripMenuItem Click. Error details: " + o.Message, 9);
               
             }
         }
@@ -398,7 +398,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on thumbnailsToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG); 
+                LogManager.GetInstance().GoLogMessage("Error on thumbnailsToolStripMenuItem Click. Error details: " + o.Message, 9); 
                
             }
         }
@@ -412,7 +412,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on metadataEXIFIPTCToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on metadataEXIFIPTCToolStripMenuItem Click. Error details: " + o.Message, 9);
                
             }
         }
@@ -426,7 +426,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on advancedToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on advancedToolStripMenuItem Click. Error details: " + o.Message, 9);
                 
             }
         }
@@ -439,7 +439,7 @@ namespace IWatermarkPro
             }
             catch (Exception o)
             {
-                LogManager.GetInstance().GoLogMessage("Error on registerToolStripMenuItem Click. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on registerToolStripMenuItem Click. Error details: " + o.Message, 9);
               
             }
         }
@@ -457,7 +457,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -472,7 +472,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, 9);
               
             }
         }
@@ -485,7 +485,7 @@ namespace IWatermarkPro
             catch (Exception o)
             {
 
-                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, 9);
             }
         }
 
@@ -497,7 +497,7 @@ namespace IWatermarkPro
             }
             catch (Exception o)
             {
-                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error on #. Error details: " + o.Message, 9);
             }
         }
 
@@ -523,7 +523,7 @@ namespace IWatermarkPro
                             bool bIsOkay = utilFileIOAndImage.IsValidConvertExe();
                             if (!bIsOkay)
                             {
-                                LogManager.GetInstance().GoLogMessage("Invalid PSD Converter.", (int)LogLevel.WARNING);
+                                LogManager.GetInstance().GoLogMessage("Invalid PSD Converter.", 9);
                                 MessageBox.Show(gResx.GetString("InvalidPSDConverter", System.Threading.Thread.CurrentThread.CurrentCulture),
                                 globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK,
                                 MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -533,7 +533,7 @@ namespace IWatermarkPro
                         }
                         else
                         {
-                            LogManager.GetInstance().GoLogMessage("PSD Converter not found.", (int)LogLevel.WARNING);
+                            LogManager.GetInstance().GoLogMessage("PSD Converter not found.", 9);
                             MessageBox.Show(gResx.GetString("PSDConverternotfound", System.Threading.Thread.CurrentThread.CurrentCulture),
                             globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK,
                             MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -614,7 +614,7 @@ namespace IWatermarkPro
 
                         if (IWatermarkPro.Properties.Settings.Default.checkBoxWritingfiles)
                         {
-                            LogManager.GetInstance().GoLogMessage(labelProcessingState.Text, (int)LogLevel.WARNING);
+                            LogManager.GetInstance().GoLogMessage(labelProcessingState.Text, 4);
                         }
                         // The choice is reset so the next run does not start out looking
                         // cancelled.
@@ -630,7 +630,7 @@ namespace IWatermarkPro
             }
             catch (Exception o)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + o.Message, (int)LogLevel.DEBUG);
+                LogManager.GetInstance().GoLogMessage("Error details: " + o.Message, 9);
             }
         }
 
@@ -769,7 +769,7 @@ namespace IWatermarkPro
                 if (thumbName == null)
                 {
                     string message = "Thumbnail output name conflicts with output file name.";
-                    LogManager.GetInstance().GoLogMessage(message, (int)LogLevel.WARNING);
+                    LogManager.GetInstance().GoLogMessage(message, 9);
                     MessageBox.Show(gResx.GetString("Thumbnailconflictsname", System.Threading.Thread.CurrentThread.CurrentCulture),
                         globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK,
                         MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -821,7 +821,7 @@ namespace IWatermarkPro
                 if (thumbName == null)
                 {
                     string message = "Thumbnail output name conflicts with output file name.";
-                    LogManager.GetInstance().GoLogMessage(message, (int)LogLevel.WARNING);
+                    LogManager.GetInstance().GoLogMessage(message, 9);
                     MessageBox.Show(gResx.GetString("Thumbnailconflictsname", System.Threading.Thread.CurrentThread.CurrentCulture),
                         globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK,
                         MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);

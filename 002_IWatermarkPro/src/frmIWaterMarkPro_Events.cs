@@ -321,7 +321,7 @@ namespace IWatermarkPro
                     // Explorer is started with the folder held by DragDropImageInfo for the
                     // previewed image. If nothing is previewed, nothing opens.
                     DragDropImageInfo currentSelectedImage = new DragDropImageInfo(Path.GetDirectoryName(currentSelectedPath), currentSelectedPath);
-                    Process.Start("explorer.exe", currentSelectedImage.ImageFolder);
+                    OpenExplorer.OpenWindowsExplorer(currentSelectedImage.ImageFolder);
                 }
             }
             catch (Exception ex)

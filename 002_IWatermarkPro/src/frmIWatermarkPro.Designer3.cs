@@ -503,7 +503,7 @@ namespace IWatermarkPro
             resources.ApplyResources(picUpDown, "picUpDown");
             picUpDown.Name = "picUpDown";
             picUpDown.TabStop = false;
-            picUpDown.Click += new EventHandler(picUpDown_Click);
+            picUpDown.Click += new EventHandler(labelChoose_Click);
             lblCurrentFolder.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(lblCurrentFolder, "lblCurrentFolder");
             lblCurrentFolder.Name = "lblCurrentFolder";

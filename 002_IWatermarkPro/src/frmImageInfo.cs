@@ -61,7 +61,7 @@ namespace IWatermarkPro
             globalDefines.Localize(Controls, "IWatermarkPro.Forms.frmImageInfo", this);
 
             lblSize.Text = new FileInfo(_dragdropInputImageInfo.ImageFullyQualifiedPath).Length + " bytes";
-            lblImagType.Text = utilFileIOAndImage.GetImageFileFormat(_dragdropInputImageInfo.ImageFullyQualifiedPath);
+            lblImagType.Text = utilFileIOAndImage.GetImageFormatString(_dragdropInputImageInfo.ImageFullyQualifiedPath);
             lblName.Text = _dragdropInputImageInfo.ImageFileNameOnly;
             lblPath.Text = _dragdropInputImageInfo.ImageFullyQualifiedPath;
         }
@@ -137,7 +137,7 @@ namespace IWatermarkPro
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error while setting frmImageInfo entry in 'Main Menu -> Windows'. " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Error while setting frmImageInfo entry in 'Main Menu -> Windows'. " + ex.Message, 9);
             }
         }
 
@@ -169,7 +169,7 @@ namespace IWatermarkPro
 
             lblSize.Text = new FileInfo(_dragdropInputImageInfo.ImageFullyQualifiedPath).Length + " bytes";
 
-            lblImagType.Text = utilFileIOAndImage.GetImageFileFormat(_dragdropInputImageInfo.ImageFullyQualifiedPath);
+            lblImagType.Text = utilFileIOAndImage.GetImageFormatString(_dragdropInputImageInfo.ImageFullyQualifiedPath);
             lblName.Text = _dragdropInputImageInfo.ImageFileNameOnly;
             lblPath.Text = _dragdropInputImageInfo.ImageFullyQualifiedPath;
 
@@ -418,7 +418,7 @@ namespace IWatermarkPro
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to navigate forward. Error Details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Failed to navigate forward. Error Details: " + ex.Message, 9);
             }
         }
 
@@ -443,7 +443,7 @@ namespace IWatermarkPro
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to navigate backware. Error Details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Failed to navigate backware. Error Details: " + ex.Message, 9);
             }
         }
 
@@ -542,11 +542,11 @@ namespace IWatermarkPro
             {
                 // The folder is wrapped in quotes so a path containing spaces reaches explorer as
                 // one argument.
-                System.Diagnostics.Process.Start("explorer.exe", "\"" + this._dragdropInputImageInfo.ImageFolder + "\"");
+                OpenExplorer.OpenWindowsExplorer(this._dragdropInputImageInfo.ImageFolder);
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error on linkLabelInputViewinWindowsExplorer to open explorer.exe. Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Error on linkLabelInputViewinWindowsExplorer to open explorer.exe. Error details: " + ex.Message, 9);
             }
         }
 
@@ -572,7 +572,7 @@ namespace IWatermarkPro
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error while closing image information form. Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Error while closing image information form. Error details: " + ex.Message, 9);
             }
         }
 
@@ -591,7 +591,7 @@ namespace IWatermarkPro
                     return getInstance;
             }
 
-            return default(frmNewWatermarkEditor);
+            return default(frmWatermarkEditor);
         }
 
         /// <summary>

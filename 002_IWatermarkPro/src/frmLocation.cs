@@ -164,7 +164,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top left", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top left", 10);
                             }
                             break;
                         }
@@ -174,7 +174,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top middle", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top middle", 10);
                             }
                             break;
                         }
@@ -184,7 +184,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top right", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to top right", 10);
                             }
                             break;
                         }
@@ -194,7 +194,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to middle left", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to middle left", 10);
                             }
                             break;
                         }
@@ -204,7 +204,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to center", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to center", 10);
                             }
                             break;
                         }
@@ -214,7 +214,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to middle right", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to middle right", 10);
                             }
                             break;
                         }
@@ -224,7 +224,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom left", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom left", 10);
                             }
                             break;
                         }
@@ -234,7 +234,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom middle", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom middle", 10);
                             }
                             break;
                         }
@@ -244,7 +244,7 @@ namespace IWatermarkPro
                             //if the log user interface checkbox is checked, put log message
                             if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                             {
-                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom right", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                                LogManager.GetInstance().GoLogMessage("Watermark positions is selected to bottom right", 10);
                             }
                             break;
                         }
@@ -317,7 +317,7 @@ namespace IWatermarkPro
                 //if the log user interface checkbox is checked, put log message
                 if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                 {
-                    LogManager.GetInstance().GoLogMessage("Watermark x offset set to: " + labelOffsetXValue.Text, ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                    LogManager.GetInstance().GoLogMessage("Watermark x offset set to: " + labelOffsetXValue.Text, 10);
                 }
             }
             catch { }            
@@ -351,7 +351,7 @@ namespace IWatermarkPro
                 //if the log user interface checkbox is checked, put log message
                 if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                 {
-                    LogManager.GetInstance().GoLogMessage("Watermark y offset set to: " + labelOffsetYValue.Text, ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                    LogManager.GetInstance().GoLogMessage("Watermark y offset set to: " + labelOffsetYValue.Text, 10);
                 }
             }
             catch { }
@@ -373,11 +373,11 @@ namespace IWatermarkPro
                 {
                     if (checkBoxRepeatCoverImage.Checked)
                     {
-                        LogManager.GetInstance().GoLogMessage("Repeate to cover Image enabled", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                        LogManager.GetInstance().GoLogMessage("Repeate to cover Image enabled", 10);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Repeate to cover Image disabled", ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                        LogManager.GetInstance().GoLogMessage("Repeate to cover Image disabled", 10);
                     }
                 }
             }
@@ -522,7 +522,7 @@ namespace IWatermarkPro
                     //if the log user interface checkbox is checked, put log message
                     if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                     {
-                        LogManager.GetInstance().GoLogMessage("Watermark x offset updated to: " + labelOffsetXValue.Text, ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                        LogManager.GetInstance().GoLogMessage("Watermark x offset updated to: " + labelOffsetXValue.Text, 10);
                     }
 
                     bChanged = true;
@@ -542,7 +542,7 @@ namespace IWatermarkPro
                     //if the log user interface checkbox is checked, put log message
                     if (IWatermarkPro.Properties.Settings.Default.checkBoxWatermarkLayout)
                     {
-                        LogManager.GetInstance().GoLogMessage("Watermark y offset updated to: " + labelOffsetYValue.Text, ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                        LogManager.GetInstance().GoLogMessage("Watermark y offset updated to: " + labelOffsetYValue.Text, 10);
                     }
 
                     bChanged = true;
@@ -559,7 +559,7 @@ namespace IWatermarkPro
             {
                 // Every exception in this method lands here under the same message, whatever its
                 // cause.
-                LogManager.GetInstance().GoLogMessage("Watermark is out of horizontal limit. Detail: " + exp.Message, ApplicationEnumerations.LogMessageType.eLogMsgNormal);
+                LogManager.GetInstance().GoLogMessage("Watermark is out of horizontal limit. Detail: " + exp.Message, 10);
             }
         }
 

@@ -242,7 +242,7 @@ namespace IWatermarkPro
             ToolStripMenuItem item = GetMenuItem(directory);
             _textLibraryContextMenu.Items.Add(item);
 
-            LogManager.GetInstance().GoLogMessage("Text libraries initialized successfully", (int)TRACE_MESSAGE_LEVEL.INFORMATIONAL);
+            LogManager.GetInstance().GoLogMessage("Text libraries initialized successfully", 8);
         }
         /// <summary>
         /// Get menu item
@@ -417,7 +417,7 @@ namespace IWatermarkPro
                     if (pictureContainer.Image != null)
                     {
                         LogManager.GetInstance().GoLogMessage("Image Dispose: #(" + pictureContainer.Image.GetHashCode().ToString() + ")",
-                            (int)TRACE_MESSAGE_LEVEL.NOTICE);
+                            8);
                     }
                     
                     // Clearing first forces the PictureBox to drop the old image before the new
@@ -439,7 +439,7 @@ namespace IWatermarkPro
                             // A failure here is only logged, and the previous image stays on
                             // screen.
                             LogManager.GetInstance().GoLogMessage("Error in Generating resized image. Detail:\n\t" + ex.Message,
-                                (int)TRACE_MESSAGE_LEVEL.ERROR);
+                                8);
                         }
                     }
                 }

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using IWatermarkPro.Watermarks;
-using Microsoft.Win32;
 
 namespace IWatermarkPro
 {
@@ -292,12 +291,12 @@ namespace IWatermarkPro
             }
             catch (IOException iex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed To Load Selected Image: " + iex.Message, (int)LogManager.eErrLevel.levelError);
+                LogManager.GetInstance().GoLogMessage("Failed To Load Selected Image: " + iex.Message, 8);
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("InvalidFileFormat", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (OutOfMemoryException oex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed To Load Selected Image: " + oex.Message, (int)LogManager.eErrLevel.levelError);
+                LogManager.GetInstance().GoLogMessage("Failed To Load Selected Image: " + oex.Message, 8);
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("InvalidFileFormat", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -316,7 +315,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to format and save typed text. Error detail: " + ex.Message, (int)LogManager.eErrLevel.levelError);
+                LogManager.GetInstance().GoLogMessage("Failed to format and save typed text. Error detail: " + ex.Message, 8);
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("TextCanNotFormatted", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -1002,7 +1001,7 @@ namespace IWatermarkPro
             {
                 // Any failure is shown to the user and logged, and the finally block still runs.
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ExceptionOccured", Thread.CurrentThread.CurrentCulture) + ", " + ex.Message);
-                LogManager.GetInstance().GoLogMessage("Exception aoccured" + ex.Message, (int)LogManager.eErrLevel.levelError);
+                LogManager.GetInstance().GoLogMessage("Exception aoccured" + ex.Message, 8);
             }
             finally
             {

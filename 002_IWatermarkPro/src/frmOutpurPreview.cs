@@ -176,7 +176,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Cannot preview output image '" + srcImagePath + "' Detail:\n\t" + ex.Message, LogManager.emTypeOfMessage.emMessageERROR);
+                LogManager.GetInstance().GoLogMessage("Cannot preview output image '" + srcImagePath + "' Detail:\n\t" + ex.Message, 9);
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("CanNotPreviewOutput", Thread.CurrentThread.CurrentCulture) + srcImagePath, globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally

@@ -75,7 +75,7 @@ namespace IWatermarkPro
             try
             {
                 var url = "http://seldetra.com";
-                System.Diagnostics.Process.Start(url);
+                UtilsInternet.OpenUrl(url);
             }
             catch { }
         }
@@ -352,4 +352,9 @@ namespace IWatermarkPro
             }
         }
     }
+
+    /// <summary>
+    /// Receives the name of the album chosen in the manage-albums window.
+    /// </summary>
+    public delegate void SetSelectedAlbum(string albumName);
 }

@@ -43,7 +43,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-               LogManager.GetInstance().GoLogMessage("Error creating duplicating watermark, Error details: " + ex.Message, globalDefines.LogMessageType.ExcepMsg);
+               LogManager.GetInstance().GoLogMessage("Error creating duplicating watermark, Error details: " + ex.Message, 9);
                MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorDuplicate", System.Threading.Thread.CurrentThread.CurrentCulture)
                     , globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -105,7 +105,7 @@ namespace IWatermarkPro
                         }
                         catch (Exception exp)
                         {
-                            LogManager.GetInstance().GoLogMessage("Failed to export watermark ''. Error details: " + exp.Message, globalDefines.LogMessageType.ExcepMsg);
+                            LogManager.GetInstance().GoLogMessage("Failed to export watermark ''. Error details: " + exp.Message, 9);
                             MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedExport", System.Threading.Thread.CurrentThread.CurrentCulture) + "'.\n" + exp.Message, globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -114,7 +114,7 @@ namespace IWatermarkPro
                 {
                     if (Settings.Default.checkBoxGeneral)
                     {
-                        LogManager.GetInstance().GoLogMessage("Export cancelled: '" + Path.GetFileNameWithoutExtension(saveFileDialog1.FileName), globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Export cancelled: '" + Path.GetFileNameWithoutExtension(saveFileDialog1.FileName), 9);
                     }
                 }
             }
@@ -147,7 +147,7 @@ namespace IWatermarkPro
                     }
                     catch (Exception exp)
                     {
-                        LogManager.GetInstance().GoLogMessage("Failed to import watermark file(s). Error Detail: " + exp.Message, globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Failed to import watermark file(s). Error Detail: " + exp.Message, 9);
                         MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedImport", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -175,11 +175,11 @@ namespace IWatermarkPro
                 {
                     if (Settings.Default.iWaterManagerCMLockUnlock)
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'Lock/Unlock' is made visible", globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Column 'Lock/Unlock' is made visible", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'Lock/Unlock' is made invisible", globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Column 'Lock/Unlock' is made invisible", 9);
                     }
                 }
             }
@@ -211,11 +211,11 @@ namespace IWatermarkPro
                 {
                     if (Settings.Default.iWaterManagerCMLastModified)
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'Last Modified date' is made visible", globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Column 'Last Modified date' is made visible", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'Last Modified date' is made invisible", globalDefines.LogMessageType.ExcepMsg);
+                        LogManager.GetInstance().GoLogMessage("Column 'Last Modified date' is made invisible", 9);
                     }
                 }
             }
@@ -335,7 +335,7 @@ namespace IWatermarkPro
             }
             catch (Exception exp)
             {
-                LogManager.GetInstance().GoLogMessage("Error in InitializeSelectedWatermarkParameters. Detail:\n\t" + exp.Message, globalDefines.LogMessageType.ExcepMsg);
+                LogManager.GetInstance().GoLogMessage("Error in InitializeSelectedWatermarkParameters. Detail:\n\t" + exp.Message, 9);
             }
             // These calls sit outside the try block, so the preview and the date menu still update
             // even when loading the source image fails.

@@ -281,7 +281,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedUpload", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle);
                 return false;
 
@@ -332,7 +332,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedUpload", System.Threading.Thread.CurrentThread.CurrentCulture),
                                                 globalDefines.iWatermarkProMessageBoxTitle,
                                                 System.Windows.Forms.MessageBoxButtons.OK,
@@ -360,7 +360,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedUpload", System.Threading.Thread.CurrentThread.CurrentCulture),
                                                 globalDefines.iWatermarkProMessageBoxTitle,
                                                 System.Windows.Forms.MessageBoxButtons.OK,
@@ -405,7 +405,7 @@ namespace IWatermarkPro
                     // The shared link is read from the "url" field of the JSON response. Any
                     // failure along the way is silently ignored by the catch below.
                     responseObject.TryGetValue("url", out url);
-                    System.Windows.Clipboard.SetText(url.ToString());
+                    System.Windows.Forms.Clipboard.SetText(url.ToString());
                 }
 
             }
@@ -451,7 +451,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to delete all file(s) from dropbox. Error Details: " + ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage("Failed to delete all file(s) from dropbox. Error Details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedDeleteDropBox", System.Threading.Thread.CurrentThread.CurrentCulture),
                                                  globalDefines.iWatermarkProMessageBoxTitle,
                                                  System.Windows.Forms.MessageBoxButtons.OK,
@@ -579,7 +579,7 @@ namespace IWatermarkPro
                         dataGridViewManageandEdit.Rows[selectionIndex].Cells[3].Value = true;
                         if (Properties.Settings.Default.checkBoxGeneral)
                         {
-                            LogManager.GetInstance().GoLogMessage("IPTC information embedded in watermark: " + watermarkMetadataInfo.Name, (int)LogManager.LogLevel.Verbose);
+                            LogManager.GetInstance().GoLogMessage("IPTC information embedded in watermark: " + watermarkMetadataInfo.Name, 9);
                         }
                     }
                     else
@@ -592,7 +592,7 @@ namespace IWatermarkPro
                         dataGridViewManageandEdit.Rows[selectionIndex].Cells[3].Value = false;
                         if (Properties.Settings.Default.checkBoxGeneral)
                         {
-                            LogManager.GetInstance().GoLogMessage("IPTC information removed from watermark: " + watermarkMetadataInfo.Name, (int)LogManager.LogLevel.Verbose);
+                            LogManager.GetInstance().GoLogMessage("IPTC information removed from watermark: " + watermarkMetadataInfo.Name, 9);
                         }
                     }
 
@@ -611,7 +611,7 @@ namespace IWatermarkPro
 
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to Embedd IPTC/EXIF infomation. Error details: " + ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage("Failed to Embedd IPTC/EXIF infomation. Error details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("EmbedIPTCEXIF", System.Threading.Thread.CurrentThread.CurrentCulture),
                                                globalDefines.iWatermarkProMessageBoxTitle,
                                                System.Windows.Forms.MessageBoxButtons.OK,
@@ -731,11 +731,11 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.iWaterManagerCMIPTCEmbedded)
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'IPTC/XMP' is made visible", (int)LogManager.LogLevel.Verbose);
+                        LogManager.GetInstance().GoLogMessage("Column 'IPTC/XMP' is made visible", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'IPTC/XMP' is made invisible", (int)LogManager.LogLevel.Verbose);
+                        LogManager.GetInstance().GoLogMessage("Column 'IPTC/XMP' is made invisible", 9);
                     }
                 }
 
@@ -771,11 +771,11 @@ namespace IWatermarkPro
                 {
                     if (Properties.Settings.Default.iWaterManagerCMInDropbox)
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'InDropbox' is made visible", (int)LogManager.LogLevel.Verbose);
+                        LogManager.GetInstance().GoLogMessage("Column 'InDropbox' is made visible", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Column 'InDropbox' is made invisible", (int)LogManager.LogLevel.Verbose);
+                        LogManager.GetInstance().GoLogMessage("Column 'InDropbox' is made invisible", 9);
                     }
                 }
 
@@ -904,7 +904,7 @@ namespace IWatermarkPro
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("INFO: Could not find selected watermark file '" + fulyQualifiedName + "'. Either it is renamed or not existant.", (int)LogManager.LogLevel.Verbose);
+                        LogManager.GetInstance().GoLogMessage("INFO: Could not find selected watermark file '" + fulyQualifiedName + "'. Either it is renamed or not existant.", 9);
                     }
 
 
@@ -912,7 +912,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage(ex.Message, (int)LogManager.LogLevel.Verbose);
+                LogManager.GetInstance().GoLogMessage(ex.Message, 9);
             }
             // This returns null, not an empty array, when nothing usable is selected.
             // GetCollectiveList treats null as an empty selection.

@@ -68,13 +68,13 @@ namespace IWatermarkPro
                 }
                 else
                 {
-                    if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Error while merging watermarks", LogManager.LogLevel.ERROR); }
+                    if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Error while merging watermarks", 9); }
                 }
             }
 
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Could not merge selected watermarks. Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Could not merge selected watermarks. Error details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("CouldNotMerge", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -126,7 +126,7 @@ namespace IWatermarkPro
             }
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error while editing watermark. Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Error while editing watermark. Error details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorEditing", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -146,7 +146,7 @@ namespace IWatermarkPro
                 string newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), wmi.Name + " Copy" + globalDefines.IWKFileExtension);
                 objIWKExporter.SaveWatermarkToFile(newIWKFileFullyQualifiedName, watermarkItemsToMerge, wmi.Name + " Copy");
 
-                if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Duplicate of watermark is created: " + System.IO.Path.GetFileName(newIWKFileFullyQualifiedName), LogLevel.INFO); }
+                if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Duplicate of watermark is created: " + System.IO.Path.GetFileName(newIWKFileFullyQualifiedName), 9); }
                 if (System.IO.File.Exists(newIWKFileFullyQualifiedName))
                 {
                     WatermarkMetadataInformation objMetadata = GetMetadataFromIWKFile(newIWKFileFullyQualifiedName);
@@ -157,13 +157,13 @@ namespace IWatermarkPro
                     // The editor takes its type from the first loaded item, so a file with no
                     // items throws here and ends in the ErrorDuplicate message.
                     frmNewWatermarkEditor objEditorFrm = new frmNewWatermarkEditor(objMetadata, this, true, watermarkItemsToMerge[0].Type, false); // editor opened
-                    if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Editor opened for duplicate watermark: " + objMetadata.Name, LogLevel.INFO); }
+                    if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Editor opened for duplicate watermark: " + objMetadata.Name, 9); }
 
                     objEditorFrm.Show(_oOwner);
                     if (objEditorFrm.IsWatermarkModified)
                     {
                         (_oOwner as frmIWaterMarkPro).watermarkSelectionChange();
-                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark is edited: " + objMetadata.Name, LogLevel.INFO); }
+                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark is edited: " + objMetadata.Name, 9); }
                     }
                     objIWKExporter = null;
                     if (watermarkItemsToMerge != null)
@@ -173,7 +173,7 @@ namespace IWatermarkPro
 
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Exception creating duplicate watermark. Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Exception creating duplicate watermark. Error details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorDuplicate", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -215,13 +215,13 @@ namespace IWatermarkPro
                     {
                         waterMarksMetaDataInfoList.Where(w => w.Name == watermark.Name).FirstOrDefault().Shared = true;
                         dataGridViewManageandEdit.Rows[rowIndex].Cells[4].Value = "Yes";
-                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark: " + watermark.Name + " shared on dropbox", LogLevel.INFO); }
+                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark: " + watermark.Name + " shared on dropbox", 9); }
                     }
                     else
                     {
                         waterMarksMetaDataInfoList.Where(w => w.Name == watermark.Name).FirstOrDefault().Shared = false;
                         dataGridViewManageandEdit.Rows[rowIndex].Cells[4].Value = "No";
-                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark: " + watermark.Name + " not shared on dropbox", LogLevel.INFO); }
+                        if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Watermark: " + watermark.Name + " not shared on dropbox", 9); }
                     }
                     var objIWKParser = new IWKParser();
                     var objIWKExporter = new IWKExporter();
@@ -235,7 +235,7 @@ namespace IWatermarkPro
 
             catch (System.Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Failed to add sharing infomation in file '" + watermarkFilePath + "' Error details: " + ex.Message, LogLevel.ERROR);
+                LogManager.GetInstance().GoLogMessage("Failed to add sharing infomation in file '" + watermarkFilePath + "' Error details: " + ex.Message, 9);
                 System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedSharing", System.Threading.Thread.CurrentThread.CurrentCulture) + watermarkFilePath, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -434,7 +434,7 @@ namespace IWatermarkPro
                 // file is overwritten.
                 if (System.IO.File.Exists(strNewFilePath))
                 {
-                    LogManager.GetInstance().GoLogMessage(IWatermarkPro.Properties.Resources.DuplicateWatermarkFile, LogManager.LogLevel.ERROR);
+                    LogManager.GetInstance().GoLogMessage(IWatermarkPro.Properties.Resources.DuplicateWatermarkFile, 9);
                     System.Windows.Forms.MessageBox.Show(IWatermarkPro.Properties.Resources.DuplicateWatermarkFile, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
@@ -497,7 +497,7 @@ namespace IWatermarkPro
                     e.Handled = true;
                 }
 
-                else if (e.KeyChar == (char)Keys.Back || e.KeyChar == (char)Keys.Tab || e.KeyChar == (char)Keys.VerticalTab || e.KeyChar == (char)Keys.Tab)
+                else if (e.KeyChar == (char)Keys.Back || e.KeyChar == (char)Keys.Tab || e.KeyChar == '\v' || e.KeyChar == (char)Keys.Tab)
                 {
                     //Allow valid keys
                 }
@@ -712,7 +712,7 @@ namespace IWatermarkPro
                 // shown, so the method stops here.
                 if (objEditor.IsDisposed) { return; }
 
-                if (IWatermarkPro.Properties.Settings.Default.checkBoxEditors) { LogManager.GetInstance().GoLogMessage("Editor opened for adding new watermark", LogLevel.INFO); }
+                if (IWatermarkPro.Properties.Settings.Default.checkBoxEditors) { LogManager.GetInstance().GoLogMessage("Editor opened for adding new watermark", 8); }
                 objEditor.Show();
             }
 

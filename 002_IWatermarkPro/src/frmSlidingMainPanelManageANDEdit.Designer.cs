@@ -127,7 +127,7 @@ namespace IWatermarkPro
 
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error getting files list from folder'" + watermarksFolder + "'. Error details: " + ex.Message, LogManager.Severity.s9_Entry);
+                LogManager.GetInstance().GoLogMessage("Error getting files list from folder'" + watermarksFolder + "'. Error details: " + ex.Message, 9);
             }
             if (filesWithIWKExtension == null || filesWithIWKExtension.Count() == 0)
             {
@@ -149,7 +149,7 @@ namespace IWatermarkPro
                 catch (XmlException xmlException)
                 {
                     LogManager.GetInstance().GoLogMessage("Error loading watermark file '" + f + "'. Error details: " + xmlException.Message,
-                             LogManager.Severity.s9_Entry);
+                             9);
                     if (MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorLoadingWatermark", System.Threading.Thread.CurrentThread.CurrentCulture) + Path.GetFileName(f) + "'.\n" + frmIWaterMarkPro.gResx.GetString("WantToDelete", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         File.Delete(f);
@@ -158,7 +158,7 @@ namespace IWatermarkPro
                 catch (Exception ex)
                 {
                     LogManager.GetInstance().GoLogMessage("Error loading watermark file '" + f + "'. Error details: " + ex.Message,
-                             LogManager.Severity.s9_Entry);
+                             9);
                     if (MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorLoadingWatermark", System.Threading.Thread.CurrentThread.CurrentCulture) + Path.GetFileName(f) + "'.\n" + frmIWaterMarkPro.gResx.GetString("WantToDelete", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         File.Delete(f);
@@ -308,7 +308,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Error loading watermark file '" + f + "'. Error details: " + ex.Message,
-                       LogManager.Severity.s9_Entry);
+                       9);
                 throw new Exception("Error loading watermark file '" + f + "'.", ex);
             }
 
@@ -341,7 +341,7 @@ namespace IWatermarkPro
                     File.Copy(sourceFilePath, destFilePath, true);
                     if (global::IWatermarkPro.Properties.Settings.Default.checkBoxGeneral)
                     {
-                        LogManager.GetInstance().GoLogMessage("Old watermark is replaced from new watermark: " + Path.GetFileNameWithoutExtension(sourceFileName), LogManager.Severity.s9_Entry);
+                        LogManager.GetInstance().GoLogMessage("Old watermark is replaced from new watermark: " + Path.GetFileNameWithoutExtension(sourceFileName), 9);
                     }
                     return true;
                 }
@@ -349,7 +349,7 @@ namespace IWatermarkPro
                 {
                     if (global::IWatermarkPro.Properties.Settings.Default.checkBoxGeneral)
                     {
-                        LogManager.GetInstance().GoLogMessage("Old watermark replacement cancelled" + Path.GetFileNameWithoutExtension(sourceFileName), LogManager.Severity.s9_Entry);
+                        LogManager.GetInstance().GoLogMessage("Old watermark replacement cancelled" + Path.GetFileNameWithoutExtension(sourceFileName), 9);
                     }
                     return null;
                 }
@@ -416,7 +416,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error Importing watermark files. Error Detail: " + ex.Message, LogManager.Severity.s9_Entry);
+                LogManager.GetInstance().GoLogMessage("Error Importing watermark files. Error Detail: " + ex.Message, 9);
                 MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorImport", System.Threading.Thread.CurrentThread.CurrentCulture),
                     globalDefines.iWatermarkProMessageBoxTitle,
                     MessageBoxButtons.OK,
@@ -466,7 +466,7 @@ namespace IWatermarkPro
 
                     if (global::IWatermarkPro.Properties.Settings.Default.checkBoxGeneral)
                     {
-                        LogManager.GetInstance().GoLogMessage("Imported file: " + destFilePath, LogManager.Severity.s9_Entry);
+                        LogManager.GetInstance().GoLogMessage("Imported file: " + destFilePath, 9);
                     }
                     return true;
                 }
@@ -474,7 +474,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Error Importing watermark file '" + fileToImport + "'. Deleting this file. Error Detail: " + ex.Message,
-                    LogManager.Severity.s9_Entry);
+                    9);
             }
             try
             {

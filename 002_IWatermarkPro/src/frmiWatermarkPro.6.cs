@@ -234,7 +234,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 // Log exception
-                LogManager.GetInstance().GoLogMessage("Error in creating rename filter. Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error in creating rename filter. Error details: " + ex.Message, 9);
 
                 // Show message to user 
                 MessageBox.Show("Error in creating rename filter.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -344,7 +344,7 @@ namespace IWatermarkPro
                     }
                     catch (Exception ex)
                     {
-                        LogManager.GetInstance().GoLogMessage("Error in SetPreviewmageIndex. Details:\n\t" + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                        LogManager.GetInstance().GoLogMessage("Error in SetPreviewmageIndex. Details:\n\t" + ex.Message, 9);
                     }
                 }
             }
@@ -530,7 +530,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -549,7 +549,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -568,7 +568,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -587,7 +587,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -883,18 +883,18 @@ namespace IWatermarkPro
                     // Check if advance filter is enabled then write log entry
                     if (Properties.Settings.Default.checkBoxFilterAdvanced)
                     {
-                        LogManager.GetInstance().GoLogMessage("Logging for filtering is enabled", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                        LogManager.GetInstance().GoLogMessage("Logging for filtering is enabled", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Logging for filtering is disabled", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                        LogManager.GetInstance().GoLogMessage("Logging for filtering is disabled", 9);
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -910,12 +910,12 @@ namespace IWatermarkPro
                 if (Properties.Settings.Default.checkBoxGeneral)
                 {
                     // Write log entry 
-                    LogManager.GetInstance().GoLogMessage("Settings and watermark opened from advanced panel", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                    LogManager.GetInstance().GoLogMessage("Settings and watermark opened from advanced panel", 9);
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
         /// <summary>
@@ -930,12 +930,12 @@ namespace IWatermarkPro
                 if (Properties.Settings.Default.checkBoxGeneral)
                 {
                     // Write log entry 
-                    LogManager.GetInstance().GoLogMessage("File opened from advanced panel", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                    LogManager.GetInstance().GoLogMessage("File opened from advanced panel", 9);
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -963,12 +963,12 @@ namespace IWatermarkPro
                         if (Properties.Settings.Default.RemoveGEOTags)
                         {
                             // Write log entry 
-                            LogManager.GetInstance().GoLogMessage("Remove geotags enabled", (int)LogManager.LogManagerEnumerations.LogLevel.ACTIVITIES);
+                            LogManager.GetInstance().GoLogMessage("Remove geotags enabled", 9);
                         }
                         else
                         {
                             // Write log entry 
-                            LogManager.GetInstance().GoLogMessage("Remove geotags disabled", (int)LogManager.LogManagerEnumerations.LogLevel.ACTIVITIES);
+                            LogManager.GetInstance().GoLogMessage("Remove geotags disabled", 9);
                         }
                     }
                 }
@@ -979,7 +979,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
             // Save setting for shell extension only when value changed
@@ -1022,17 +1022,17 @@ namespace IWatermarkPro
                     // Check if JPEG progressive is enabled then write log entry
                     if (Properties.Settings.Default.checkBoxUseJPEGProgressive)
                     {
-                        LogManager.GetInstance().GoLogMessage("Use Jpeg progressive enabled on renaming panel", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                        LogManager.GetInstance().GoLogMessage("Use Jpeg progressive enabled on renaming panel", 9);
                     }
                     else
                     {
-                        LogManager.GetInstance().GoLogMessage("Use Jpeg progressive disabled on renaming panel", (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                        LogManager.GetInstance().GoLogMessage("Use Jpeg progressive disabled on renaming panel", 9);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
 
@@ -1056,7 +1056,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -1083,7 +1083,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -1108,7 +1108,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -1154,7 +1154,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -1176,7 +1176,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -1198,7 +1198,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
 
         }
@@ -1217,7 +1217,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -1235,7 +1235,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
 
@@ -1267,7 +1267,7 @@ namespace IWatermarkPro
             }
             catch (Exception ex)
             {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, (int)LogManager.LogManagerEnumerations.LogLevel.FATAL_ERROR);
+                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
             }
         }
         #endregion

@@ -1577,5 +1577,49 @@ namespace IWatermarkPro.Properties {
                 this["URL"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool checkBoxWritingPreferences {
+            get {
+                return ((bool)(this["checkBoxWritingPreferences"]));
+            }
+            set {
+                this["checkBoxWritingPreferences"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool checkBoxProfiling {
+            get {
+                return ((bool)(this["checkBoxProfiling"]));
+            }
+            set {
+                this["checkBoxProfiling"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool checkBoxCreateHistoryFile {
+            get {
+                return ((bool)(this["checkBoxCreateHistoryFile"]));
+            }
+            set {
+                this["checkBoxCreateHistoryFile"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool checkBoxEnableiPhoneFonts {
+            get {
+                return ((bool)(this["checkBoxEnableiPhoneFonts"]));
+            }
+            set {
+                this["checkBoxEnableiPhoneFonts"] = value;
+            }
+        }
     }
 }

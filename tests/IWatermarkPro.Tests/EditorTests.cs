@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IWatermarkPro;
+using Xunit;
+
+namespace IWatermarkPro.Tests
+{
+    // The watermark editor as the manager opens it (Add > Text, Edit), over a fresh data folder.
+    public class EditorTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static frmSlidingMainPanelManageANDEdit manager;
+
+        static EditorTests()
+        {
+            Program.InitializeNativeLibraries();
+            string work = Path.Combine(Path.GetTempPath(), "editor-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", work);
+            string photo = Path.Combine(work, "photo.png");
+            new Bitmap(640, 480).Save(photo);
+            // utilUtilites is internal: the preview source image is set as the main window sets it.
+            Type util = typeof(frmIWaterMarkPro).Assembly.GetType("IWatermarkPro.utilUtilites");
+            Image source = Image.FromFile(photo);
+            PropertyInfo property = util.GetProperty("sourceImage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (property != null) property.SetValue(null, source);
+            else util.GetField("sourceImage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, source);
+            frmIWaterMarkPro main = new frmIWaterMarkPro();
+            typeof(frmIWaterMarkPro).GetMethod("frmIWaterMarkPro_Load", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+            main.SetDefaultSourceImageFilePath(photo);
+            manager = (frmSlidingMainPanelManageANDEdit)typeof(frmIWaterMarkPro).GetField("_oSlideForm", Any).GetValue(main);
+        }
+
+        static T Get<T>(frmNewWatermarkEditor editor, string field)
+        {
+            return (T)typeof(frmNewWatermarkEditor).GetField(field, Any).GetValue(editor);
+        }
+
+        static frmNewWatermarkEditor NewTextEditor()
+        {
+            frmNewWatermarkEditor editor = new frmNewWatermarkEditor(new WatermarkMetadataInformation(), manager, false, WatermarkItem.WatermarkTypes.ios_TEXT, false);
+            editor.Show();
+            Get<TextBox>(editor, "textBoxText").Text = "Hello";
+            return editor;
+        }
+
+        [Fact]
+        public void TextWatermarkIsSavedAndReopened()
+        {
+            frmNewWatermarkEditor editor = NewTextEditor();
+            Get<TextBox>(editor, "textBoxSize").Text = "30";
+            Get<TrackBar>(editor, "trackBarOpacity").Value = 60;
+            typeof(frmNewWatermarkEditor).GetMethod("trackBarOpacity_Scroll", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
+            Get<NumericUpDown>(editor, "numericUpDownRotation").Value = 15;
+            Get<TextBox>(editor, "textBoxWatermarkName").Text = "Editor Test";
+            editor.btnSave_Click(null, EventArgs.Empty);
+            editor.Close();
+
+            string path = Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Editor Test" + globalDefines.IWKFileExtension);
+            WatermarkItem item = new IWKParser().Load(path, true)[0];
+            Assert.Equal(WatermarkItem.WatermarkTypes.ios_TEXT, item.Type);
+            Assert.Equal("Hello", item.Text);
+            Assert.Equal(30f, item.FontSize);
+            Assert.Equal(60, item.Opacity);
+            Assert.Equal(15, item.Rotation);
+            Assert.Contains(manager.dataGridViewManageandEdit.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["ColumnName"].Value == "Editor Test");
+
+            frmNewWatermarkEditor reopened = new frmNewWatermarkEditor(manager.GetMetadataFromIWKFile(path), manager, true, false);
+            reopened.Show();
+            Assert.Equal("Hello", Get<TextBox>(reopened, "textBoxText").Text);
+            Assert.Equal("30", Get<TextBox>(reopened, "textBoxSize").Text);
+            Assert.Equal(60, Get<TrackBar>(reopened, "trackBarOpacity").Value);
+            Assert.Equal(15, Get<NumericUpDown>(reopened, "numericUpDownRotation").Value);
+            reopened.OnEditorClosing();
+            Assert.True(reopened.IsDisposed);
+        }
+
+        [Fact]
+        public void CancelOnTheClosingPromptKeepsTheEditorOpen()
+        {
+            frmNewWatermarkEditor editor = NewTextEditor();
+            EventHandler answer = null;
+            DialogResult reply = DialogResult.Cancel;
+            answer = (s, e) => frmClosingMessage.Instance.DialogResult = reply;
+            frmClosingMessage.Instance.Shown += answer;
+            try
+            {
+                editor.OnEditorClosing();
+                Assert.False(editor.IsDisposed);
+                Assert.True(editor.Visible);
+
+                reply = DialogResult.No;
+                editor.OnEditorClosing();
+                Assert.True(editor.IsDisposed);
+            }
+            finally
+            {
+                frmClosingMessage.Instance.Shown -= answer;
+            }
+        }
+    }
+}
