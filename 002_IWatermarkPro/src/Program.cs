@@ -70,8 +70,10 @@ namespace IWatermarkPro
             int processedImageCount;
             frmIWaterMarkPro.StartProcessingQuietMode(presetFilePath, images, out processedImageCount);
 
-            Form progress = Application.OpenForms.OfType<frmOutputProgressBg>().FirstOrDefault(f => f.Visible);
-            if (progress != null)
+            // The background window hides itself while the preview is collapsed: the inner
+            // progress window tells whether the progress is still shown.
+            Form progress = Application.OpenForms.OfType<frmOutputProgressBg>().FirstOrDefault();
+            if (progress != null && frmIWaterMarkPro.IsFrmOutPutProgressVisible)
             {
                 Application.Run(progress);
             }

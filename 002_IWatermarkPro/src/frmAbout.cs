@@ -82,7 +82,7 @@ namespace IWatermarkPro
         {
             try
             {
-                System.Diagnostics.Process.Start(globalDefines.iWaterMarkWebPageURL);
+                UtilsInternet.OpenUrl(globalDefines.iWaterMarkWebPageURL);
             }
             catch (Exception ex)
             {

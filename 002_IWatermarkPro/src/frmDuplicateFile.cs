@@ -98,7 +98,7 @@ namespace IWatermarkPro
                 _overwriteOutput = OverwriteOutputChoice.Stop;
                 // Result is set before hiding because hiding ends a ShowDialog call and the caller
                 // then reads it.
-                Hide();
+                Close();
             }
             catch
             {
@@ -110,7 +110,7 @@ namespace IWatermarkPro
             try
             {
                 _overwriteOutput = checkBoxReplaceAll.Checked ? OverwriteOutputChoice.NoAll : OverwriteOutputChoice.No;
-                Hide();
+                Close();
             }
             catch
             {
@@ -122,7 +122,7 @@ namespace IWatermarkPro
             try
             {
                 _overwriteOutput = checkBoxReplaceAll.Checked ? OverwriteOutputChoice.YesAll : OverwriteOutputChoice.Yes;
-                Hide();
+                Close();
             }
             catch
             {

@@ -168,6 +168,7 @@ namespace IWatermarkPro
             // loop to process each input source image to apply watermark
             foreach (DragDropImageInfo dragDropimageinfo in sourceImageFilesList)
             {
+                if (IsOutputProcessingCancelled) break;
                 try
                 {
                     // The path is built with a literal backslash separator, so ImageFolder is

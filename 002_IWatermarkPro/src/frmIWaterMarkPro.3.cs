@@ -203,7 +203,7 @@ namespace IWatermarkPro
                 }
                 else
                 {
-                    Process.Start(globalDefines.dropboxCreationURL);
+                    UtilsInternet.OpenUrl(globalDefines.dropboxCreationURL);
                 }
             }
             catch (Exception ex)
@@ -224,7 +224,7 @@ namespace IWatermarkPro
                 }
                 else
                 {
-                    Process.Start(globalDefines.dropboxCreationURL);
+                    UtilsInternet.OpenUrl(globalDefines.dropboxCreationURL);
                 }
             }
             catch (Exception ex)
@@ -350,7 +350,7 @@ namespace IWatermarkPro
             // an access token. Process.Start does not wait for the browser, so the exchange runs
             // right after the page opens.
             OAuthToken token = oauth.GetRequestToken(new Uri("https://api.dropbox.com/1/"), this.ConsumerKey, this.ConsumerSecret);
-            Process.Start(oauth.GetAuthorizeUri(new Uri("https://www.dropbox.com/1/"), token).AbsoluteUri);
+            UtilsInternet.OpenUrl(oauth.GetAuthorizeUri(new Uri("https://www.dropbox.com/1/"), token).AbsoluteUri);
             return oauth.GetAccessToken(new Uri("https://api.dropbox.com/1/"), this.ConsumerKey, this.ConsumerSecret, token);
         }
 

@@ -67,7 +67,7 @@ namespace IWatermarkPro
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://vendor.example/product/iwatermark-pro-for-windows/#changelog");
+            UtilsInternet.OpenUrl("https://vendor.example/product/iwatermark-pro-for-windows/#changelog");
         }
 
         public static string GetResxNameByValue(string value1)

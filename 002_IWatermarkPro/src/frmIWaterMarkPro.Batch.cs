@@ -35,8 +35,9 @@ namespace IWatermarkPro
                 return string.Empty;
             }
             WatermarkMetadataInformation MetaInformation = selectedWatermark ?? new WatermarkMetadataInformation();
+            // Magick.NET writes the thumbnails and does not map '\\' under Mono
             return utilFileIOAndImage.GetOutputFolder(imageInfo, "Folder", Settings.Default.outputStructure,
-                Settings.Default.outputFolderPath.Length, MetaInformation, "0");
+                Settings.Default.outputFolderPath.Length, MetaInformation, "0").Replace('\\', Path.DirectorySeparatorChar);
         }
 
         private void toolStripMenuItemPreview_Click(object sender, EventArgs e)
@@ -221,7 +222,7 @@ namespace IWatermarkPro
 
                     // output folder, flat or by structure
                     string relativeFolder = toSeldetra ? string.Empty : GetOutputFolderName(imageInfo);
-                    string folder = relativeFolder == string.Empty ? outputFolderPath : outputFolderPath + "\\" + relativeFolder;
+                    string folder = Path.Combine(outputFolderPath, relativeFolder);
                     if (!Directory.Exists(folder))
                     {
                         Directory.CreateDirectory(folder);
@@ -301,6 +302,10 @@ namespace IWatermarkPro
             }
 
             watermarks.Clear();
+            if (toSeldetra)
+            {
+                UploadSeldetraImageCandidates();
+            }
             SetProcessedImageTimeCount(dtBefore, processedImageCount);
 
             if (Settings.Default.checkBoxAutoCloseProgress)

@@ -79,6 +79,7 @@ namespace IWatermarkPro
                 ShowPanel(ApplicationEnumerations.PanelList.mainPanel);
 
                 _oSlideForm = frmSlidingMainPanelManageANDEdit.CreateInstance(this, 10);
+                InitializeSeldetra();
 
                 loadFilteringPanelSetting();
                 LoadResizingPanelSetting();
@@ -109,6 +110,7 @@ namespace IWatermarkPro
                 else
                 {
                     listBoxDragandDropOnEmpty();
+                    listBoxDragDropDisabled();
                 }
 
                 if (!string.IsNullOrEmpty(Settings.Default.outputFolderPath))
@@ -721,7 +723,7 @@ namespace IWatermarkPro
                     MessageBox.Show(gResx.GetString("LogFileNotExist", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                Process.Start(newestLog);
+                UtilsInternet.OpenUrl(newestLog);
             }
             catch (Exception ex)
             {

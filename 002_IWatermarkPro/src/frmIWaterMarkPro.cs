@@ -467,7 +467,7 @@ namespace IWatermarkPro
             {
                 // On .NET Framework, Process.Start uses the shell by default, so a URL opens in
                 // the default browser.
-                Process.Start(globalDefines.iWaterMarkWebPageURL);
+                UtilsInternet.OpenUrl(globalDefines.iWaterMarkWebPageURL);
             }
             catch (Exception o)
             {
@@ -480,7 +480,7 @@ namespace IWatermarkPro
         {
             try
             {
-                Process.Start(globalDefines.purchaseOnlineURL);
+                UtilsInternet.OpenUrl(globalDefines.purchaseOnlineURL);
             }
             catch (Exception o)
             {
@@ -493,7 +493,7 @@ namespace IWatermarkPro
         {
             try
             {
-                Process.Start(globalDefines.retriveSerialNumberURL);
+                UtilsInternet.OpenUrl(globalDefines.retriveSerialNumberURL);
             }
             catch (Exception o)
             {

@@ -221,7 +221,7 @@ namespace IWatermarkPro
         {
             // If the text folder is missing, no menu is built and the button has no context menu.
             // buttonTags_Click relies on its catch in that case.
-            if (Directory.Exists(globalDefines.GetTextFolderFullyQualifiedPath()))
+            if (Directory.Exists(Path.Combine(globalDefines.GetTextFolderFullyQualifiedPath(), "Metadata")))
             {
                 this.buttonTags.Text = frmIWaterMarkPro.gResx.GetString("Tag", Thread.CurrentThread.CurrentCulture);
                 BuildMenu(globalDefines.GetTextFolderFullyQualifiedPath());

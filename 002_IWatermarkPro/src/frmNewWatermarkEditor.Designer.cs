@@ -307,7 +307,6 @@ namespace IWatermarkPro
             this.labelBackgroundLines = new Label();
             this.btnBorderDetailsGraphics = new Button();
             this.leftPanel.SuspendLayout();
-            this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             this.contextMenuStripTagsOld.Items.AddRange(new ToolStripItem[] { this.attributesToolStripMenuItem, this.addressBookToolStripMenuItem, this.eXIFToolStripMenuItem, this.iPTCToolStripMenuItem, this.iPhotoToolStripMenuItem, this.tIFFToolStripMenuItem, this.gPSToolStripMenuItem });
             this.attributesToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.fileNameToolStripMenuItem, this.fileNameNoExtensionToolStripMenuItem, this.fileSizeToolStripMenuItem, this.fileTypeToolStripMenuItem, this.counterToolStripMenuItem, this.yearCreatedToolStripMenuItem, this.currentYearToolStripMenuItem, this.imageWXHToolStripMenuItem, this.orientationToolStripMenuItem, this.imageNumberToolStripMenuItem });
@@ -510,24 +509,7 @@ namespace IWatermarkPro
             this.textBannerToolStripMenuItem.Text = "Text Banner";
             this.stegnomarkinvisibleTextToolStripMenuItem.Name = "stegnomarkinvisibleTextToolStripMenuItem";
             this.stegnomarkinvisibleTextToolStripMenuItem.Text = "StegoMark (invisible text)";
-            // groupBoxType
-            // groupBoxText
-            // groupBoxInsert
-            // groupBoxAlignment
-            // groupBoxAutosizeRadius
-            // groupBox
-            // groupBoxGraphicSelection
-            // groupBoxGrphicsRotationandFlip
-            // groupBoxGrphicWatermarkOptions
-            // groupBoxQRCode
-            // groupBoxLine
-            // groupBoxBorders
-            // groupBoxStegomark
-            // groupBoxMetadata
-            // groupBoxOpacity
-            // groupBoxScaling
-            // groupBoxLocation
-            // groupBoxOffsets
+            // The group boxes and their controls.
             this.label2.Name = "label2";
             this.label2.Location = new Point(8, 18);
             this.label2.Size = new Size(50, 22);
@@ -1002,7 +984,7 @@ namespace IWatermarkPro
             this.labelLineColor.Name = "labelLineColor";
             this.labelLineColor.Location = new Point(8, 182);
             this.labelLineColor.Size = new Size(80, 22);
-            this.labelLineColor.Text = "Background";
+            this.labelLineColor.Text = "Line color";
             this.labelLineColor.TextAlign = ContentAlignment.MiddleLeft;
             this.labelLinesBackgroundColor.Name = "labelLinesBackgroundColor";
             this.labelLinesBackgroundColor.Location = new Point(92, 182);
@@ -1365,7 +1347,6 @@ namespace IWatermarkPro
             this.groupBoxOffsets.Height = 84;
             this.groupBoxOffsets.Visible = false;
             this.leftPanel.AutoScroll = true;
-            this.leftPanel.Dock = DockStyle.Fill;
             this.leftPanel.Name = "leftPanel";
             this.leftPanel.Controls.AddRange(new Control[] { this.groupBoxOffsets, this.groupBoxLocation, this.groupBoxScaling, this.groupBoxOpacity, this.groupBoxMetadata, this.groupBoxStegomark, this.groupBoxBorders, this.groupBoxLine, this.groupBoxQRCode, this.groupBoxGrphicWatermarkOptions, this.groupBoxGrphicsRotationandFlip, this.groupBoxGraphicSelection, this.groupBox, this.groupBoxAutosizeRadius, this.groupBoxAlignment, this.groupBoxInsert, this.groupBoxText, this.groupBoxType });
             // Values and ranges
@@ -1374,6 +1355,8 @@ namespace IWatermarkPro
             this.textBoxText.AcceptsReturn = true;
             this.textBoxWatermarkName.Text = globalDefines.DefaultWatermarkName;
             this.comboBoxFonts.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxFonts.FormattingEnabled = true;
+            this.comboBoxLocation.FormattingEnabled = true;
             this.comboBoxEffects.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxLocation.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxScaling.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1464,7 +1447,7 @@ namespace IWatermarkPro
             this.labelBackgroundColor.Enabled = false;
             this.labelGraphicsBackgroundColor.BackColor = Color.Transparent;
             this.labelQRCodeBackgroundColor.BackColor = Color.Transparent;
-            this.labelLinesBackgroundColor.BackColor = Color.Transparent;
+            this.labelLinesBackgroundColor.BackColor = Color.Black;
             this.labelGraphicsBackgroundOpacity.Visible = false;
             this.trackBarGraphicBackgroundOpacity.Visible = false;
             this.buttonBorderDetails.Enabled = false;
@@ -1472,6 +1455,8 @@ namespace IWatermarkPro
             this.pictureBoxGraphic.SizeMode = PictureBoxSizeMode.Zoom;
             this.knobControlRotation.Name = "knobControlRotation";
             this.richTextBoxQRCodText.Text = "";
+            // The tag menu until a text library (Text\Metadata) replaces it.
+            this._textLibraryContextMenu = this.contextMenuStripTagsOld;
             // The preview: the image is centred in pictureContainer, which fills the right panel.
             this.pictureContainer.Dock = DockStyle.Fill;
             this.pictureContainer.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -1480,19 +1465,14 @@ namespace IWatermarkPro
             this.panelPictureBox.Dock = DockStyle.Fill;
             this.panelPictureBox.Name = "panelPictureBox";
             this.panelPictureBox.Controls.Add(this.pictureContainer);
-            this.tableLayoutPanel1.ColumnCount = 2;
-            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 340F));
-            this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.tableLayoutPanel1.RowCount = 1;
-            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-            this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.Controls.Add(this.leftPanel, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.panelPictureBox, 1, 0);
+            this.leftPanel.Dock = DockStyle.Left;
+            this.leftPanel.Width = 340;
             // frmNewWatermarkEditor
             this.ClientSize = new Size(1100, 720);
             this.MinimumSize = new Size(800, 560);
-            this.Controls.Add(this.tableLayoutPanel1);
+            this.Controls.Add(this.panelPictureBox);
+            this.Controls.Add(this.leftPanel);
             this.Name = "frmNewWatermarkEditor";
             this.Text = "Watermark Editor";
             this.StartPosition = FormStartPosition.Manual;
@@ -1510,6 +1490,8 @@ namespace IWatermarkPro
             this.textBoxText.Enter += new System.EventHandler(this.textBoxText_Enter);
             this.textBoxText.Leave += new System.EventHandler(this.textBoxText_Leave);
             this.textBoxText.TextChanged += new System.EventHandler(this.textBoxText_TextChanged);
+            this.comboBoxFonts.Format += new ListControlConvertEventHandler(this.comboBoxNames_Format);
+            this.comboBoxLocation.Format += new ListControlConvertEventHandler(this.comboBoxNames_Format);
             this.comboBoxFonts.SelectionChangeCommitted += new System.EventHandler(this.comboBoxFonts_SelectionChangeCommitted);
             this.textBoxSize.TextChanged += new System.EventHandler(this.textBoxSize_TextChanged);
             this.comboBoxEffects.SelectedIndexChanged += new System.EventHandler(this.comboBoxEffects_SelectedIndexChanged);
@@ -1599,7 +1581,6 @@ namespace IWatermarkPro
             this.textBoxMetadataState.TextChanged += new System.EventHandler(this.textBoxMetadataState_TextChanged);
             this.textBoxMetadataCountry.TextChanged += new System.EventHandler(this.textBoxMetadataCountry_TextChanged);
             this.leftPanel.ResumeLayout(false);
-            this.tableLayoutPanel1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -168,6 +168,21 @@ namespace IWatermarkPro
             RedrawCurrent();
         }
 
+        /// <summary>
+        /// The font and position lists show names (their DisplayMember comes from resources).
+        /// </summary>
+        private void comboBoxNames_Format(object sender, ListControlConvertEventArgs e)
+        {
+            if (e.ListItem is FontFamily)
+            {
+                e.Value = ((FontFamily)e.ListItem).Name;
+            }
+            else if (e.ListItem is LocationPair)
+            {
+                e.Value = ((LocationPair)e.ListItem).Name;
+            }
+        }
+
         #endregion
 
         #region Scaling and repeat
@@ -459,6 +474,7 @@ namespace IWatermarkPro
             lineswatermark.XMargin = trackBarLineXmargin.Value;
             lineswatermark.YMargin = trackBarLineYmargin.Value;
             lineswatermark.BorderThickness = trackBarLinebroder.Value;
+            lineswatermark.BorderMargin = trackBarLinebroder.Value;
             RedrawCurrent();
         }
 

@@ -95,10 +95,27 @@ namespace IWatermarkPro
             }
         }
 
+        /// <summary>
+        /// Where Arial is not installed, a new text watermark starts in the system's sans-serif
+        /// font rather than the first family of the list.
+        /// </summary>
+        private void SelectDefaultFont()
+        {
+            if (oldwatermarkitem == null && comboBoxFonts.Text != "Arial")
+            {
+                int index = comboBoxFonts.FindStringExact(FontFamily.GenericSansSerif.Name);
+                if (index >= 0)
+                {
+                    comboBoxFonts.SelectedIndex = index;
+                }
+            }
+        }
+
         private void textToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SelectedWatermarkType = WatermarkItem.WatermarkTypes.ios_TEXT;
             ShowTextWatermarkGUI();
+            SelectDefaultFont();
             if (oldwatermarkitem == null || oldwatermarkitem.Type != SelectedWatermarkType)
             {
                 ClearPreview();
@@ -110,6 +127,7 @@ namespace IWatermarkPro
         {
             SelectedWatermarkType = WatermarkItem.WatermarkTypes.ios_ARC_TEXT;
             ShowArcTextWatermarkGUI();
+            SelectDefaultFont();
             if (oldwatermarkitem == null || oldwatermarkitem.Type != SelectedWatermarkType)
             {
                 ClearPreview();
@@ -121,6 +139,7 @@ namespace IWatermarkPro
         {
             SelectedWatermarkType = WatermarkItem.WatermarkTypes.ios_BANNER_TEXT;
             ShowBannerWatermarkGUI();
+            SelectDefaultFont();
             if (oldwatermarkitem == null || oldwatermarkitem.Type != SelectedWatermarkType)
             {
                 ClearPreview();

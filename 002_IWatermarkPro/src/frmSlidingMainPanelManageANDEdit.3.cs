@@ -222,7 +222,7 @@ namespace IWatermarkPro
 
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = oOAuth.GetAuthorizeUri(new Uri("https://www.dropbox.com/1/"), RequestToken).AbsoluteUri;
-            proc.Start();
+            UtilsInternet.OpenUrl(proc.StartInfo.FileName);
 
             //Step 3: Exchaning the authroized token for an Access Token
             OAuthToken actualAccessToken = oOAuth.GetAccessToken(new Uri("https://api.dropbox.com/1/"), ConsumerKey, ConsumerSecret, RequestToken);
@@ -498,7 +498,7 @@ namespace IWatermarkPro
 
         private void unshareLinkToolStripMepuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.dropbox.com/links");
+            UtilsInternet.OpenUrl("https://www.dropbox.com/links");
         }
 
         private void pictureBoxMainPanelSetting2_Click(object sender, EventArgs e)

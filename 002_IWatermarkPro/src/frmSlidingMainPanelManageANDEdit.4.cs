@@ -555,6 +555,7 @@ namespace IWatermarkPro
                         }
                     }
                 }
+                ((frmIWaterMarkPro)_oOwner).UploadSeldetraWatermarks(seldetraWatermarkCandidates);
             }
             catch
             {
@@ -593,6 +594,7 @@ namespace IWatermarkPro
                         }
                     }
                 }
+                ((frmIWaterMarkPro)_oOwner).UploadSeldetraWatermarks(seldetraWatermarkCandidates);
             }
             catch
             {
@@ -641,10 +643,12 @@ namespace IWatermarkPro
 
         private void loginToolStripMenuItemSeldetra_Click(object sender, EventArgs e)
         {
+            ((frmIWaterMarkPro)_oOwner).SeldetraLogin();
         }
 
         private void selectAlbumToolStripMenuItemSeldetra_Click(object sender, EventArgs e)
         {
+            ((frmIWaterMarkPro)_oOwner).ShowSeldetraManageAlbums();
         }
 
         /// <summary>
@@ -683,6 +687,7 @@ namespace IWatermarkPro
                             }
                         }
                     }
+                    ((frmIWaterMarkPro)_oOwner).UploadSeldetraWatermarks(seldetraWatermarkCandidates);
                 }
             }
             catch
@@ -692,6 +697,7 @@ namespace IWatermarkPro
 
         private void logoutToolStripMenuItemSeldetra_Click(object sender, EventArgs e)
         {
+            ((frmIWaterMarkPro)_oOwner).SeldetraLogout();
         }
         #region Add New Watermark
         /// <summary>

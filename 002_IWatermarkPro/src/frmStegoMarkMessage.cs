@@ -71,13 +71,13 @@ namespace IWatermarkPro
         private void buttonContinue_Click(object sender, EventArgs e)
         {
             _status = StegomarkMessageStatus.proceed;
-            Hide();
+            Close();
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
             _status = StegomarkMessageStatus.stop;
-            Hide();
+            Close();
         }
 
         private void InitializeComponent()

@@ -526,7 +526,7 @@ namespace IWatermarkPro
             try
             {
                 // Open the URL with the default handler
-                System.Diagnostics.Process.Start(globalDefines.sendFeedBackURL);
+                UtilsInternet.OpenUrl(globalDefines.sendFeedBackURL);
             }
             catch (Exception ex)
             {
@@ -545,7 +545,7 @@ namespace IWatermarkPro
             try
             {
                 // Open the URL with the default handler
-                System.Diagnostics.Process.Start(globalDefines.downloadWindowsURL);
+                UtilsInternet.OpenUrl(globalDefines.downloadWindowsURL);
             }
             catch (Exception ex)
             {
@@ -564,7 +564,7 @@ namespace IWatermarkPro
             try
             {
                 // Open the URL with the default handler
-                System.Diagnostics.Process.Start(globalDefines.downloadMACURL);
+                UtilsInternet.OpenUrl(globalDefines.downloadMACURL);
             }
             catch (Exception ex)
             {
@@ -583,7 +583,7 @@ namespace IWatermarkPro
             try
             {
                 // Open the URL with the default handler
-                System.Diagnostics.Process.Start(globalDefines.downloadAndriodURL);
+                UtilsInternet.OpenUrl(globalDefines.downloadAndriodURL);
             }
             catch (Exception ex)
             {

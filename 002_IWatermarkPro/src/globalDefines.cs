@@ -189,7 +189,7 @@ namespace IWatermarkPro
         /// </summary>
         public static string GetWatermarkFullyQualifiedPath(string fileRelativePath)
         {
-            return Path.Combine(GetApplicationDataFolderFullyQualifiedPath(), (fileRelativePath ?? string.Empty).Trim(' ', '\\', '/'));
+            return Path.Combine(GetApplicationDataFolderFullyQualifiedPath(), (fileRelativePath ?? string.Empty).Trim(' ', '\\', '/').Replace('\\', Path.DirectorySeparatorChar));
         }
 
         /// <summary>

@@ -3,7 +3,9 @@
 // Usage: ShellExtensionHost.exe <folder of selected files> [<item text to click>] [--exe <path>]
 using System;
 using System.IO;
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -49,8 +51,25 @@ namespace ShellExtensionHost
                 }
                 Console.WriteLine("click: " + item.Text);
                 item.PerformClick();
+                WaitForLaunchedPrograms();
             }
             return 0;
+        }
+
+        // Explorer stays up while the program it started works (it keeps the X display of xvfb-run).
+        private static void WaitForLaunchedPrograms()
+        {
+            string self = Process.GetCurrentProcess().Id.ToString();
+            while (Directory.GetDirectories("/proc").Any(d => ParentOf(d) == self))
+            {
+                Thread.Sleep(500);
+            }
+        }
+
+        private static string ParentOf(string procFolder)
+        {
+            try { return File.ReadAllText(procFolder + "/stat").Split(')')[1].Split(' ')[2]; }
+            catch (Exception) { return null; }
         }
 
         private static void Print(ToolStripItemCollection items, string indent)

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using IWatermarkPro;
+using IWatermarkPro.Properties;
 using Xunit;
 
 namespace IWatermarkPro.Tests
@@ -43,6 +47,38 @@ namespace IWatermarkPro.Tests
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(work, true);
             }
+        }
+
+        // The manager's Dropbox menu: upload the selected watermark, copy its share link, remove it.
+        [Fact]
+        public void ManagerSharesAnUploadedWatermark()
+        {
+            const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            Program.InitializeNativeLibraries();
+            new IWKExporter().SaveWatermarkToFile(Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Shared" + globalDefines.IWKFileExtension),
+                new List<WatermarkItem> { new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_TEXT, Text = "Shared" } }, "Shared");
+            Settings.Default.SelectedWatermarkCollection = "Shared";
+            frmSlidingMainPanelManageANDEdit manager = (frmSlidingMainPanelManageANDEdit)typeof(frmSlidingMainPanelManageANDEdit).GetField("_myInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (manager == null)
+            {
+                frmIWaterMarkPro main = new frmIWaterMarkPro();
+                typeof(frmIWaterMarkPro).GetMethod("frmIWaterMarkPro_Load", any).Invoke(main, new object[] { main, EventArgs.Empty });
+                manager = (frmSlidingMainPanelManageANDEdit)typeof(frmIWaterMarkPro).GetField("_oSlideForm", any).GetValue(main);
+            }
+            manager.Reset();
+            manager.dataGridViewManageandEdit.ClearSelection();
+            manager.dataGridViewManageandEdit.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["ColumnName"].Value == "Shared").Selected = true;
+            typeof(frmSlidingMainPanelManageANDEdit).GetField("accessToken", any).SetValue(manager, new OAuthToken("t", "s"));
+            Func<string, object[], object> call = (m, a) => typeof(frmSlidingMainPanelManageANDEdit).GetMethod(m, any).Invoke(manager, a);
+            string inAccount = Path.Combine(DropboxApi.AccountFolder, globalDefines.DropboxFolderPath, "Shared" + globalDefines.IWKFileExtension);
+
+            Assert.True((bool)call("UploadDropboxFile", null));
+            Assert.True(File.Exists(inAccount));
+            call("contextMenuWaterMarkManagerDropboxSharelinkCopyClipboard_Click", new object[] { null, EventArgs.Empty });
+            Assert.Equal(new Uri(inAccount).AbsoluteUri, Clipboard.GetText());
+            Assert.True((bool)call("DeleteDropboxFile", null));
+            Assert.False(File.Exists(inAccount));
+            File.Delete(Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Shared" + globalDefines.IWKFileExtension));
         }
     }
 }

@@ -86,8 +86,13 @@ namespace IWatermarkPro.Tests
             frmNewWatermarkEditor editor = NewTextEditor();
             EventHandler answer = null;
             DialogResult reply = DialogResult.Cancel;
-            answer = (s, e) => frmClosingMessage.Instance.DialogResult = reply;
-            frmClosingMessage.Instance.Shown += answer;
+            // The prompt answers itself each time it is shown (Shown fires only once per form).
+            answer = (s, e) =>
+            {
+                if (frmClosingMessage.Instance.Visible)
+                    frmClosingMessage.Instance.BeginInvoke((Action)(() => frmClosingMessage.Instance.DialogResult = reply));
+            };
+            frmClosingMessage.Instance.VisibleChanged += answer;
             try
             {
                 editor.OnEditorClosing();
@@ -100,7 +105,7 @@ namespace IWatermarkPro.Tests
             }
             finally
             {
-                frmClosingMessage.Instance.Shown -= answer;
+                frmClosingMessage.Instance.VisibleChanged -= answer;
             }
         }
     }

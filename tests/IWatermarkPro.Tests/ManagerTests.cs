@@ -57,6 +57,8 @@ namespace IWatermarkPro.Tests
             // The manager previews the selection over the current source image (internal utilUtilites).
             typeof(frmIWaterMarkPro).Assembly.GetType("IWatermarkPro.utilUtilites").GetField("sourceImage").SetValue(null, new Bitmap(64, 48));
             Settings.Default.SelectedWatermarkCollection = "Alpha|Beta";
+            // The manager is a singleton: drop one another test's main window may have made.
+            typeof(frmSlidingMainPanelManageANDEdit).GetField("_myInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             main = new frmIWaterMarkPro();
             typeof(frmIWaterMarkPro).GetMethod("frmIWaterMarkPro_Load", Any).Invoke(main, new object[] { main, EventArgs.Empty });
             manager = (frmSlidingMainPanelManageANDEdit)typeof(frmIWaterMarkPro).GetField("_oSlideForm", Any).GetValue(main);

@@ -117,7 +117,7 @@ namespace IWatermarkPro.Tests
             Directory.CreateDirectory(globalDefines.GetWatermarksFolderFullyQualifiedPath());
             using (Bitmap red = Plain(40, 40, Color.Red)) red.Save(Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "red.png"), ImageFormat.Png);
             WatermarkItem graphic = Item(WatermarkItem.WatermarkTypes.ios_GRAPHIC, 8);
-            graphic.Opacity = 50; graphic.FileRelativePath = "\\watermarks\\red.png";
+            graphic.Opacity = 50; graphic.FileRelativePath = "/watermarks/red.png";
             img = (Bitmap)WaterMarking.ApplyWaterMark(Plain(300, 200, Color.White), graphic, photo);
             Color c = img.GetPixel(280, 180);
             Assert.True(c.R > 240 && c.G > 100 && c.G < 160, c.ToString());
@@ -146,7 +146,8 @@ namespace IWatermarkPro.Tests
             string photo = Path.Combine(_work, "photo.jpg");
             File.WriteAllBytes(photo, new byte[] { 1 });
             WatermarkItem item = new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_TEXT, Text = "<file name no extension> (c) <current year>" };
-            Assert.Equal("photo (c) " + DateTime.Now.Year, WatermarkTagValues.GetWatermarkTextString(item, photo));
+            var expand = typeof(WaterMarking).Assembly.GetType("IWatermarkPro.WatermarkTagValues").GetMethod("GetWatermarkTextString");
+            Assert.Equal("photo (c) " + DateTime.Now.Year, expand.Invoke(null, new object[] { item, photo }));
         }
     }
 }

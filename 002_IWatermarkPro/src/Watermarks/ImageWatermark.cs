@@ -147,10 +147,11 @@ namespace IWatermarkPro.Watermarks
             item.FileRelativePath = FileRelativePath;
             item.FileFullyQualifiedName = SourceImagePath;
             // A picture chosen in the editor has no relative path yet: it is kept under the
-            // watermarks folder (the .iwk4 file also carries it).
+            // watermarks folder (the .iwk4 file also carries it). '/' works on both systems; under
+            // Mono GDI+ opens files without MONO_IOMAP's '\\' mapping.
             if (string.IsNullOrEmpty(item.FileRelativePath) && !string.IsNullOrEmpty(SourceImagePath))
             {
-                item.FileRelativePath = "\\watermarks\\" + Path.GetFileName(SourceImagePath);
+                item.FileRelativePath = "/watermarks/" + Path.GetFileName(SourceImagePath);
             }
             return item;
         }

@@ -90,7 +90,7 @@ namespace IWatermarkPro.Watermarks
                 {
                     SourceImage.Save(path, ImageFormat.Png);
                 }
-                item.FileRelativePath = "\\QRCode\\" + name + ".png";
+                item.FileRelativePath = "/QRCode/" + name + ".png";
                 item.FileFullyQualifiedName = path;
             }
             return item;
