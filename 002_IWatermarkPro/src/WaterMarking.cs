@@ -20,12 +20,13 @@ namespace IWatermarkPro
         /// <summary>
         /// Entry point for every watermark type. On any failure the exception is logged and the
         /// untouched source image is returned, so callers never see an exception from here. For the
-        /// three text types, a non-null file path rewrites watermarkItem.Text in place with tag
-        /// values, which changes the item for later calls as well.
+        /// three text types, a non-null file path fills watermarkItem.Text with tag values while
+        /// it is drawn; the item keeps its tags for the next photo.
         /// </summary>
         public static Image ApplyWaterMark(Image sourceImage, WatermarkItem watermarkItem, string srcImageFilePath = null, 
             WatermarkItem.BlendingMode blendMode = WatermarkItem.BlendingMode.Normal, bool forceBlendMode = false, int H = 0)
         {
+            string tagText = watermarkItem.Text;
             try
             {
                 // Text types are handled even without a file path. In that case the tags stay
@@ -97,6 +98,10 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Error occured while ApplyWaterMark '" + srcImageFilePath + "'. Error detail is:\n\t" + ex.Message, 9);
+            }
+            finally
+            {
+                watermarkItem.Text = tagText;
             }
 
             // Shared exit for every path that did not return a drawn image: unknown type, null

@@ -86,6 +86,14 @@ namespace IWatermarkPro
                 watermarks = _oSlideForm.GetSelectedWatermarksList();
             }
 
+            // a hidden stegomark survives only in JPEG outputs: the user goes on or stops
+            frmStegoMarkMessage.GetFormInstance.ResetStatus();
+            if (watermarks.Exists(w => w.Type == WatermarkItem.WatermarkTypes.ios_HIDDENStego) && Settings.Default.comboBoxRenamingPanelOutputImageFormat != "JPEG"
+                && frmStegoMarkMessage.GetFormInstance.ShowMessage(this) == StegomarkMessageStatus.stop)
+            {
+                return;
+            }
+
             if (Settings.Default.checkBoxWritingfiles)
             {
                 LogManager.GetInstance().GoLogMessage(WriteFileSettingsLog(), 4);
