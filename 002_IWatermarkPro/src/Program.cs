@@ -73,9 +73,11 @@ namespace IWatermarkPro
             // The background window hides itself while the preview is collapsed: the inner
             // progress window tells whether the progress is still shown.
             Form progress = Application.OpenForms.OfType<frmOutputProgressBg>().FirstOrDefault();
-            if (progress != null && frmIWaterMarkPro.IsFrmOutPutProgressVisible)
+            // Hiding the progress window (its only close box) ends quiet mode too.
+            while (progress != null && frmIWaterMarkPro.IsFrmOutPutProgressVisible)
             {
-                Application.Run(progress);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
             }
             return processedImageCount;
         }

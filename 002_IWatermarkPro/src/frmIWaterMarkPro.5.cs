@@ -60,6 +60,7 @@ namespace IWatermarkPro
             try
             {
                 ResetFilterPanelToDefault();
+                LoadInputFilesFolders();
 
             }
             catch (Exception ex)

@@ -13,6 +13,16 @@ namespace IWatermarkPro
         #region Editor menus
 
         /// <summary>
+        /// File > New and Edit Watermark are turned off when they open an editor; the editor turns
+        /// them on again when it closes.
+        /// </summary>
+        public void EnableNewEditWatermarkMenu()
+        {
+            toolStripMenuItemNewWatermark.Enabled = true;
+            toolStripMenuItemEditWatermark.Enabled = true;
+        }
+
+        /// <summary>
         /// The text box of the open editor the Edit menu works on, or null with no editor open.
         /// </summary>
         private TextBoxBase EditorTextBox()

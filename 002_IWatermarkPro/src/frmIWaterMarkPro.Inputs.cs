@@ -228,15 +228,22 @@ namespace IWatermarkPro
             }
         }
 
+        /// <summary>
+        /// Row of the input list under the last right click (the list has no selection): the
+        /// context menu's Remove takes that location off.
+        /// </summary>
+        int _inputListRightClickedIndex = -1;
+
+        private void listBoxDragandDrop_MouseDown(object sender, MouseEventArgs e)
+        {
+            _inputListRightClickedIndex = e.Button == MouseButtons.Right ? listBoxDragandDrop.IndexFromPoint(e.Location) : -1;
+        }
+
         private void listBoxDragandDrop_MouseClick(object sender, MouseEventArgs e)
         {
             try
             {
-                if (e.Button == MouseButtons.Right && listBoxDragandDrop.IndexFromPoint(e.Location) >= 0)
-                {
-                    listBoxDragandDrop.SelectedIndex = listBoxDragandDrop.IndexFromPoint(e.Location);
-                }
-                else if (_sourceImageFilesList.Count == 0 && e.Button == MouseButtons.Left)
+                if (_sourceImageFilesList.Count == 0 && e.Button == MouseButtons.Left)
                 {
                     toolStripMenuItem1ChooseImages_Click(sender, e);
                 }
@@ -248,14 +255,14 @@ namespace IWatermarkPro
         }
 
         /// <summary>
-        /// Remove takes the selected input location off the list; with none selected (or only
-        /// one left) it clears the inputs as the remove link does.
+        /// Remove takes the right-clicked input location off the list; with none under the click
+        /// (or only one left) it clears the inputs as the remove link does.
         /// </summary>
         private void toolStripMenuItem1Remove_Click(object sender, EventArgs e)
         {
             try
             {
-                string selected = listBoxDragandDrop.SelectedIndex > 0 ? listBoxDragandDrop.SelectedItem as string : null;
+                string selected = _inputListRightClickedIndex > 0 && _inputListRightClickedIndex < listBoxDragandDrop.Items.Count ? listBoxDragandDrop.Items[_inputListRightClickedIndex] as string : null;
                 List<string> locations = Settings.Default.inputFilesFoldersCollection.Split('|').ToList();
                 if (selected == null || locations.Count < 2 || !locations.Remove(selected))
                 {

@@ -844,9 +844,10 @@ namespace IWatermarkPro
                 object value = dataGridViewIPTCInformation[dataGridViewIPTCColumnName_Value, row].Value;
                 container.UpdateSettingsIPTCGridCellValue(row, value == null ? string.Empty : value.ToString(), false);
                 object add = dataGridViewIPTCInformation.Rows[row].Cells[0].Value;
-                if (row < addMarks.Length)
+                // a grid just rebound (import) has no marks yet: the kept ones stay
+                if (row < addMarks.Length && add is bool)
                 {
-                    addMarks[row] = add is bool && (bool)add ? 'y' : 'n';
+                    addMarks[row] = (bool)add ? 'y' : 'n';
                 }
             }
             Settings.Default.IPTCCheckBoxAdd = new string(addMarks);

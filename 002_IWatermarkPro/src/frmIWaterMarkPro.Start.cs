@@ -81,6 +81,8 @@ namespace IWatermarkPro
                 _oSlideForm = frmSlidingMainPanelManageANDEdit.CreateInstance(this, 10);
                 InitializeSeldetra();
 
+                // the loaders restore the controls without running their change handlers
+                UnsubscribeEvent();
                 loadFilteringPanelSetting();
                 LoadResizingPanelSetting();
                 LoadRenamingPanelSetting();
@@ -95,6 +97,7 @@ namespace IWatermarkPro
 
                 LoadInputPolicyMenu();
                 listBoxDragandDrop.KeyDown += new KeyEventHandler(pictureSlideRightLeft_KeyDown);
+                listBoxDragandDrop.MouseDown += new MouseEventHandler(listBoxDragandDrop_MouseDown);
                 listBox1.AllowDrop = true;
                 listBox1.DragEnter += new DragEventHandler(groupBoxFolderWell_DragEnter);
                 listBox1.DragDrop += new DragEventHandler(groupBoxFolderWell_DragDrop);
@@ -736,6 +739,13 @@ namespace IWatermarkPro
             try
             {
                 string preferenceFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+                string companyFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Application.CompanyName);
+                if (!File.Exists(preferenceFile) && Directory.Exists(companyFolder))
+                {
+                    // Mono keeps user.config under LocalApplicationData/<company>/<exe>_Url_<hash>/,
+                    // not where OpenExeConfiguration says.
+                    preferenceFile = Directory.GetFiles(companyFolder, "user.config", SearchOption.AllDirectories).OrderByDescending(f => File.GetLastWriteTime(f)).FirstOrDefault() ?? preferenceFile;
+                }
                 OpenExplorer.OpenWindowsExplorer(File.Exists(preferenceFile) ? preferenceFile : Path.GetDirectoryName(preferenceFile));
             }
             catch (Exception ex)

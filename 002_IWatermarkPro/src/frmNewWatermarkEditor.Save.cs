@@ -175,6 +175,10 @@ namespace IWatermarkPro
             {
                 backgroundandborderPtr.Close();
             }
+            foreach (frmIWaterMarkPro main in System.Linq.Enumerable.OfType<frmIWaterMarkPro>(Application.OpenForms))
+            {
+                main.EnableNewEditWatermarkMenu();
+            }
             Settings.Default.EditWindowLocation = Location;
         }
 

@@ -532,7 +532,31 @@ namespace IWatermarkPro
             this.dataGridViewManageandEdit.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewManageandEdit.Size = new System.Drawing.Size(330, 220);
             this.dataGridViewManageandEdit.TabIndex = 0;
-            this.dataGridViewManageandEdit.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewManageandEdit_CellClick);
+            // Mono raises CellClick on mouse down, before the clicked row is selected; the click is
+            // handled on mouse up, when the selection the handler reads is made.
+            this.dataGridViewManageandEdit.CellMouseUp += (sender, e) => this.dataGridViewManageandEdit_CellClick(sender, new System.Windows.Forms.DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            // Mono also selects the row under a right click; the selection the context menu works
+            // on (merge, export, lock) is put back, as the grid keeps it on Windows.
+            System.Windows.Forms.DataGridViewRow[] rightClickSelection = null;
+            this.dataGridViewManageandEdit.MouseDown += (sender, e) =>
+            {
+                rightClickSelection = null;
+                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                {
+                    rightClickSelection = new System.Windows.Forms.DataGridViewRow[this.dataGridViewManageandEdit.SelectedRows.Count];
+                    this.dataGridViewManageandEdit.SelectedRows.CopyTo(rightClickSelection, 0);
+                }
+            };
+            this.dataGridViewManageandEdit.MouseUp += (sender, e) =>
+            {
+                if (rightClickSelection != null && rightClickSelection.Length > 0)
+                {
+                    this.dataGridViewManageandEdit.ClearSelection();
+                    foreach (System.Windows.Forms.DataGridViewRow row in rightClickSelection)
+                        row.Selected = true;
+                }
+                rightClickSelection = null;
+            };
             this.dataGridViewManageandEdit.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewManageandEdit_CellDoubleClick);
             this.dataGridViewManageandEdit.SelectionChanged += new System.EventHandler(this.dataGridViewManageandEdit_SelectionChanged);
             this.dataGridViewManageandEdit.Click += new System.EventHandler(this.dataGridViewManageandEdit_Click);

@@ -161,6 +161,30 @@ namespace IWatermarkPro
             bool iptcChanged = false;
             bool exifChanged = false;
 
+            // the input's own EXIF and IPTC (kept by loadImage) when they are copied to the output;
+            // the GPS part is left out when the GEO tags are removed
+            if (Properties.Settings.Default.checkBoxCopyMetadataFromInputtoOutputFiles)
+            {
+                if (globalEXIFProfileMDE != null)
+                {
+                    exif = new ExifProfile(globalEXIFProfileMDE.ToByteArray());
+                    if (Properties.Settings.Default.RemoveGEOTags)
+                    {
+                        foreach (IExifValue value in new List<IExifValue>(exif.Values))
+                        {
+                            if (value.Tag.ToString().StartsWith("GPS"))
+                                exif.RemoveValue(value.Tag);
+                        }
+                    }
+                    exifChanged = true;
+                }
+                if (globalIPTCProfileMDE != null)
+                {
+                    iptc = new IptcProfile(globalIPTCProfileMDE.ToByteArray());
+                    iptcChanged = true;
+                }
+            }
+
             foreach (KeyValuePair<string, string> item in metadata)
             {
                 int dataset;
