@@ -83,7 +83,7 @@ namespace IWatermarkPro
 
             checkBoxFileNameThatContains.Checked = false;
             checkBoxFileNameThatContains.Enabled = false;
-            Properties.Settings.Default.checkBoxfilterOnImageFile = false;
+            Properties.Settings.Default.checkBoxfileNameContains = false;
             textBoxFileNameThatContains.Text = "DSC";
             textBoxFileNameThatContains.Enabled = false;
             Properties.Settings.Default.fileNameText = textBoxFileNameThatContains.Text;

@@ -821,6 +821,17 @@ namespace IWatermarkPro
             checkBoxRemoveGEOTags.Enabled = Settings.Default.checkBoxCopyMetadataFromInputtoOutputFiles;
             dataGridViewIPTCInformation.ReadOnly = !Settings.Default.checkBoxAddIPTCandXMPMetadataInformation;
 
+            // the unbound "add" marks are lost whenever the grid binds its rows (the hidden grid binds
+            // again when first shown): they are set from IPTCCheckBoxAdd
+            dataGridViewIPTCInformation.DataBindingComplete += (s, e) =>
+            {
+                string marks = Settings.Default.IPTCCheckBoxAdd ?? string.Empty;
+                for (int row = 0; row < dataGridViewIPTCInformation.Rows.Count && row < marks.Length; row++)
+                {
+                    dataGridViewIPTCInformation.Rows[row].Cells[0].Value = marks[row] == 'y';
+                }
+            };
+
             if (comboBoxIPTCXMPMetadataCategory.Items.Contains(Settings.Default.IPTCXMPMetadataCategory))
             {
                 comboBoxIPTCXMPMetadataCategory.SelectedItem = Settings.Default.IPTCXMPMetadataCategory;

@@ -786,6 +786,7 @@ namespace IWatermarkPro
                 ResetResizePanelToDefault();
                 ResetThumbnailPanelToDefault();
                 ResetRenamingControls(true);
+                LoadInputFilesFolders();
                 if (Settings.Default.checkBoxGeneral)
                 {
                     LogManager.GetInstance().GoLogMessage("All defaults restored", 9);

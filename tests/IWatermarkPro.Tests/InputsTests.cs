@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // The input list of the main window: the keyword filter, Remove and the empty-list hint; About.
+    // The input list of the main window: the keyword filter and its reset, Remove and the empty-list hint; About.
     public class InputsTests
     {
         static InputsTests()
@@ -63,7 +63,7 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
-        public void KeywordFilterKeepsOnlyTheJpegWhoseIptcKeywordsMatch()
+        public void KeywordFilterKeepsOnlyTheJpegWithMatchingIptcKeywordsAndResetClearsTheFilters()
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "in-" + Guid.NewGuid().ToString("N"))).FullName;
             NewJpeg(dir, "tagged.jpg", "sunset", "beach");
@@ -76,6 +76,14 @@ namespace IWatermarkPro.Tests
                 Field<TextBox>(form, "textBoxKeywords").Text = "People, Beach";
                 Assert.Equal(1, (int)Call(form, "LoadInputFilesFolders", (object)new[] { dir }));
                 Assert.Equal("tagged.jpg", form.GetInputList()[0].ImageFileNameOnly);
+
+                // Reset turns every filter off (the name filter too) and reloads the inputs.
+                Settings.Default.checkBoxfileNameContains = true;
+                Call(form, "buttonResetFilteringtoDefaults_Click", form, EventArgs.Empty);
+                Assert.Equal(2, form.GetInputImageListCount());
+                Field<CheckBox>(form, "checkBoxFilteronImageAttributes").Checked = true;
+                Call(form, "checkBoxFilteronImageAttributes_Click", form, EventArgs.Empty);
+                Assert.Equal(2, form.GetInputImageListCount());
             }
             Directory.Delete(dir, true);
         }
