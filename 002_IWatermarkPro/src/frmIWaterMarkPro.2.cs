@@ -372,28 +372,7 @@ namespace IWatermarkPro
 
 
 
-                    // The watermarks are layered in list order. Each shadow is drawn just before
-                    // its own mark, so later marks cover earlier ones.
-                    for (int fc = 0; fc < watermarks.Count; fc++)
-                    {
-                        if (watermarks[fc].ShadowOffset > 0)
-                        {
-                            inputImg = WaterMarking.ApplyWatermarkShadow(inputImg,
-                                watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
-                        }
-
-                        // applying watermark to image
-                        inputImg = WaterMarking.ApplyWaterMark(inputImg,
-                            watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
-                    }
-
-                    // add default/ diagonal watermark
-                    if (!globalDefines.isRegistered)
-                    {
-                        // The trial mark is added last, so it sits on top of every user watermark.
-                        inputImg = WaterMarking.ApplyWaterMark(inputImg, registerationWatermarkEntry, null,
-                            WatermarkItem.BlendingMode.Normal, false);
-                    }
+                    inputImg = ApplyWatermarkItems(inputImg, watermarks, sourcefilepath, registerationWatermarkEntry);
 
                     // just saving the output image, one can add other parameters also here
 
@@ -534,6 +513,37 @@ namespace IWatermarkPro
                 _frmOutputProgressBg.HideAll();
                 _frmOutputProgressBg.CloseAll();
             }
+        }
+
+        /// <summary>
+        /// Draws the watermarks on one photo, then the trial mark while unregistered; the batch and
+        /// quiet mode both go through here.
+        /// </summary>
+        static Image ApplyWatermarkItems(Image inputImg, List<WatermarkItem> watermarks, string sourcefilepath, WatermarkItem registerationWatermarkEntry)
+        {
+            // The watermarks are layered in list order. Each shadow is drawn just before
+            // its own mark, so later marks cover earlier ones.
+            for (int fc = 0; fc < watermarks.Count; fc++)
+            {
+                if (watermarks[fc].ShadowOffset > 0)
+                {
+                    inputImg = WaterMarking.ApplyWatermarkShadow(inputImg,
+                        watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
+                }
+
+                // applying watermark to image
+                inputImg = WaterMarking.ApplyWaterMark(inputImg,
+                    watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
+            }
+
+            // add default/ diagonal watermark
+            if (!globalDefines.isRegistered)
+            {
+                // The trial mark is added last, so it sits on top of every user watermark.
+                inputImg = WaterMarking.ApplyWaterMark(inputImg, registerationWatermarkEntry, null,
+                    WatermarkItem.BlendingMode.Normal, false);
+            }
+            return inputImg;
         }
 
         #endregion

@@ -202,24 +202,8 @@ namespace IWatermarkPro
                     tempfilePath = Path.Combine(globalDefines.GetTempFolderFullyQualifiedPath(),
                         Path.GetFileNameWithoutExtension(savedFilePath) + fileFormat);
 
-                    // apply every selected watermark, each shadow before its mark
-                    for (int fc = 0; fc < watermarks.Count; fc++)
-                    {
-                        if (watermarks[fc].ShadowOffset > 0)
-                        {
-                            inputImg = WaterMarking.ApplyWatermarkShadow(inputImg,
-                                watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
-                        }
-                        inputImg = WaterMarking.ApplyWaterMark(inputImg,
-                            watermarks[fc], sourcefilepath, WatermarkItem.BlendingMode.Normal, false);
-                    }
-
-                    // add default/ diagonal watermark
-                    if (!globalDefines.isRegistered)
-                    {
-                        inputImg = WaterMarking.ApplyWaterMark(inputImg, registerationWatermarkEntry, null,
-                            WatermarkItem.BlendingMode.Normal, false);
-                    }
+                    // every selected watermark, each shadow before its mark, then the trial mark
+                    inputImg = ApplyWatermarkItems(inputImg, watermarks, sourcefilepath, registerationWatermarkEntry);
 
                     utilUtilites.SaveOutPutImage(inputImg, sourcefilepath, tempfilePath, creationDate,
                         Settings.Default.trackBarRenamingPanelOutputImageQuality, outputImageFileFormat,

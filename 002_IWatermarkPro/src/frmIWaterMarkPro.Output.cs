@@ -80,14 +80,8 @@ namespace IWatermarkPro
 
         private void OutputFolderExplore_DragEnter(object sender, DragEventArgs e)
         {
-            try
-            {
-                e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop, false) ? DragDropEffects.All : DragDropEffects.None;
-            }
-            catch (Exception ex)
-            {
-                LogManager.GetInstance().GoLogMessage("Error details: " + ex.Message, 9);
-            }
+            // the same rule as the input list: anything dropped as files
+            listBoxDragandDrop_DragEnter(sender, e);
         }
 
         private void OutputFolderExplore_DragDrop(object sender, DragEventArgs e)

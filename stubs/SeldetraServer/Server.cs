@@ -162,12 +162,8 @@ namespace SeldetraServer
                     Save();
                     return new { status = 200, created.id };
                 case "/pn/seldetra/API/uploadFile":
-                    if (user == null)
-                        return new { status = 498 };
-                    if (album == null)
-                        return new { status = 206 };
-                    if (album.owner != user.userid)
-                        return new { status = 401 };
+                    if (OwnerRefusal(user, album) != null)
+                        return OwnerRefusal(user, album);
                     byte[] data = Convert.FromBase64String(Get(p, "data") ?? "");
                     StoredFile file = new StoredFile { id = (_nextId++).ToString(), name = Get(p, "name"), mimetype = Get(p, "mimetype"), type = Get(p, "type"), access = Get(p, "access"), size = data.Length };
                     File.WriteAllBytes(Path.Combine(_dataFolder, "files", file.id), data);
@@ -175,12 +171,8 @@ namespace SeldetraServer
                     Save();
                     return new { status = 200, file.id };
                 case "/pn/seldetra/API/deleteAlbum":
-                    if (user == null)
-                        return new { status = 498 };
-                    if (album == null)
-                        return new { status = 206 };
-                    if (album.owner != user.userid)
-                        return new { status = 401 };
+                    if (OwnerRefusal(user, album) != null)
+                        return OwnerRefusal(user, album);
                     foreach (StoredFile f in album.files)
                         File.Delete(Path.Combine(_dataFolder, "files", f.id));
                     _albums.Remove(album);
@@ -203,6 +195,18 @@ namespace SeldetraServer
                     http = 404;
                     return new { status = 404 };
             }
+        }
+
+        // 498 without a signed-in user, 206 without the album, 401 when the album is another user's
+        private static object OwnerRefusal(User user, Album album)
+        {
+            if (user == null)
+                return new { status = 498 };
+            if (album == null)
+                return new { status = 206 };
+            if (album.owner != user.userid)
+                return new { status = 401 };
+            return null;
         }
 
         private static object Unauthorized(ref int http)
