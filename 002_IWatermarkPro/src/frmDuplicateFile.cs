@@ -96,8 +96,8 @@ namespace IWatermarkPro
             try
             {
                 _overwriteOutput = OverwriteOutputChoice.Stop;
-                // Result is set before hiding because hiding ends a ShowDialog call and the caller
-                // then reads it.
+                // Result is set before closing because closing ends the ShowDialog call and the
+                // caller then reads it.
                 Close();
             }
             catch

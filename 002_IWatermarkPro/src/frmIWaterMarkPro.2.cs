@@ -171,8 +171,7 @@ namespace IWatermarkPro
                 if (IsOutputProcessingCancelled) break;
                 try
                 {
-                    // The path is built with a literal backslash separator, so ImageFolder is
-                    // expected without a trailing separator.
+                    // The folder and the file name are joined with the system's separator.
                     var sourcefilepath = Path.Combine(dragDropimageinfo.ImageFolder, dragDropimageinfo.ImageFileNameOnly);
                     var extension = Path.GetExtension(sourcefilepath);
                     // Unsupported files are reported one message at a time and skipped; the rest
@@ -473,7 +472,7 @@ namespace IWatermarkPro
                                 // lets run things async, to allow fast execution
                                 thisDelProgress.BeginInvoke(Settings.Default.outputFolderPath,
                                     fileName, Path.GetFileName(fileName),
-                                    processedImageCount, sourceImageFilesList.Count, null, null);
+                                    processedImageCount - 1, sourceImageFilesList.Count, null, null);
                             }
                         }
 

@@ -680,8 +680,8 @@ namespace IWatermarkPro
                 try
                 {
                     bitmapDecoder = ImageTitleAndKeywords.Read((Stream)fileStream);
-                    // Only JPEG, TIFF, BMP and GIF get a decoder. Any other format fails the
-                    // metadata filter.
+                    // A file that MetadataExtractor can't read as an image fails the metadata
+                    // filter.
                     if (bitmapDecoder == null)
                     {
                         fileStream.Dispose();

@@ -439,7 +439,7 @@ namespace IWatermarkPro
         /// <summary>
         /// Title and keywords of an image: IPTC object name and keywords, XMP dc:title and dc:subject.
         /// </summary>
-        class ImageTitleAndKeywords
+        internal class ImageTitleAndKeywords
         {
             public string Title;
             public List<string> Keywords = new List<string>();

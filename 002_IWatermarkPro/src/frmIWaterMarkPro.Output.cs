@@ -297,52 +297,10 @@ namespace IWatermarkPro
         #region Colour profiles
 
         /// <summary>
-        /// Lists the ICC profiles of the system's colour folders by colour space.
+        /// Fills the profile lists with the ICC profiles that globalDefines found.
         /// </summary>
         void LoadColorProfiles()
         {
-            globalDefines._profilesRGB.Clear();
-            globalDefines._profilesCMYK.Clear();
-            globalDefines._profilesGRAY.Clear();
-            string[] folders = {
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "spool", "drivers", "color"),
-                "/usr/share/color/icc", "/usr/local/share/color/icc",
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".color", "icc") };
-            foreach (string folder in folders.Where(Directory.Exists))
-            {
-                foreach (string file in Directory.GetFiles(folder, "*.ic?", SearchOption.AllDirectories))
-                {
-                    try
-                    {
-                        byte[] header = new byte[20];
-                        using (FileStream stream = File.OpenRead(file))
-                        {
-                            if (stream.Read(header, 0, 20) < 20)
-                            {
-                                continue;
-                            }
-                        }
-                        string space = System.Text.Encoding.ASCII.GetString(header, 16, 4);
-                        ICSProfile profile = new ICSProfile { Name = Path.GetFileNameWithoutExtension(file), FilePath = file };
-                        if (space == "RGB ")
-                        {
-                            globalDefines._profilesRGB.Add(profile);
-                        }
-                        else if (space == "CMYK")
-                        {
-                            globalDefines._profilesCMYK.Add(profile);
-                        }
-                        else if (space == "GRAY")
-                        {
-                            globalDefines._profilesGRAY.Add(profile);
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        LogManager.GetInstance().GoLogMessage("ICC profile not read: " + file + ". Error details: " + ex.Message, 9);
-                    }
-                }
-            }
             FillProfileCombo(comboBoxRGBProfile, globalDefines._profilesRGB, Settings.Default.ICCProfileRGB);
             FillProfileCombo(comboBoxCMYKProfile, globalDefines._profilesCMYK, Settings.Default.ICCProfileCMYK);
             FillProfileCombo(comboBoxGrayProfile, globalDefines._profilesGRAY, Settings.Default.ICCProfileGray);

@@ -224,7 +224,7 @@ namespace IWatermarkPro
             treeViewColumns1.TreeView.Nodes.Add(node);
 
             //Retriving the Exif properties.
-            Hashtable Data = EXIF.GetEXIFProperties((Bitmap)imgZoom);
+            Hashtable Data = EXIF.GetEXIFProperties(_dragdropInputImageInfo.ImageFullyQualifiedPath);
 
             if (Data.Count > 0)
             {

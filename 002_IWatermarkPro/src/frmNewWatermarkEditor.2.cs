@@ -284,6 +284,8 @@ namespace IWatermarkPro
             if (oldwatermarkitem != null)
             {
                 LoadWatermark(oldwatermarkitem);
+                // The loaders of most types set only the slider.
+                textBoxOpacity.Text = trackBarOpacity.Value.ToString();
             }
 
             LoadTextLibraries();

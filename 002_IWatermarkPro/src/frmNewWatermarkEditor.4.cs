@@ -219,7 +219,7 @@ namespace IWatermarkPro
         /// </summary>
         private void LoadTextLibraries()
         {
-            // If the text folder is missing, no menu is built and the button has no context menu.
+            // If the Text/Metadata folder is missing, no menu is built and the button has no context menu.
             // buttonTags_Click relies on its catch in that case.
             if (Directory.Exists(Path.Combine(globalDefines.GetTextFolderFullyQualifiedPath(), "Metadata")))
             {

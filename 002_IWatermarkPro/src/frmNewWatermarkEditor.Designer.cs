@@ -1515,6 +1515,7 @@ namespace IWatermarkPro
             this.txtTextPadding.TextChanged += new System.EventHandler(this.txtTextPadding_TextChanged);
             this.numericUpDownRotation.ValueChanged += new System.EventHandler(this.numericUpDownRotation_ValueChanged);
             this.trackBarOpacity.Scroll += new System.EventHandler(this.trackBarOpacity_Scroll);
+            this.textBoxOpacity.TextChanged += new System.EventHandler(this.textBoxOpacity_TextChanged);
             this.comboBoxScaling.SelectedIndexChanged += new System.EventHandler(this.comboBoxScaling_SelectedIndexChanged);
             this.trackBarScaling.Scroll += new System.EventHandler(this.trackBarScaling_Scroll);
             this.comboBoxLocation.SelectedIndexChanged += new System.EventHandler(this.comboBoxLocation_SelectedIndexChanged);

@@ -183,6 +183,20 @@ namespace IWatermarkPro
             }
         }
 
+        /// <summary>
+        /// A typed opacity moves the slider and is applied as a slider move is; the slider's own
+        /// rewrite of the box (flag false) is not taken as typing.
+        /// </summary>
+        private void textBoxOpacity_TextChanged(object sender, EventArgs e)
+        {
+            int opacity;
+            if (textBoxOpacityValueChanged && int.TryParse(textBoxOpacity.Text, out opacity) &&
+                opacity >= trackBarOpacity.Minimum && opacity <= trackBarOpacity.Maximum)
+            {
+                trackBarOpacity.Value = opacity;
+                trackBarOpacity_Scroll(sender, e);
+            }
+        }
         #endregion
 
         #region Scaling and repeat

@@ -92,6 +92,9 @@ namespace IWatermarkPro
                     File.Exists(_watermarkMetadataInformation.iwkFileFullyQualifiedName))
                 {
                     _watermarkMetadataInformation.Name = name;
+                    // The editor edits the file's first item; the others (a merged watermark) are kept.
+                    items = new IWKParser().Load(_watermarkMetadataInformation.iwkFileFullyQualifiedName, true);
+                    if (items.Count > 0) items[0] = item; else items.Add(item);
                     exporter.ExportAndUpdateWatermarkMetadatInformationToFile(_watermarkMetadataInformation.iwkFileFullyQualifiedName, items, _watermarkMetadataInformation, null);
                 }
                 else

@@ -70,9 +70,9 @@ namespace IWatermarkPro
                 // Index plus 2: Watermark sends 2, Image 3, Watermarked Image 4; the combo is
                 // disabled, so this stays 2.
                 int albumType = comboBoxSeldetraAlbumType.SelectedIndex + 2;
-                // Private sends 1 and Public sends 2, so reordering the items changes the value
-                // sent.
-                int albumViewType = comboBoxSeldetraAlbumAccess.SelectedIndex + 1;
+                // Private sends 2 and Public sends 1, the codes of the album dialog, so reordering
+                // the items changes the value sent.
+                int albumViewType = 2 - comboBoxSeldetraAlbumAccess.SelectedIndex;
                 if (albumName == "")
                 {
                     MessageBox.Show("Please select an album.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -110,7 +110,8 @@ namespace IWatermarkPro
             string[] folders = {
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "spool", "drivers", "color"),
                 "/usr/share/color/icc", "/usr/local/share/color/icc",
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "icc")
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "icc"),
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".color", "icc")
             };
             foreach (string folder in folders)
             {

@@ -334,25 +334,13 @@ namespace IWatermarkPro
             {
                 string[] wanted = (keywords ?? string.Empty).Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
                     .Select(k => k.Trim().ToLower()).Where(k => k.Length > 0).ToArray();
-                List<string> found = new List<string>();
-                foreach (var directory in ImageMetadataReader.ReadMetadata(filePath))
+                // The keywords are read as the metadata filter reads them (IPTC keywords, XMP dc:subject).
+                frmIWaterMarkPro.ImageTitleAndKeywords metadata;
+                using (FileStream stream = File.OpenRead(filePath))
                 {
-                    IptcDirectory iptc = directory as IptcDirectory;
-                    if (iptc != null && iptc.ContainsTag(IptcDirectory.TagKeywords))
-                    {
-                        found.AddRange(iptc.GetStringArray(IptcDirectory.TagKeywords) ?? new string[0]);
-                    }
-                    XmpDirectory xmp = directory as XmpDirectory;
-                    if (xmp != null && xmp.XmpMeta != null)
-                    {
-                        int count = xmp.XmpMeta.CountArrayItems("http://purl.org/dc/elements/1.1/", "subject");
-                        for (int i = 1; i <= count; i++)
-                        {
-                            found.Add(xmp.XmpMeta.GetArrayItem("http://purl.org/dc/elements/1.1/", "subject", i).Value);
-                        }
-                    }
+                    metadata = frmIWaterMarkPro.ImageTitleAndKeywords.Read(stream);
                 }
-                return found.Any(f => f != null && wanted.Contains(f.Trim().ToLower()));
+                return metadata != null && metadata.Keywords.Any(f => f != null && wanted.Contains(f.Trim().ToLower()));
             }
             catch (Exception ex)
             {

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using IWatermarkPro;
 using IWatermarkPro.Properties;
@@ -114,6 +115,15 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
+        public void RenamingOnFreshSettingsNamesOutputsByNameAndCounter()
+        {
+            string dir = Work();
+            Settings.Default.checkBoxRenameImages = true;
+            Assert.Equal(0, Start("buttonStop_Click"));
+            Assert.Equal(new[] { "a-1.jpg", "b-2.jpg" }, Directory.GetFiles(Path.Combine(dir, "out")).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        [Fact]
         public void ExistingOutputsAskAndStopNoYesAreFollowed()
         {
             string dir = Work();
@@ -143,8 +153,15 @@ namespace IWatermarkPro.Tests
                 new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_TEXT, Text = "PRESET", FontName = "DejaVu Sans", FontSize = 30, TextColor = Color.Black, Opacity = 100, ScalePercent = 50 }
             }, "Preset");
 
+            frmOutputProgress progress = null;
+            System.Windows.Forms.Timer find = new System.Windows.Forms.Timer { Interval = 10, Enabled = true };
+            find.Tick += (s, e) => progress = progress ?? Application.OpenForms.OfType<frmOutputProgress>().FirstOrDefault();
             Program.Main(new[] { "-shellapply", preset, Path.Combine(dir, "in", "a.jpg"), Path.Combine(dir, "in", "b.png") });
+            find.Dispose();
 
+            // The progress window's last count is the number of files done.
+            Thread.Sleep(500);
+            Assert.Equal(2, progress.CurrentCount);
             string[] outputs = Directory.GetFiles(Path.Combine(dir, "out"));
             Assert.Equal(new[] { "a", "b" }, outputs.Select(Path.GetFileNameWithoutExtension).OrderBy(n => n));
             Assert.All(outputs, o => Assert.True(Marked(o)));

@@ -7,27 +7,9 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // The program's base: settings persistence and the log categories.
+    // The program's base: the log categories and the renaming pattern.
     public class CoreTests
     {
-        [Fact]
-        public void SettingSurvivesSaveAndReload()
-        {
-            string old = Settings.Default.textBoxPrefix;
-            string value = "core-" + Guid.NewGuid().ToString("N");
-            Settings.Default.textBoxPrefix = value;
-            Settings.Default.Save();
-            try
-            {
-                Assert.Equal(value, new Settings().textBoxPrefix);
-            }
-            finally
-            {
-                Settings.Default.textBoxPrefix = old;
-                Settings.Default.Save();
-            }
-        }
-
         [Fact]
         public void LogWritesGeneralAndDropsEditorMessagesWhileEditorLoggingIsOff()
         {

@@ -81,6 +81,31 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
+        public void EditingAMergedWatermarkKeepsItsOtherItemAndATypedOpacityIsSaved()
+        {
+            string path = Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Merged" + globalDefines.IWKFileExtension);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            new IWKExporter().SaveWatermarkToFile(path, new List<WatermarkItem>
+            {
+                new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_ARC_TEXT, Text = "Arc", TextArcRadius_ios = 200, FontName = "DejaVu Sans", FontSize = 30, TextColor = Color.Black, Opacity = 75, ScalePercent = 50 },
+                new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_TEXT, Text = "Second", FontName = "DejaVu Sans", FontSize = 30, TextColor = Color.Black, Opacity = 100, ScalePercent = 50 }
+            }, "Merged");
+
+            frmNewWatermarkEditor editor = new frmNewWatermarkEditor(manager.GetMetadataFromIWKFile(path), manager, true, false);
+            editor.Show();
+            TextBox opacity = Get<TextBox>(editor, "textBoxOpacity");
+            Assert.Equal("75", opacity.Text);
+            opacity.Text = "50";
+            Assert.Equal(50, Get<TrackBar>(editor, "trackBarOpacity").Value);
+            editor.btnSave_Click(null, EventArgs.Empty);
+            editor.Close();
+
+            List<WatermarkItem> items = new IWKParser().Load(path, true);
+            Assert.Equal(new[] { "Arc", "Second" }, items.Select(i => i.Text));
+            Assert.Equal(50, items[0].Opacity);
+        }
+
+        [Fact]
         public void CancelOnTheClosingPromptKeepsTheEditorOpen()
         {
             frmNewWatermarkEditor editor = NewTextEditor();

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // The input list of the main window: the keyword filter and its reset, Remove and the empty-list hint; About.
+    // The input list of the main window: the keyword filter and its reset, Remove and the empty-list hint; Photo Info; About.
     public class InputsTests
     {
         static InputsTests()
@@ -116,6 +116,29 @@ namespace IWatermarkPro.Tests
                     .Select(key => frmIWaterMarkPro.gResx.GetString(key, Thread.CurrentThread.CurrentCulture)), list.Items.Cast<string>());
             }
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void PhotoInfoListsThePhotosOwnExif()
+        {
+            string path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "in-" + Guid.NewGuid().ToString("N"))).FullName, "cam.jpg");
+            using (MagickImage image = new MagickImage(MagickColors.SkyBlue, 1024, 768))
+            {
+                ExifProfile exif = new ExifProfile();
+                exif.SetValue(ExifTag.Make, "TestCam");
+                image.SetProfile(exif);
+                image.Write(path, MagickFormat.Jpeg);
+            }
+            using (frmIWaterMarkPro form = StartWindow())
+            {
+                Call(form, "LoadInputFilesFolders", (object)new[] { path });
+                Call(form, "toolStripMenuItemPhotoInfo_Click", form, EventArgs.Empty);
+                frmImageInfo info = Application.OpenForms.OfType<frmImageInfo>().Single();
+                object tree = typeof(frmImageInfo).GetField("treeViewColumns1", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(info);
+                TreeNode exifNode = ((TreeView)tree.GetType().GetProperty("TreeView").GetValue(tree)).Nodes["ExifNode"];
+                Assert.Contains(exifNode.Nodes.Cast<TreeNode>(), n => n.Text == "Make" && ((string[])n.Tag)[0] == "TestCam");
+                info.Close();
+            }
         }
 
         [Fact]

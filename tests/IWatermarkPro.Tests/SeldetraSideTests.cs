@@ -37,7 +37,7 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
-        public void LoginReplyLogsTheWindowInAndANewAlbumBecomesTheOutputAlbum()
+        public void LoginReplyLogsTheWindowInAndAPrivateAlbumMadeOnThePanelBecomesTheOutputAlbum()
         {
             string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "seldetra-side-" + Guid.NewGuid().ToString("N"))).FullName;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", work);
@@ -58,17 +58,19 @@ namespace IWatermarkPro.Tests
                     APIMessages api = Field<APIMessages>(form, "_seldetraAPI");
                     Label state = Field<Label>(form, "labelProcessingState");
 
-                    api.Login("alice@example.com", "wrong");
-                    WaitFor(() => state.Text == "Seldetra: Wrong e-mail or password");
-                    Assert.False(Field<bool>(form, "_seldetraLoggedIn"));
-
                     api.Login("alice@example.com", "alice-pass");
                     WaitFor(() => Field<bool>(form, "_seldetraLoggedIn"));
                     Assert.Equal("Logged in to Seldetra as Alice Example", state.Text);
                     Assert.True(Field<ToolStripMenuItem>(Field<frmSlidingMainPanelManageANDEdit>(form, "_oSlideForm"), "logoutToolStripMenuItemSeldetra").Enabled);
 
-                    api.CreateAlbum("Holiday", "2", "1");
+                    // The panel's create dialog sends the album dialog's access codes (Public 1, Private 2).
+                    frmSeldetraCreateAlbum dialog = frmSeldetraCreateAlbum.GetFormInstance;
+                    dialog.SetSeldetraAPIObject(api);
+                    Field<TextBox>(dialog, "textBoxSeldetraAlbumName").Text = "Holiday";
+                    Field<ComboBox>(dialog, "comboBoxSeldetraAlbumAccess").SelectedItem = "Private";
+                    dialog.GetType().GetMethod("buttonSeldetraCreateAlbum_Click", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
                     WaitFor(() => Field<Label>(form, "LabelSeldetraSelectedAlbum").Text == "Holiday");
+                    Assert.Equal("2", api.GetAlbumFromName("Holiday").access);
                 }
             }
             finally

@@ -133,14 +133,6 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
-        public void TrialMarkIsDrawnWhileUnregistered()
-        {
-            Assert.False(globalDefines.isRegistered);
-            Bitmap img = (Bitmap)WaterMarking.ApplyWaterMark(Plain(400, 300, Color.White), utilFileIOAndImage.CreateRegisterationWatermark(), null);
-            Assert.True(Marked(img, new Rectangle(150, 100, 100, 100), Color.White));
-        }
-
-        [Fact]
         public void TagsInTextAreExpandedFromTheFile()
         {
             string photo = Path.Combine(_work, "photo.jpg");

@@ -1414,7 +1414,7 @@ namespace IWatermarkPro.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("[fileName][-][Counter].[FileExt]")]
         public string textBoxFileNamePattern {
             get {
                 return ((string)(this["textBoxFileNamePattern"]));
@@ -1447,7 +1447,7 @@ namespace IWatermarkPro.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("[fileName][-][Counter]")]
         public string textBoxPreview {
             get {
                 return ((string)(this["textBoxPreview"]));
