@@ -10,8 +10,6 @@ using System.Threading;
 using ImageMagick;
 using MetadataExtractor;
 using MetadataExtractor.Formats.Exif;
-using MetadataExtractor.Formats.Iptc;
-using MetadataExtractor.Formats.Xmp;
 using IWatermarkPro.Properties;
 
 namespace IWatermarkPro
