@@ -33,7 +33,7 @@ namespace IWatermarkPro
         public List<IPTCXMLImportExportInformation> IPTCxmlImpExpInfo
         {
             get { return _ipctxmlImpExpInformation; }
-            set { _ipctxmlImpExpInformation = _ipctUpdatedxmlImpExpInformation; }
+            set { _ipctxmlImpExpInformation = value; }
         }
 
         /// <summary>
