@@ -225,10 +225,8 @@ namespace IWatermarkPro {
                 // PreservePixelFormat; a null result here makes the converter setup below throw,
                 // and the catch turns that into a null return.
                 BitmapSource tempImage = CreateBitmapSourceFromBitmap( bitmap, format );
-                // The caller's image is disposed here, so after this call the passed-in image must
-                // not be used; SaveOutputImageInNativeFormat still holds it and hands it to the
-                // fallback method if this one returns null.
-                bitmap.Dispose();
+                // The caller's image is disposed only after encoding succeeds, so a null return
+                // leaves it intact for the fallback method in SaveOutputImageInNativeFormat.
 
                 var imageConverter = new FormatConvertedBitmap();
                 imageConverter.BeginInit();
@@ -282,9 +280,9 @@ namespace IWatermarkPro {
                         pixelFormat = PixelFormats.Pbgra32;
                         break;
                     case ImageColorSpace.Indexed:
-                        // Indexed sources were converted to 24-bit RGB on load, so this forces the
-                        // output back to a 1-bit palette.
-                        pixelFormat = PixelFormats.Indexed1;
+                        // Indexed sources were converted to 24-bit RGB on load, so the output
+                        // stays in RGB.
+                        pixelFormat = PixelFormats.Pbgra32;
                         break;
                     default:
                         pixelFormat = PixelFormats.Pbgra32;
@@ -354,7 +352,9 @@ namespace IWatermarkPro {
                 // the target pixel format and profile. The stream is not disposed because GDI+
                 // reads from it for the life of the image.
                 memoryStreamOutput.Position = 0;
-                return System.Drawing.Image.FromStream( memoryStreamOutput );
+                var resultImage = System.Drawing.Image.FromStream( memoryStreamOutput );
+                bitmap.Dispose();
+                return resultImage;
             } catch (Exception ex) {
                 LogManager.GetInstance().GoLogMessage( "Error while convert image to original color context. Detail:\n\t" + Properties.Settings.Default.outputFolderPath + " ,Exception Details: " + ex.Message, 4 );
                 return null;
@@ -427,7 +427,9 @@ namespace IWatermarkPro {
                 var colorContextList = new List<ColorContext>();
                 colorContextList.Add( colorContext1 );
 
-                using (var memoryStreamOutput = new MemoryStream()) {
+                // The stream is not disposed because GDI+ reads from it for the life of the image.
+                var memoryStreamOutput = new MemoryStream();
+                {
                     if (format == ImageFormat.Jpeg) {
                         var encoder = new JpegBitmapEncoder();
                         encoder.QualityLevel = imageQuality;
@@ -540,8 +542,8 @@ namespace IWatermarkPro {
                     RGBProfilePath,
                     CMYKProfilePath,
                     GRAYProfilePath);
-                // Null from the first attempt means it failed and already disposed its input, so
-                // the fallback works on an image that may already be disposed.
+                // Null from the first attempt means it failed and left its input undisposed, so
+                // the fallback can still copy it.
                 if (image == null) {
                     image = this.ConvertImagetoOriginalFormatandUserSelectedColorProfile(
                         underProcessImage,
