@@ -100,7 +100,7 @@ namespace IWatermarkPro
                     }
                     else
                     {
-                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage);
+                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage) ?? NativeColorSpaceImage;
                     }
 
                 }
@@ -120,7 +120,7 @@ namespace IWatermarkPro
                     // unlike the RGB branch, which adds one whenever the source has no profile.
                     if (selfAddedColorProfile == true)
                     {
-                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage);
+                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage) ?? NativeColorSpaceImage;
                     }
                 }
 
@@ -143,7 +143,7 @@ namespace IWatermarkPro
 
         /// <summary>
         /// Chooses between embedding the profile chosen in the settings and keeping the source
-        /// profile. Returns null when the settings-profile branch fails with a MagickException.
+        /// profile. When the settings-profile branch fails, the image is returned without it.
         /// </summary>
         public MagickImage colorProfileAdjustments(MagickImage magickImage, string RGBProfilePath = null, string CMYKProfilePath = null, string GRAYProfilePath = null, bool addNonDefinedProfile = false, bool removeOldAddNewProfile = false)
         {
@@ -154,7 +154,7 @@ namespace IWatermarkPro
                 (this.sourceImageColorProfile != null  & removeOldAddNewProfile == true))
             {
                 //this.sourceImageColorProfile is different, so now try to override the existing one
-                magickImage = this.AddUserSelectedColorProfile(magickImage);
+                magickImage = this.AddUserSelectedColorProfile(magickImage) ?? magickImage;
             }
             else
             {
@@ -517,6 +517,7 @@ namespace IWatermarkPro
                 Stream stream = new MemoryStream();
                 image.Write(stream, MagickFormat.Jpeg);
                 image.Dispose();
+                stream.Position = 0;
                 return Image.FromStream(stream, true);
             }
             catch (Exception exp)
