@@ -16,7 +16,7 @@ namespace IWatermarkPro
         public static string CalculateMD5HashValue(string strFileName)
         {
             MD5 md5 = MD5.Create();
-            FileStream fileStreamToCompute = new FileStream(strFileName, FileMode.Open);
+            FileStream fileStreamToCompute = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
 
             string strReturn = ConvertMD5HashValueToHex(md5.ComputeHash(fileStreamToCompute));
 
