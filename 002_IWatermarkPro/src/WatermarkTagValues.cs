@@ -294,6 +294,7 @@ namespace IWatermarkPro
                 case "country/primarylocationname":
                     return GetValuesOfIPTCGridCellValue(7);
                 case "originaltransmissionreference":
+                    return GetValuesOfIPTCGridCellValue(8);
                 case "headline":
                     return GetValuesOfIPTCGridCellValue(9);
                 case "credit":
@@ -784,8 +785,7 @@ namespace IWatermarkPro
                     else
                         return string.Empty;
 
-                // No tag in GetMetadataTagValue maps to row 8. "originaltransmissionreference" is
-                // routed to row 9 there.
+                // The "originaltransmissionreference" tag in GetMetadataTagValue maps to row 8.
                 case 8: //IPTCField_OriginalTransmissionReference
                     if (GetValueOfDefaultSettingValueAttribute("IPTCField_OriginalTransmissionReference") != IWatermarkPro.Properties.Settings.Default.IPTCField_OriginalTransmissionReference)
                         return IWatermarkPro.Properties.Settings.Default.IPTCField_OriginalTransmissionReference;
