@@ -49,7 +49,12 @@ public class LinesWatermark : Watermark
                 this.DrawCrossLines(SourceImage);
             }
 
+            Image oldImage = this.Image;
             this.Image = SourceImage;
+            if (oldImage != null && oldImage != SourceImage)
+            {
+                oldImage.Dispose();
+            }
         }
         catch (Exception err)
         {
