@@ -69,6 +69,7 @@ namespace IWatermarkPro
             _outputFileName = name;
             _currentImage = currCount;
             _totalImage = totalCount;
+            frmDuplicateFile_Load(this, EventArgs.Empty);
         }
 
         private void frmDuplicateFile_Load(object sender, System.EventArgs e)
