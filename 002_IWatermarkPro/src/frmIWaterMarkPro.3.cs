@@ -257,7 +257,7 @@ namespace IWatermarkPro
             {
                 // The callback runs on the thread-pool thread that ran the delegate, so the label
                 // is updated through Invoke. EndInvoke returns the worker's bool and rethrows
-                // anything the worker threw, and the empty catch below absorbs it.
+                // anything the worker threw, and the catch below logs it and reports it on the label.
                 if (((frmIWaterMarkPro.DropboxUploadDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate).EndInvoke(ar))
                 {
                     if (this.lblDropMessages.InvokeRequired)
@@ -270,8 +270,11 @@ namespace IWatermarkPro
                     this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "No file to upload!"));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogManager.GetInstance().GoLogMessage("Failed to upload file to dropbox. Error details: " + ex.Message, 9);
+                if (this.lblDropMessages.InvokeRequired)
+                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Could not upload file to dropbox."));
             }
         }
 
@@ -304,8 +307,11 @@ namespace IWatermarkPro
                     this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "No file to download!"));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogManager.GetInstance().GoLogMessage("Failed to download files from dropbox. Error details: " + ex.Message, 9);
+                if (this.lblDropMessages.InvokeRequired)
+                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Could not download file from dropbox."));
             }
         }
 
@@ -596,10 +602,10 @@ namespace IWatermarkPro
 
         private bool IsImageFileFormatFilterTestPassed(string filePath)
         {
-            // The file's extension is lowercased before lookup, so entries added in upper case
-            // below never match. With no format box checked the list is empty and every file
+            // The file's extension is looked up ignoring case, so entries of either case below
+            // match. With no format box checked the list is empty and every file
             // fails.
-            return ((IEnumerable<string>)this.GetSelectedImageExtensionsForFilter()).Contains<string>(Path.GetExtension(filePath).ToLower());
+            return ((IEnumerable<string>)this.GetSelectedImageExtensionsForFilter()).Contains<string>(Path.GetExtension(filePath), StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>
