@@ -831,13 +831,12 @@ namespace IWatermarkPro
                         IWatermarkPro.Properties.Settings.Default.filesSmallerThanFilter = Convert.ToInt32(textBoxFilesThatareSmallerThan.Text);
                         break;
                     case (1):
-                        // The unit written on this line is overwritten a few lines down by
-                        // "Bytes". What gets saved for index 1 is "Bytes" with the values 2048 and
+                        // What gets saved for index 1 is "KB" with the values 2048 and
                         // 30720.
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "KB";
 
                         /* changing to KBs, since value is in Byte, since its a reversal, you need to loop trough the clockwise to 0 */
-                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "Bytes";
+                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "KB";
                         textBoxFilesThatareLargerThan.Text = (2048).ToString(); // 2mb
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanFilter = Convert.ToInt32(textBoxFilesThatareLargerThan.Text);
 
@@ -845,14 +844,12 @@ namespace IWatermarkPro
                         IWatermarkPro.Properties.Settings.Default.filesSmallerThanFilter = Convert.ToInt32(textBoxFilesThatareSmallerThan.Text);
                         break;
                     case (2):
-                        // The "MB" and "KB" assignments are both overwritten by "Bytes" before
-                        // Save runs. What gets saved for index 2 is "Bytes" with the values 2 and
+                        // What gets saved for index 2 is "MB" with the values 2 and
                         // 30.
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "MB";
 
                         /* changing to MBs, since value is in Byte, since its a reversal, you need to loop trough the clockwise to 0 */
-                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "KB";
-                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "Bytes";
+                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "MB";
                         textBoxFilesThatareLargerThan.Text = (2).ToString(); // 2mb
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanFilter = Convert.ToInt32(textBoxFilesThatareLargerThan.Text);
 
