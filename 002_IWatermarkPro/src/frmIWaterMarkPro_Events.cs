@@ -163,6 +163,8 @@ namespace IWatermarkPro
                                 #region metadata viewer previous element
                                 var index = _sourceImageFilesList.FindIndex(srcImage => srcImage.IsPreviwerImage == true);
                                 frmmetadataviewer.PreviewImage(GetSelectedSourceImageFilePath(), index + 1, _sourceImageFilesList.Count());
+                                frmmetadataviewer.DiaplayMetadataofImage(GetSelectedSourceImageFilePath());
+                                frmmetadataviewer.updateCtrlsLocation();
                                 #endregion
                             }
                         }
@@ -577,9 +579,10 @@ namespace IWatermarkPro
                         metadataSourceFileFullyQualifiedPath = string.Empty;
                         metadataSourceFileFullyQualifiedPath = Path.GetFullPath(openFileDialog1.FileName);
 
-                        // FilterIndex is 1-based: 1 is "All" and 2 is the metadata set filter.
-                        // Both are read as an XML template.
-                        if (openFileDialog1.FilterIndex == 1 || openFileDialog1.FilterIndex == 2)
+                        // JPEG and TIFF images are read for their embedded metadata. Any other
+                        // file is read as an XML template.
+                        string importExtension = Path.GetExtension(metadataSourceFileFullyQualifiedPath).ToLower();
+                        if (importExtension != ".jpg" && importExtension != ".jpeg" && importExtension != ".tif" && importExtension != ".tiff")
                         {
                             if (Properties.Settings.Default.checkBoxIPTC)
                             {
