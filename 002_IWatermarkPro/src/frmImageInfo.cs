@@ -155,7 +155,7 @@ namespace IWatermarkPro
             int previewImageIndex = int.Parse(labelPreviewedImageIndex.Text);
 
             //setting Image properties
-            Image imgZoom = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+            Image imgZoom = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Width, utilUtilites.sourceImage.Height));
 
             // Without an editor the preview shows imgZoom as built above; with one, the source
             // image is fitted to the picture box size.
@@ -189,18 +189,18 @@ namespace IWatermarkPro
 
             //DPI Height
             node = new TreeNode("DPI Height");
-            node.Tag = new string[] { imgZoom.Height.ToString() };
+            node.Tag = new string[] { imgZoom.VerticalResolution.ToString() };
             treeViewColumns1.TreeView.Nodes.Add(node);
 
 
             //DPI  Width
             node = new TreeNode("DPI Width");
-            node.Tag = new string[] { imgZoom.Width.ToString() };
+            node.Tag = new string[] { imgZoom.HorizontalResolution.ToString() };
             treeViewColumns1.TreeView.Nodes.Add(node);
 
             //Depth
             node = new TreeNode("Depth");
-            node.Tag = new string[] { imgZoom.Height.ToString() };
+            node.Tag = new string[] { Image.GetPixelFormatSize(imgZoom.PixelFormat).ToString() };
             treeViewColumns1.TreeView.Nodes.Add(node);
 
 
