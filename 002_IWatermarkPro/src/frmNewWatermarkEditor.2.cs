@@ -569,9 +569,9 @@ namespace IWatermarkPro
             }
             txtTextPadding.Text = textwatermark.Padd.ToString();
 
-            // The font is rebuilt from the combo box text with the stored size. The style passed
-            // here is the default, so bold or italic from the file is not carried over.
-            textwatermark.font = new Font(comboBoxFonts.Text, textwatermark.font.Size);
+            // The font is rebuilt from the stored family with the stored size and style, so bold
+            // or italic from the file is carried over.
+            textwatermark.font = new Font(textwatermark.font.FontFamily, textwatermark.font.Size, textwatermark.font.Style);
             // The text is drawn before the control is added and positioned, so the layout uses its
             // rendered size.
             textwatermark.DrawText();

@@ -335,7 +335,7 @@ namespace IWatermarkPro
 
                     if ((textwatermark != null) && (!String.IsNullOrEmpty(textBoxSize.Text)) && (iConvertedValue > 0))
                     {
-                        textwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        textwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), textwatermark.font.Style);
 
                         // Cleared before redrawing, for text and arc text, whenever the user picks
                         // an explicit size. The banner instead records the new size directly in
@@ -358,7 +358,7 @@ namespace IWatermarkPro
 
                     if ((textarcwatermark != null) && (!String.IsNullOrEmpty(textBoxSize.Text)) && (iConvertedValue > 0))
                     {
-                        textarcwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        textarcwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), textarcwatermark.font.Style);
 
                         textarcwatermark.ActualFontSizeStored = false;
                         textarcwatermark.DrawArcText();
@@ -376,7 +376,7 @@ namespace IWatermarkPro
 
                     if ((bannerwatermark != null) && (!String.IsNullOrEmpty(textBoxSize.Text)) && (iConvertedValue > 0))
                     {
-                        bannerwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        bannerwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), bannerwatermark.font.Style);
                         bannerwatermark.ActualFontSize = bannerwatermark.font.Size;
                         bannerwatermark.DrawBanner();
                         // Redrawing changes the banner size, so its position is recalculated from
@@ -403,7 +403,7 @@ namespace IWatermarkPro
                         // The size comes from textBoxSize as it stands, truncated to a whole
                         // number, so the font change keeps the current size. For example, "24"
                         // stays 24.
-                        textwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        textwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), textwatermark.font.Style);
                         textwatermark.DrawText();
                         if (textwatermark.Repeattocover == true)
                         {
@@ -417,7 +417,7 @@ namespace IWatermarkPro
 
                     if (textarcwatermark != null)
                     {
-                        textarcwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        textarcwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), textarcwatermark.font.Style);
                         textarcwatermark.DrawArcText();
                         if (textarcwatermark.Repeattocover == true)
                         {
@@ -431,7 +431,7 @@ namespace IWatermarkPro
 
                     if (bannerwatermark != null)
                     {
-                        bannerwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))));
+                        bannerwatermark.font = new Font(comboBoxFonts.Text, (float)Convert.ToInt32(Math.Truncate(Convert.ToDecimal(textBoxSize.Text))), bannerwatermark.font.Style);
                         bannerwatermark.DrawBanner();
                         UpdateWatermarkLocation(bannerwatermark);
                     }
