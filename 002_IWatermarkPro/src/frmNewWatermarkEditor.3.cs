@@ -62,9 +62,9 @@ namespace IWatermarkPro
                 // metadata name is what the user sees.
                 textBoxWatermarkName.Text = _watermarkMetadataInformation.Name;
 
-                // Only R, G and B are compared, not alpha. Color.Transparent has RGB 255,255,255,
-                // so a white background of any alpha leaves the checkbox unchecked here.
-                if ((bannerwatermark.BackGroundColor.R != Color.Transparent.R) || (bannerwatermark.BackGroundColor.G != Color.Transparent.G) || (bannerwatermark.BackGroundColor.B != Color.Transparent.B))
+                // R, G, B and alpha are compared, so only the exact transparent color leaves the
+                // checkbox unchecked here.
+                if ((bannerwatermark.BackGroundColor.R != Color.Transparent.R) || (bannerwatermark.BackGroundColor.G != Color.Transparent.G) || (bannerwatermark.BackGroundColor.B != Color.Transparent.B) || (bannerwatermark.BackGroundColor.A != Color.Transparent.A))
                 {
                     labelBackgroundColor.BackColor = bannerwatermark.BackGroundColor;
                     checkBoxBackgroundColor.Checked = true;
