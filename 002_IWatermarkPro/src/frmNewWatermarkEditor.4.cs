@@ -421,9 +421,14 @@ namespace IWatermarkPro
                     }
                     
                     // Clearing first forces the PictureBox to drop the old image before the new
-                    // one is assigned. The old one is only logged here, not disposed.
+                    // one is assigned. The old one is disposed once it is replaced.
+                    Image oldImage = pictureContainer.Image;
                     pictureContainer.Image = null;
                     pictureContainer.Image = photoSource;
+                    if (oldImage != null && !ReferenceEquals(oldImage, photoSource))
+                    {
+                        oldImage.Dispose();
+                    }
                 }
                 else
                 {
