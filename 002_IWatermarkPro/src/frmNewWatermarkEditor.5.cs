@@ -57,6 +57,7 @@ namespace IWatermarkPro
             // whole number.
             textarcwatermark.RadiusOfCircle = int.Parse(textBoxTextArcRadius.Text);
             textarcwatermark.AutoRadius = checkBoxTextArcAutosizeRadius.Checked;
+            textarcwatermark.Repeattocover = checkBoxRepeatToCoverImage.Checked;
 
             String LabelFontName = comboBoxFonts.Text;
             // The font size falls back to 5 when the size box is empty. Convert.ToInt32 still
