@@ -394,6 +394,11 @@ namespace IWatermarkPro
 
         private void comboBoxFonts_SelectionChangeCommitted(object sender, EventArgs e)
         {
+            decimal sizeValue;
+            if (!decimal.TryParse(textBoxSize.Text, out sizeValue))
+            {
+                return;
+            }
             switch (SelectedWatermarkType)
             {
                 case WatermarkItem.WatermarkTypes.ios_TEXT:
