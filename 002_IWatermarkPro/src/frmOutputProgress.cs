@@ -147,11 +147,11 @@ namespace IWatermarkPro
             {
             }
 
-            //When this value is 100 - this is the final image being output so exit output progress as hopefully all images will be done by this point.
-            if (currentCount == 100)
+            //When this value equals totalImages - this is the final image being output so exit output progress as hopefully all images will be done by this point.
+            if (currentCount == totalImages)
             {
-                // Only a count of exactly 100 returns false, whatever totalImages is; every other
-                // count, including a failed update, returns true.
+                // Only a count equal to totalImages returns false; every other count, including a
+                // failed update, returns true.
                 return false;
             }
 
