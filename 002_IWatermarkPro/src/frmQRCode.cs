@@ -175,7 +175,7 @@ namespace IWatermarkPro
             //Version = 7
             encoder.QRCodeVersion = 7;
 
-            string level = cboErrorCorrectLevel.Text;
+            string level = cboErrorCorrectLevel.Text.Length > 0 ? cboErrorCorrectLevel.Text : GetECLevel();
 
             // Here only the first character of the item text picks the level, so every item text
             // has to start with L, M, Q or H.
@@ -245,6 +245,7 @@ namespace IWatermarkPro
                 //get QR prefix
                 string prefix = GetPrefix();
                 string middlevalue = GetMiddleText(prefix);
+                foreach (char c in Path.GetInvalidFileNameChars()) middlevalue = middlevalue.Replace(c, '_');
                 // The level in the name comes from SelectedIndex, not from the item text.
                 string suffix = "_" + "EC_"  + GetECLevel();
 
