@@ -147,9 +147,12 @@ namespace IWatermarkPro
                 //send delegate selected album object
                 _setSelectedAlbum(comboBoxSeldetraSelectAlbum.SelectedItem.ToString());
                 // Saved so that SetDefaultSelectedAlbum can reselect this album later.
-                IWatermarkPro.Properties.Settings.Default.SeldetraSelectedWatermarkAlbum = comboBoxSeldetraSelectAlbum.SelectedItem.ToString();
+                if (comboBoxSeldetraSelectAlbum.SelectedItem.ToString() != string.Empty)
+                {
+                    IWatermarkPro.Properties.Settings.Default.SeldetraSelectedWatermarkAlbum = comboBoxSeldetraSelectAlbum.SelectedItem.ToString();
 
-                IWatermarkPro.Properties.Settings.Default.Save();
+                    IWatermarkPro.Properties.Settings.Default.Save();
+                }
             }
             catch
             {
