@@ -97,7 +97,8 @@ namespace IWatermarkPro
                             {
                                 // The extension is written as the literal ".iwk4", whatever
                                 // extension the dialog added.
-                                string outPathFilePath = Path.Combine(outPath, outFileNames[i].Trim() + ".iwk4");
+                                string outName = i < outFileNames.Count ? outFileNames[i].Trim() : Path.GetFileNameWithoutExtension(selectedWatermarks[i]);
+                                string outPathFilePath = Path.Combine(outPath, outName + ".iwk4");
                                 // The final true overwrites any existing file with the same name
                                 // in the target folder.
                                 System.IO.File.Copy(selectedWatermarks[i], outPathFilePath, true);
@@ -380,7 +381,7 @@ namespace IWatermarkPro
                 }
 
                 Image tmpsourceImage = null;
-                tmpsourceImage = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new System.Drawing.Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+                tmpsourceImage = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new System.Drawing.Size(utilUtilites.sourceImage.Width, utilUtilites.sourceImage.Height));
 
                 string strJsonList = "";
 
