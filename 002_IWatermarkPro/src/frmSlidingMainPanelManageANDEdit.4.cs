@@ -132,7 +132,7 @@ namespace IWatermarkPro
         }
         /// <summary>
         /// Writes a copy of the watermark named "&lt;name&gt; Copy" and opens it in the new-style
-        /// editor. Unlike the merge, this name is not checked against existing files, and the
+        /// editor. As in the merge, " Copy" is appended until the name is free, but the
         /// suffix is the fixed English " Copy", not the localized string.
         /// </summary>
         private void DupicatedAndEdit(WatermarkMetadataInformation wmi)
@@ -143,8 +143,14 @@ namespace IWatermarkPro
                 var objIWKParser = new IWKParser();
                 var objIWKExporter = new IWKExporter();
                 watermarkItemsToMerge = objIWKParser.Load(wmi.iwkFileFullyQualifiedName, true);
-                string newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), wmi.Name + " Copy" + globalDefines.IWKFileExtension);
-                objIWKExporter.SaveWatermarkToFile(newIWKFileFullyQualifiedName, watermarkItemsToMerge, wmi.Name + " Copy");
+                string newIWKFileName = wmi.Name + " Copy";
+                string newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
+                while (System.IO.File.Exists(newIWKFileFullyQualifiedName))
+                {
+                    newIWKFileName = newIWKFileName + " Copy";
+                    newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
+                }
+                objIWKExporter.SaveWatermarkToFile(newIWKFileFullyQualifiedName, watermarkItemsToMerge, newIWKFileName);
 
                 if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Duplicate of watermark is created: " + System.IO.Path.GetFileName(newIWKFileFullyQualifiedName), 9); }
                 if (System.IO.File.Exists(newIWKFileFullyQualifiedName))
