@@ -55,7 +55,7 @@ namespace IWatermarkPro
 				{
 					// Renders from the shared source image; srcImagePath only feeds the title,
 					// messages and watermark calls.
-					image = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+					image = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Width, utilUtilites.sourceImage.Height));
 				}
 				catch (Exception)
 				{
