@@ -176,9 +176,9 @@ namespace IWatermarkPro
         public static void loadMetadataWithXMPCore(string imgPath)
         {
             XmpCore.IXmpMeta m;
-            // The Image loaded here is never disposed, so GDI+ keeps a lock on the file until the
-            // object is finalized.
+            // The Image loaded here is disposed at once, so GDI+ does not keep a lock on the file.
             System.Drawing.Image im = System.Drawing.Image.FromFile(imgPath);
+            im.Dispose();
             // The stream is closed as soon as parsing ends. A file with malformed XMP throws out
             // of this method to the caller.
             using (FileStream stream = File.OpenRead(imgPath)) {
