@@ -310,7 +310,7 @@ namespace IWatermarkPro
 			{
 				try
 				{
-					this.picPreview.Image = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+					this.picPreview.Image = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Width, utilUtilites.sourceImage.Height));
 				}
 				catch (OutOfMemoryException ex)
 				{

@@ -642,11 +642,12 @@ namespace IWatermarkPro
             TextBoxTextArcAngle.Text = textarcwatermark.ArkAngle.ToString();
             textBoxWatermarkName.Text = textarcwatermark.Name;
             textBoxWatermarkName.Text = _watermarkMetadataInformation.Name;
-            // Unlike the text loader, this check ignores alpha. Only a differing R, G or B channel
-            // turns the background on, and nothing unchecks it here.
+            // As in the text loader, any ARGB channel that differs from Color.Transparent turns the
+            // background on. Nothing unchecks it here.
             if (textarcwatermark.BackGroundColor.R != Color.Transparent.R ||
                 textarcwatermark.BackGroundColor.G != Color.Transparent.G ||
-                textarcwatermark.BackGroundColor.B != Color.Transparent.B)
+                textarcwatermark.BackGroundColor.B != Color.Transparent.B ||
+                textarcwatermark.BackGroundColor.A != Color.Transparent.A)
             {
                 labelBackgroundColor.BackColor = textarcwatermark.BackGroundColor;
                 checkBoxBackgroundColor.Checked = true;

@@ -94,7 +94,7 @@ namespace IWatermarkPro
                 // as a preview failure.
                 try
                 {
-                    underProcessImage = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+                    underProcessImage = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(utilUtilites.sourceImage.Width, utilUtilites.sourceImage.Height));
                 }
                 catch (Exception)
                 {

@@ -321,7 +321,7 @@ namespace IWatermarkPro
                 if ((GetSelectedSourceImageFilePath() != null))
                 {
                     string path = GetSelectedSourceImageFilePath();
-                    Image img = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(pictureBoxWatermarkManager.Height, pictureBoxWatermarkManager.Width));
+                    Image img = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(pictureBoxWatermarkManager.Width, pictureBoxWatermarkManager.Height));
                     pictureBoxWatermarkManager.Image = null;
                     pictureBoxWatermarkManager.Image = img;
 
@@ -329,7 +329,7 @@ namespace IWatermarkPro
                 else if (File.Exists(globalDefines.GetDefaultImageFullyQualifiedPath()))
                 {
                     SetDefaultSourceImageFilePath(Convert.ToString(globalDefines.GetDefaultImageFullyQualifiedPath()));
-                    Image img = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(pictureBoxWatermarkManager.Height, pictureBoxWatermarkManager.Width));
+                    Image img = utilUtilites.ResizeImageBasedOnAspectRatio(utilUtilites.sourceImage, new Size(pictureBoxWatermarkManager.Width, pictureBoxWatermarkManager.Height));
                     pictureBoxWatermarkManager.Image = null;
                     pictureBoxWatermarkManager.Image = img;
                 }
