@@ -58,6 +58,7 @@ namespace IWatermarkPro.Tests
             typeof(frmNewWatermarkEditor).GetMethod("trackBarOpacity_Scroll", Any).Invoke(editor, new object[] { null, EventArgs.Empty });
             Get<NumericUpDown>(editor, "numericUpDownRotation").Value = 15;
             Get<TextBox>(editor, "textBoxWatermarkName").Text = "Editor Test";
+            editor.ToggleFontStyle(FontStyle.Bold);
             editor.btnSave_Click(null, EventArgs.Empty);
             editor.Close();
 
@@ -68,6 +69,7 @@ namespace IWatermarkPro.Tests
             Assert.Equal(30f, item.FontSize);
             Assert.Equal(60, item.Opacity);
             Assert.Equal(15, item.Rotation);
+            Assert.Equal(FontStyle.Bold, item.fontStyle);
             Assert.Contains(manager.dataGridViewManageandEdit.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["ColumnName"].Value == "Editor Test");
 
             frmNewWatermarkEditor reopened = new frmNewWatermarkEditor(manager.GetMetadataFromIWKFile(path), manager, true, false);
@@ -76,6 +78,7 @@ namespace IWatermarkPro.Tests
             Assert.Equal("30", Get<TextBox>(reopened, "textBoxSize").Text);
             Assert.Equal(60, Get<TrackBar>(reopened, "trackBarOpacity").Value);
             Assert.Equal(15, Get<NumericUpDown>(reopened, "numericUpDownRotation").Value);
+            Assert.True(Get<IWatermarkPro.Watermarks.TextWatermark>(reopened, "textwatermark").font.Bold);
             reopened.OnEditorClosing();
             Assert.True(reopened.IsDisposed);
         }

@@ -84,7 +84,7 @@ namespace IWatermarkPro.Tests
                 }
                 files.Add(path);
             }
-            bool filter = Settings.Default.checkBoxfilterOnImageFile, png = Settings.Default.checkBoxPngFilter, jpeg = Settings.Default.checkBoxJpegFilter;
+            bool filter = Settings.Default.checkBoxfilterOnImageFile, png = Settings.Default.checkBoxPngFilter, jpeg = Settings.Default.checkBoxJpegFilter, raw = Settings.Default.checkBoxRawFilter;
             try
             {
                 using (frmIWaterMarkPro form = StartWindow())
@@ -99,6 +99,17 @@ namespace IWatermarkPro.Tests
                     Settings.Default.checkBoxPngFilter = false;
                     Assert.Equal(3, (int)Call(form, "LoadInputFilesFolders"));
                     Assert.Equal(files[0] + "|" + files[1] + "|" + sub, Settings.Default.inputFilesFoldersCollection);
+
+                    // raw extensions are matched in any case
+                    string orf = Path.Combine(dir, "f.orf");
+                    File.Copy(files[0], orf);
+                    Settings.Default.checkBoxRawFilter = true;
+                    Assert.Equal(4, (int)Call(form, "LoadInputFilesFolders", (object)new[] { orf }));
+
+                    // the KB preset keeps its unit
+                    Field<ComboBox>(form, "comboBoxFilesThatareLargerThan").SelectedIndex = 1;
+                    Call(form, "comboBoxFilesThatareLargerThan_SelectionChangeCommitted", form, EventArgs.Empty);
+                    Assert.Equal("KB", Settings.Default.filesLargerThanSize);
                 }
             }
             finally
@@ -106,6 +117,7 @@ namespace IWatermarkPro.Tests
                 Settings.Default.checkBoxfilterOnImageFile = filter;
                 Settings.Default.checkBoxPngFilter = png;
                 Settings.Default.checkBoxJpegFilter = jpeg;
+                Settings.Default.checkBoxRawFilter = raw;
                 Settings.Default.inputFilesFoldersCollection = string.Empty;
                 Settings.Default.Save();
                 Directory.Delete(dir, true);

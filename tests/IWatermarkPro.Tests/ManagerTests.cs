@@ -113,5 +113,20 @@ namespace IWatermarkPro.Tests
             Assert.True(File.Exists(PathOf("Delta")));
             Assert.Contains("Delta", Listed());
         }
+
+        [Fact]
+        public void DuplicatingTwiceKeepsTheFirstCopy()
+        {
+            manager.Reset();
+            for (int i = 0; i < 2; i++)
+            {
+                Select("Beta");
+                Call("contextMenuWaterMarkManagerDuplicate_Click", null, EventArgs.Empty);
+            }
+            foreach (frmNewWatermarkEditor editor in Application.OpenForms.OfType<frmNewWatermarkEditor>().ToList())
+                editor.Dispose();
+            Assert.True(File.Exists(PathOf("Beta Copy")));
+            Assert.True(File.Exists(PathOf("Beta Copy Copy")));
+        }
     }
 }
