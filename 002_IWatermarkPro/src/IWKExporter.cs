@@ -80,7 +80,9 @@ namespace IWatermarkPro
         private static void Write(string path, List<WatermarkItem> watermarkItems, WatermarkMetadataInformation wmi, XElement iptc)
         {
             XElement dict = new XElement("dict");
-            dict.Add(Entry("Enabled", wmi.Enabled));
+            // Enabled false only marks a watermark whose editor is open (the manager sets it), so a
+            // saved watermark is enabled.
+            dict.Add(Entry("Enabled", true));
             dict.Add(Entry("ID", string.IsNullOrEmpty(wmi.globalID) ? Guid.NewGuid().ToString("D").ToUpper() : wmi.globalID));
             dict.Add(Entry("LastModified", DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture)));
             dict.Add(Entry("Name", wmi.Name ?? string.Empty));

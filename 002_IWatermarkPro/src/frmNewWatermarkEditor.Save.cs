@@ -183,6 +183,11 @@ namespace IWatermarkPro
                 main.EnableNewEditWatermarkMenu();
             }
             Settings.Default.EditWindowLocation = Location;
+            // the manager disabled the watermark while this editor had it open
+            if (_watermarkMetadataInformation != null)
+            {
+                _watermarkMetadataInformation.Enabled = true;
+            }
         }
 
         /// <summary>

@@ -109,6 +109,27 @@ namespace IWatermarkPro.Tests
         }
 
         [Fact]
+        public void TheManagerOpensAWatermarkAgainAfterItsEditorSavedAndClosed()
+        {
+            string path = Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Twice" + globalDefines.IWKFileExtension);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            new IWKExporter().SaveWatermarkToFile(path, new List<WatermarkItem> { new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_TEXT, Text = "Twice", FontName = "DejaVu Sans", FontSize = 30, TextColor = Color.Black, Opacity = 100, ScalePercent = 50 } }, "Twice");
+            List<frmNewWatermarkEditor> opened = new List<frmNewWatermarkEditor>();
+            for (int i = 0; i < 2; i++)
+            {
+                manager.Reset();
+                foreach (DataGridViewRow row in manager.dataGridViewManageandEdit.Rows)
+                    row.Selected = (string)row.Cells["ColumnName"].Value == "Twice";
+                typeof(frmSlidingMainPanelManageANDEdit).GetMethod("EditWatermarkCommon", Any).Invoke(manager, null);
+                frmNewWatermarkEditor editor = Application.OpenForms.OfType<frmNewWatermarkEditor>().Single(f => !f.IsDisposed && f.Visible);
+                Assert.DoesNotContain(editor, opened);
+                opened.Add(editor);
+                editor.btnSave_Click(null, EventArgs.Empty);
+                editor.OnEditorClosing();
+            }
+        }
+
+        [Fact]
         public void CancelOnTheClosingPromptKeepsTheEditorOpen()
         {
             frmNewWatermarkEditor editor = NewTextEditor();
