@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // The Sharing tab's upload, download and delete (frmIWaterMarkPro.3.cs) against the Dropbox
+    // The Sharing tab's upload, download and delete (frmIWaterMarkPro.DropboxTabAndInputFilters.cs) against the Dropbox
     // stand-in's account folder, with the account already linked.
     public class DropboxTests
     {

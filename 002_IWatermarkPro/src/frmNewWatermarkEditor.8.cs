@@ -1,7 +1,0 @@
-using System.Windows.Forms;
-namespace IWatermarkPro
-{
-	public partial class frmNewWatermarkEditor : Form
-	{
-	}
-}
