@@ -18,7 +18,7 @@ namespace ShellExtensionHost
             var rest = args.ToList();
             int exeAt = rest.IndexOf("--exe");
             string exePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                "..", "..", "..", "..", "..", "002_IWatermarkPro", "bin", "Debug", "net48", "IWatermarkPro.exe");
+                "..", "..", "..", "..", "..", "IWatermarkPro", "bin", "Debug", "net48", "IWatermarkPro.exe");
             if (exeAt >= 0)
             {
                 exePath = rest[exeAt + 1];
