@@ -628,21 +628,21 @@ namespace IWatermarkPro
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                // heigth holds the horizontal extent of the rotated box and width holds the
-                // vertical extent. For example, a 100 x 50 box at 90 degrees gives heigth 50 and
-                // width 100. At 0 degrees it stays 100 and 50.
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                // width holds the horizontal extent of the rotated box and height holds the
+                // vertical extent. For example, a 100 x 50 box at 90 degrees gives width 50 and
+                // height 100. At 0 degrees it stays 100 and 50.
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
 
                 // xOffset and yOffset are half the growth caused by rotation, so the enlarged
                 // bitmap stays centred on the unrotated placement.
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
 
                 // For positive rotations, X is set back to the unrotated X, and Y is moved up by
@@ -658,13 +658,13 @@ namespace IWatermarkPro
 
                 // Ceiling keeps the bitmap large enough for the fractional rotated extent. pbrect
                 // truncates instead, so it can be 1 px smaller.
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
                 // Order matters: move to the bitmap centre, rotate, then shift back by half the
                 // unrotated size. This keeps the rotated content centred.
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -757,16 +757,16 @@ namespace IWatermarkPro
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
 
                 if (watermarkItem.Rotation > 0)
@@ -778,11 +778,11 @@ namespace IWatermarkPro
                     pbrect.Y = pbrect.Y - y;
                 }
 
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -867,16 +867,16 @@ namespace IWatermarkPro
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
 
                 if (watermarkItem.Rotation > 0)
@@ -888,11 +888,11 @@ namespace IWatermarkPro
                     pbrect.Y = pbrect.Y - y;
                 }
 
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -974,23 +974,23 @@ namespace IWatermarkPro
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
 
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -1069,8 +1069,8 @@ namespace IWatermarkPro
                 Rectangle watermarkArea = new Rectangle(watermarkItem.BorderThickness, watermarkItem.BorderThickness, watermarkPosition.Width - (borderWidth * 2), watermarkPosition.Height - (borderWidth * 2));
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
@@ -1079,10 +1079,10 @@ namespace IWatermarkPro
                 // ShadowAngle (see GetShadowPoint).
                 ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 shadowrect = pictureBoxRect;
 
                 if (watermarkItem.Rotation > 0)
@@ -1094,10 +1094,10 @@ namespace IWatermarkPro
                     shadowrect.Y = shadowrect.Y - y;
                 }
 
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -1200,8 +1200,8 @@ namespace IWatermarkPro
                 Rectangle watermarkArea = new Rectangle(watermarkItem.BorderThickness, watermarkItem.BorderThickness, watermarkPosition.Width - (borderWidth * 2), watermarkPosition.Height - (borderWidth * 2));
                 Rectangle selectRect = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
@@ -1210,16 +1210,16 @@ namespace IWatermarkPro
 
                 actualImageRect = watermarkPosition;
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 shadowrect = pictureBoxRect;
 
-                modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 gr = Graphics.FromImage(modifiedImage);
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
@@ -1427,29 +1427,29 @@ namespace IWatermarkPro
                 Rectangle fillingArea = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = watermarkRect.Width / 2;
                 double srcy = watermarkRect.Height / 2;
 
 
-                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 Graphics gr = Graphics.FromImage(modifiedImage);
                 gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
 
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
 
                 ExtendedGraphics egr = new ExtendedGraphics(gr, fillingArea, watermarkItem.BorderCornerRadius);
@@ -1758,29 +1758,29 @@ namespace IWatermarkPro
                 Rectangle fillingArea = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = watermarkRect.Width / 2;
                 double srcy = watermarkRect.Height / 2;
 
 
-                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 Graphics gr = Graphics.FromImage(modifiedImage);
                 gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
 
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(watermarkPosition.X - xOffset, watermarkPosition.Y - yOffset, (int)width, (int)height);
                 pbrect = pictureBoxRect;
                 if (watermarkItem.Rotation > 0)
                 {
@@ -1878,32 +1878,32 @@ namespace IWatermarkPro
                 Rectangle textArea = new Rectangle(watermarkItem.BorderThickness, watermarkItem.BorderThickness, watermarkPosition.Width - (borderWidth * 2), watermarkPosition.Height - (borderWidth * 2));
                 Rectangle fillingArea = new Rectangle(watermarkItem.BorderThickness / 2, watermarkItem.BorderThickness / 2, watermarkPosition.Width - (watermarkItem.BorderThickness), watermarkPosition.Height - (watermarkItem.BorderThickness));
 
-                double heigth = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
-                double width = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
+                double width = watermarkPosition.Height * Math.Abs(Math.Sin(angle)) + watermarkPosition.Width * Math.Abs(Math.Cos(angle));
+                double height = watermarkPosition.Width * Math.Abs(Math.Sin(angle)) + watermarkPosition.Height * Math.Abs(Math.Cos(angle));
 
                 double srcx = watermarkRect.Width / 2;
                 double srcy = watermarkRect.Height / 2;
 
 
-                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(heigth), (int)Math.Ceiling(width));
+                Bitmap modifiedImage = new Bitmap((int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
                 LogManager.GetInstance().GoLogMessage("File Open: #(" + modifiedImage.GetHashCode() + ") new Bitmap(X,Y)", 12);
                 Graphics gr = Graphics.FromImage(modifiedImage);
                 gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
-                gr.TranslateTransform((float)heigth / 2, (float)width / 2);
+                gr.TranslateTransform((float)width / 2, (float)height / 2);
                 gr.RotateTransform(-(float)watermarkItem.Rotation);
                 gr.TranslateTransform((float)-srcx, (float)-srcy);
 
 
 
-                int xOffset = (int)(heigth - watermarkPosition.Width) / 2;
-                int yOffset = (int)(width - watermarkPosition.Height) / 2;
+                int xOffset = (int)(width - watermarkPosition.Width) / 2;
+                int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
                 Point ShadowWatermarkPosition = new Point();
                 ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
 
-                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)heigth, (int)width);
+                Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)width, (int)height);
                 shadowrect = pictureBoxRect;
 
                 ExtendedGraphics egr = new ExtendedGraphics(gr, fillingArea, watermarkItem.BorderCornerRadius);
