@@ -388,7 +388,7 @@ namespace IWatermarkPro
             bannerWatermarkItem.TextArcOutward_ios = this.TextInvert;
             bannerWatermarkItem.TextAlignment = GetTextAlignmentValue(this.TextAlignment);
             // Only the left padding is saved, and loading applies it to all four sides.
-            bannerWatermarkItem.TextboxPadding = (int)ImagePadding.Left;
+            bannerWatermarkItem.TextboxPadding = ImagePadding.Left;
             if (!HorizontalAligned) {
                 bannerWatermarkItem.BannerVertical = true;
             }
@@ -398,7 +398,7 @@ namespace IWatermarkPro
             this._labelWatermarkType = watermarkitem.Type;
             this.WatermarkName = watermarkitem.Name;
             this.BannerWatermarkText = watermarkitem.Text;
-            this.BackGroundColor = Color.FromArgb((int)watermarkitem.BackgroundColor.A, watermarkitem.BackgroundColor);
+            this.BackGroundColor = Color.FromArgb(watermarkitem.BackgroundColor.A, watermarkitem.BackgroundColor);
             // The alpha value from 0 to 255 is mapped back to a percent. 127 gives (100 * 127) /
             // 255 = 49, so a round trip can drop 1%.
             this.BackgroundOpacity = watermarkitem.BackgroundColor.A;

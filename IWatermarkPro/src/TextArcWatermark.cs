@@ -462,7 +462,7 @@ namespace IWatermarkPro
                         fontsize = ActualFontSize;
 
                     else
-                        fontsize = (float)((ActualFontSize / 100) * (Math.Min(PictureWidth, PictureHeight)));
+                        fontsize = (ActualFontSize / 100) * (Math.Min(PictureWidth, PictureHeight));
                    
                     // Scaling to the photo overrides the unit-based size above.
                     if (scaleOrientations != WatermarkItem.ScaleOrientations.None)
@@ -705,8 +705,8 @@ namespace IWatermarkPro
             // in before positioning.
             if (OffsetX == 0 && OffsetY == 0)
                 SetWatermarkLocation();
-            float OffsetXValue = (float)OffsetX;
-            float OffsetYValue = (float)OffsetY;
+            float OffsetXValue = OffsetX;
+            float OffsetYValue = OffsetY;
             float xval = 0.0f;
             float yval = 0.0f;
 

@@ -616,7 +616,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -748,7 +748,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -858,7 +858,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height - extendedHeight, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -965,7 +965,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height - extendedHeight, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -1061,7 +1061,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
 
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -1192,7 +1192,7 @@ namespace IWatermarkPro
             {
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, watermarkImage.Height, watermarkImage.Width, watermarkItem);
 
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -1410,15 +1410,15 @@ namespace IWatermarkPro
                 tempSize = tempG.MeasureString(watermarkText, WatermarkFont, Int32.MaxValue);
                 // The box grows by the border on each side. For example, a 3 px border adds 6 px
                 // to both width and height.
-                tempSize.Height += (int)watermarkItem.BorderThickness * 2;
-                tempSize.Width += (int)watermarkItem.BorderThickness * 2;
+                tempSize.Height += watermarkItem.BorderThickness * 2;
+                tempSize.Width += watermarkItem.BorderThickness * 2;
                 
                 tempG.Dispose();
 
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, tempSize.Height, tempSize.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
                 
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -1740,8 +1740,8 @@ namespace IWatermarkPro
 
                 tempG = Graphics.FromImage(new Bitmap(1, 1));
                 tempSize = tempG.MeasureString(watermarkText, WatermarkFont, Int32.MaxValue);
-                tempSize.Height += (int)watermarkItem.BorderThickness * 2;
-                tempSize.Width += (int)watermarkItem.BorderThickness * 2;
+                tempSize.Height += watermarkItem.BorderThickness * 2;
+                tempSize.Width += watermarkItem.BorderThickness * 2;
                 
                 tempG.Dispose();
                 
@@ -1749,7 +1749,7 @@ namespace IWatermarkPro
 
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height - extendedHeight, srcImageRect.Width, tempSize.Height, tempSize.Width, watermarkItem);
                 actualImageRect = watermarkPosition;
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -1864,13 +1864,13 @@ namespace IWatermarkPro
                 SizeF tempSize;
                 tempG = Graphics.FromImage(new Bitmap(1, 1));
                 tempSize = tempG.MeasureString(watermarkText, WatermarkFont, Int32.MaxValue);
-                tempSize.Height += (int)watermarkItem.BorderThickness * 2;
-                tempSize.Width += (int)watermarkItem.BorderThickness * 2;
+                tempSize.Height += watermarkItem.BorderThickness * 2;
+                tempSize.Width += watermarkItem.BorderThickness * 2;
                 tempG.Dispose();
 
                 Rectangle watermarkPosition = GetWatermarkPosition(srcImageRect.Height, srcImageRect.Width, tempSize.Height, tempSize.Width, watermarkItem);
 
-                double angle = (((double)watermarkItem.Rotation) * Math.PI) / 180.0;
+                double angle = (watermarkItem.Rotation * Math.PI) / 180.0;
 
                 int borderWidth = watermarkItem.BorderThickness;
 
@@ -2346,8 +2346,8 @@ namespace IWatermarkPro
 
                 tempG = Graphics.FromImage(new Bitmap(1, 1));
                 SizeF tempSize = tempG.MeasureString(watermarkText, WatermarkFont, Int32.MaxValue);
-                tempSize.Height += (int)watermarkItem.BorderThickness * 2;
-                tempSize.Width += (int)watermarkItem.BorderThickness * 2;
+                tempSize.Height += watermarkItem.BorderThickness * 2;
+                tempSize.Width += watermarkItem.BorderThickness * 2;
 
                 float height = tempSize.Height;
                 float width = tempSize.Width;

@@ -67,7 +67,7 @@ namespace IWatermarkPro
 
             // Existing alpha as a 0–1 fraction, so opacity scales the colour's own transparency
             // rather than replacing it.
-            float alpha1 = (float)(color.A / (float)255);
+            float alpha1 = color.A / (float)255;
 
             // Integer division truncates before the cast, e.g. opacity 50 gives 12750 / 100 = 127,
             // not 127.5.

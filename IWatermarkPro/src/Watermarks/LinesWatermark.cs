@@ -91,7 +91,7 @@ public class LinesWatermark : Watermark
 
         // Each line runs from the border gap toward the centre and stops short by the margin,
         // leaving the centre open.
-        Pen p = new Pen(this.ApplyOpacity(this.BackGroundColor, this.Opacity), (float)this.LineWidth);
+        Pen p = new Pen(this.ApplyOpacity(this.BackGroundColor, this.Opacity), this.LineWidth);
         p.StartCap = LineCap.Round;
         p.EndCap = LineCap.Round;
 
@@ -139,7 +139,7 @@ public class LinesWatermark : Watermark
             inBetweenSpace = (this.BorderMargin * this.PictureHeight) / 200;
         }
 
-        Pen p = new Pen(this.ApplyOpacity(this.BackGroundColor, this.Opacity), (float)this.LineWidth);
+        Pen p = new Pen(this.ApplyOpacity(this.BackGroundColor, this.Opacity), this.LineWidth);
         p.StartCap = LineCap.Round;
         p.EndCap = LineCap.Round;
 
@@ -260,8 +260,8 @@ public class LinesWatermark : Watermark
         try
         {
             this._labelWatermarkType = watermarkitem.Type;
-            this.BackGroundColor = Color.FromArgb((int)watermarkitem.LineColorStart.A, watermarkitem.LineColorStart);
-            this.Opacity = (int)watermarkitem.LineColorStart.A;
+            this.BackGroundColor = Color.FromArgb(watermarkitem.LineColorStart.A, watermarkitem.LineColorStart);
+            this.Opacity = watermarkitem.LineColorStart.A;
 
             if (this.Opacity != 0)
             {
