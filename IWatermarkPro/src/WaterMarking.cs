@@ -339,8 +339,7 @@ namespace IWatermarkPro
             //need to adjust watermark with negative token
             if (Properties.Settings.Default.checkBoxAllowExtendImage && watermarkItem.OffsetY < 0)
             {
-                float yslider = 0f;
-                yslider = (int)watermarkItem.OffsetY + ((int)watermarkItem.OffsetY * -2);
+                float yslider = -(int)watermarkItem.OffsetY;
                 int yDiff = (int)(srcImageFile.Height * (yslider / 100));
                 if (minHeightRequired < yDiff)
                 {
@@ -402,10 +401,9 @@ namespace IWatermarkPro
             //need to adjust watermark with negative token
             if (Properties.Settings.Default.checkBoxAllowExtendImage && watermarkItem.OffsetY < 0)
             {
-                float yslider = 0f;
                 // Same derivation as for images: yslider is -OffsetY. For example, OffsetY -5 on a
                 // 1000 px image gives yDiff 50.
-                yslider = (int)watermarkItem.OffsetY + ((int)watermarkItem.OffsetY * -2);
+                float yslider = -(int)watermarkItem.OffsetY;
                 int yDiff = (int)(srcImageFile.Height * (yslider / 100));
 
                 watermarkPosition.Y = watermarkPosition.Y - yDiff;
@@ -1074,10 +1072,9 @@ namespace IWatermarkPro
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
-                Point ShadowWatermarkPosition = new Point();
                 // The shadow origin is the placement moved by ShadowOffset in the direction of
                 // ShadowAngle (see GetShadowPoint).
-                ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
+                Point ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
 
                 int xOffset = (int)(width - watermarkPosition.Width) / 2;
                 int yOffset = (int)(height - watermarkPosition.Height) / 2;
@@ -1205,8 +1202,7 @@ namespace IWatermarkPro
 
                 double srcx = rect.Width / 2;
                 double srcy = rect.Height / 2;
-                Point ShadowWatermarkPosition = new Point();
-                ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
+                Point ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
 
                 actualImageRect = watermarkPosition;
 
@@ -1900,8 +1896,7 @@ namespace IWatermarkPro
                 int xOffset = (int)(width - watermarkPosition.Width) / 2;
                 int yOffset = (int)(height - watermarkPosition.Height) / 2;
 
-                Point ShadowWatermarkPosition = new Point();
-                ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
+                Point ShadowWatermarkPosition = GetShadowPoint(watermarkPosition, watermarkItem.ShadowAngle, watermarkItem.ShadowOffset);
 
                 Rectangle pictureBoxRect = new Rectangle(ShadowWatermarkPosition.X - xOffset, ShadowWatermarkPosition.Y - yOffset, (int)width, (int)height);
                 shadowrect = pictureBoxRect;
@@ -2549,8 +2544,7 @@ namespace IWatermarkPro
             //need to adjust watermark with negative token
             if (Properties.Settings.Default.checkBoxAllowExtendImage && watermarkItem.OffsetY < 0)
             {
-                float yslider = 0f;
-                yslider = (int)watermarkItem.OffsetY + ((int)watermarkItem.OffsetY * -2);
+                float yslider = -(int)watermarkItem.OffsetY;
                 int yDiff = (int)(srcImageFile.Height * (yslider / 100));
                 
 
@@ -3005,8 +2999,7 @@ namespace IWatermarkPro
             }
             Bitmap bitmapOrg = (Bitmap)underProcessImage;
             Bitmap bitmapExtendedArea = (Bitmap)underProcessImage;
-            float yslider = 0f;
-            yslider = (int)yOffset + ((int)yOffset * -2);
+            float yslider = -(int)yOffset;
             Image bitmapExtended = null;
             int yDiff = (int)(bitmapOrg.Height * (yslider / 100));
 
@@ -3051,8 +3044,7 @@ namespace IWatermarkPro
             
             try
             {
-                float yslider = 0f;
-                yslider = (int)yOffset + ((int)yOffset * -2);
+                float yslider = -(int)yOffset;
                 // For example, yOffset -20 on a 500 px image gives yDiff 100.
                 int yDiff = (int)(underProcessImage.Height * (yslider / 100));
 
