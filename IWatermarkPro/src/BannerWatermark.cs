@@ -466,43 +466,43 @@ namespace IWatermarkPro
             // the banner inward from its anchored edge and are ignored on centred axes. Any other
             // value leaves the banner at (0,0).
             switch (LocationOnImage) {
-                case 0: //TL
+                case WaterMarkConstants.TopLeft: //TL
                     absolutePositionX = offsetX;
                     absolutePositionY = offsetY;
                     break;
-                case 1: //TC
+                case WaterMarkConstants.topcenter: //TC
                     absolutePositionY = offsetY; //no change for offset_Y
                     // Centring: on a 1000-wide picture with a 1000-wide horizontal banner, this
                     // gives (1000 - 1000) / 2 = 0.
                     absolutePositionX = (this.PictureWidth - WatermarkWidth) / 2f;
                     break;
-                case 2: //TR
+                case WaterMarkConstants.Topright: //TR
                     absolutePositionY = offsetY; //no change for top
                     absolutePositionX = this.PictureWidth - WatermarkWidth - offsetX;
                     break;
                 default:
                     break;
-                case 3: //ML
+                case WaterMarkConstants.leftcenter: //ML
                     absolutePositionY = (this.PictureHeight - WatermarkHeight) / 2f;
                     absolutePositionX = offsetX;
                     break;
-                case 4: //MC
+                case WaterMarkConstants.center: //MC
                     absolutePositionY = (this.PictureHeight - WatermarkHeight) / 2f;
                     absolutePositionX = (this.PictureWidth - WatermarkWidth) / 2f;
                     break;
-                case 5://MR
+                case WaterMarkConstants.rightcenter://MR
                     absolutePositionY = (this.PictureHeight - WatermarkHeight) / 2f;
                     absolutePositionX = this.PictureWidth - WatermarkWidth - offsetX;
                     break;
-                case 6: //BL
+                case WaterMarkConstants.BottomLeft: //BL
                     absolutePositionY = this.PictureHeight - WatermarkHeight - offsetY;
                     absolutePositionX = offsetX;
                     break;
-                case 7://BC
+                case WaterMarkConstants.bottomcenter://BC
                     absolutePositionY = this.PictureHeight - WatermarkHeight - offsetY;
                     absolutePositionX = (this.PictureWidth - WatermarkWidth) / 2f;
                     break;
-                case 8: //BR
+                case WaterMarkConstants.Bottomright: //BR
                     absolutePositionY = this.PictureHeight - WatermarkHeight - offsetY;
                     absolutePositionX = this.PictureWidth - WatermarkWidth - offsetX;
                     break;

@@ -2235,19 +2235,19 @@ namespace IWatermarkPro
             // leaves the position at (0,0).
             switch (ApplicationEnumerations.LocationList[watermarkItem.location].Id)
             {
-                case 0:
+                case WaterMarkConstants.TopLeft:
                     {
                         xCoordinate = offsetX;
                         yCoordinate = offsetY;
                         break;
                     }
-                case 1:
+                case WaterMarkConstants.topcenter:
                     {
                         yCoordinate = offsetY;
                         xCoordinate = ((srcImageMaxX - WatermarkXSize) / 2);
                         break;
                     }
-                case 2:
+                case WaterMarkConstants.Topright:
                     {
                         yCoordinate = offsetY;
                         // Right-aligned placements measure the offset from the right edge. For
@@ -2255,37 +2255,37 @@ namespace IWatermarkPro
                         xCoordinate = (srcImageMaxX - WatermarkXSize) - offsetX;
                         break;
                     }
-                case 3:
+                case WaterMarkConstants.leftcenter:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) / 2;
                         xCoordinate = offsetX;
                         break;
                     }
-                case 4:
+                case WaterMarkConstants.center:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) / 2;
                         xCoordinate = (srcImageMaxX - WatermarkXSize) / 2;
                         break;
                     }
-                case 5:
+                case WaterMarkConstants.rightcenter:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) / 2;
                         xCoordinate = (srcImageMaxX - WatermarkXSize) - offsetX;
                         break;
                     }
-                case 6:
+                case WaterMarkConstants.BottomLeft:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) - offsetY;
                         xCoordinate = offsetX;
                         break;
                     }
-                case 7:
+                case WaterMarkConstants.bottomcenter:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) - offsetY;
                         xCoordinate = (srcImageMaxX - WatermarkXSize) / 2;
                         break;
                     }
-                case 8:
+                case WaterMarkConstants.Bottomright:
                     {
                         yCoordinate = (srcImageMaxY - WatermarkYSize) - offsetY;
                         xCoordinate = (srcImageMaxX - WatermarkXSize) - offsetX;

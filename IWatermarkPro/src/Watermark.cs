@@ -85,48 +85,48 @@ namespace IWatermarkPro
         {
             switch (LocationOnImage)
             {
-                case 0:  //Top Left
+                case WaterMarkConstants.TopLeft:  //Top Left
 
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 1: //Top Center
+                case WaterMarkConstants.topcenter: //Top Center
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 2: //Top Right
+                case WaterMarkConstants.Topright: //Top Right
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 3: //Center Left
+                case WaterMarkConstants.leftcenter: //Center Left
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 4: //Center
+                case WaterMarkConstants.center: //Center
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 5:  //Center Right
+                case WaterMarkConstants.rightcenter:  //Center Right
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 6: //Bottom Left
+                case WaterMarkConstants.BottomLeft: //Bottom Left
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 7: //Bottom Center
+                case WaterMarkConstants.bottomcenter: //Bottom Center
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
 
-                case 8: //Bottom Right
+                case WaterMarkConstants.Bottomright: //Bottom Right
                     OffsetX = 0f;
                     OffsetY = 0f;
                     break;
