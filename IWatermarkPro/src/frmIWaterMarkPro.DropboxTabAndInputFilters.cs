@@ -112,7 +112,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to upload file to dropbox. Error details: " + ex.Message, 9);
-                int num = (int)MessageBox.Show("Could not upload file to dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Could not upload file to dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -136,7 +136,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to download files from dropbox. Error details: " + ex.Message, 9);
-                int num = (int)MessageBox.Show("Could not download file from dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Could not download file from dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -160,7 +160,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Could not delete files from dropbox. Error details: " + ex.Message, 9);
-                int num = (int)MessageBox.Show("Could not delete file from dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Could not delete file from dropbox.", globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -171,7 +171,7 @@ namespace IWatermarkPro
                 // The token is cleared before the connection check, so the link is dropped locally
                 // even when offline. The next upload, download or delete then asks for
                 // authorization again.
-                this.accessToken = (OAuthToken)null;
+                this.accessToken = null;
                 if (!UtilsInternet.IsConnectionAvailable())
                 {
                     this.lblDropMessages.Text = "No internet access!";
@@ -242,7 +242,7 @@ namespace IWatermarkPro
                 // BeginInvoke runs UploadDropboxFile on a thread-pool thread and returns at once,
                 // so this method reports true before the upload has finished. The real result
                 // arrives in GetUploadResultsOnCallback.
-                dropboxUploadDelegate.BeginInvoke(callback, (object)null);
+                dropboxUploadDelegate.BeginInvoke(callback, null);
             }
             catch (Exception ex)
             {
@@ -261,20 +261,20 @@ namespace IWatermarkPro
                 if (((frmIWaterMarkPro.DropboxUploadDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate).EndInvoke(ar))
                 {
                     if (this.lblDropMessages.InvokeRequired)
-                        this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Upload Successful."));
+                        this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "Upload Successful."));
                 }
                 else
                 {
                     if (!this.lblDropMessages.InvokeRequired)
                         return;
-                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "No file to upload!"));
+                    this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "No file to upload!"));
                 }
             }
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to upload file to dropbox. Error details: " + ex.Message, 9);
                 if (this.lblDropMessages.InvokeRequired)
-                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Could not upload file to dropbox."));
+                    this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "Could not upload file to dropbox."));
             }
         }
 
@@ -285,7 +285,7 @@ namespace IWatermarkPro
             // Nothing here catches exceptions. A failure to start the delegate goes to the click
             // handler's catch, and a failure inside the worker comes back through EndInvoke in the
             // callback.
-            downloadDelegate.BeginInvoke(callback, (object)null);
+            downloadDelegate.BeginInvoke(callback, null);
             return true;
         }
 
@@ -298,20 +298,20 @@ namespace IWatermarkPro
                 if (((frmIWaterMarkPro.DropboxDownloadDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate).EndInvoke(ar))
                 {
                     if (this.lblDropMessages.InvokeRequired)
-                        this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Settings and watermarks loaded successfull."));
+                        this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "Settings and watermarks loaded successfull."));
                 }
                 else
                 {
                     if (!this.lblDropMessages.InvokeRequired)
                         return;
-                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "No file to download!"));
+                    this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "No file to download!"));
                 }
             }
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to download files from dropbox. Error details: " + ex.Message, 9);
                 if (this.lblDropMessages.InvokeRequired)
-                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Could not download file from dropbox."));
+                    this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "Could not download file from dropbox."));
             }
         }
 
@@ -319,7 +319,7 @@ namespace IWatermarkPro
         {
             frmIWaterMarkPro.DropboxDeleteDelegate deleteDelegate = new frmIWaterMarkPro.DropboxDeleteDelegate(this.DeleteDropboxFile);
             AsyncCallback callback = new AsyncCallback(this.GetDeleteResultsOnCallback);
-            deleteDelegate.BeginInvoke(callback, (object)null);
+            deleteDelegate.BeginInvoke(callback, null);
             return true;
         }
 
@@ -334,13 +334,13 @@ namespace IWatermarkPro
                 if (asyncDelegate.EndInvoke(ar))
                 {
                     if (this.lblDropMessages.InvokeRequired)
-                        this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "Deleted iWatermark Settings."));
+                        this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "Deleted iWatermark Settings."));
                 }
                 else
                 {
                     if (!this.lblDropMessages.InvokeRequired)
                         return;
-                    this.lblDropMessages.Invoke((Delegate)(MethodInvoker)(() => this.lblDropMessages.Text = "No file to delete!"));
+                    this.lblDropMessages.Invoke((MethodInvoker)(() => this.lblDropMessages.Text = "No file to delete!"));
                 }
             }
             catch (Exception)
@@ -443,7 +443,7 @@ namespace IWatermarkPro
                     // substituted only if it exists. The preview then opens regardless.
                     if (selectedSourceImageFilePath == null)
                     {
-                        int num = (int)MessageBox.Show(Resources.NoInputImageSelectedMessage, globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(Resources.NoInputImageSelectedMessage, globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         if (File.Exists(globalDefines.GetDefaultImageFullyQualifiedPath()))
                         {
                             selectedSourceImageFilePath = globalDefines.GetDefaultImageFullyQualifiedPath();
@@ -465,7 +465,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Error processing the watermarks. Error details: " + ex.Message, 9);
-                int num = (int)MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorProcessing", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(frmIWaterMarkPro.gResx.GetString("ErrorProcessing", Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             // This runs on every path, including errors, so the transient "Loading" text never
             // stays on screen.
@@ -495,7 +495,7 @@ namespace IWatermarkPro
             this.listBoxDragandDrop.Items.Clear();
             this.toolStripMenuItem1GetInfo.Enabled = false;
             this.pictureBoxViewInputFileInfo.Visible = false;
-            this.pictureBoxSlideShow.Image = (Image)null;
+            this.pictureBoxSlideShow.Image = null;
             // With no inputs left, source and preview both fall back to the built-in sample image.
             utilUtilites.sourceImage = utilUtilites.sampleImage;
             utilUtilites.previewImage = utilUtilites.sampleImage;
@@ -503,7 +503,7 @@ namespace IWatermarkPro
             this.labelPreviewedImageIndex.Text = "0";
             this.labelTotalImageCount.Text = "0";
             // Example: with the list just cleared this reads "0", the localized "of", then 0.
-            this.labelImageCount.Text = "0" + frmIWaterMarkPro.gResx.GetString("of", Thread.CurrentThread.CurrentCulture) + (object)frmIWaterMarkPro._sourceImageFilesList.Count;
+            this.labelImageCount.Text = "0" + frmIWaterMarkPro.gResx.GetString("of", Thread.CurrentThread.CurrentCulture) + frmIWaterMarkPro._sourceImageFilesList.Count;
             this.listBoxDragandDropOnEmpty();
             this.buttonStartProcessing.Enabled = false;
             // The info window refers to the removed files, so it is disposed and the reference
@@ -565,20 +565,20 @@ namespace IWatermarkPro
 
         private bool IsImageNameAndSizeFilterTestPassedImpl(string filePath)
         {
-            bool flag = true;
+            bool passesFilter = true;
             // The name test compares the file name without its extension, case-insensitively, as a
             // substring. An empty pattern turns this test off.
             if (this.checkBoxFileNameThatContains.Checked && this.textBoxFileNameThatContains.Text != string.Empty)
-                flag = !Path.GetFileNameWithoutExtension(filePath).ToLower().Contains(this.textBoxFileNameThatContains.Text.ToLower()) ? false : true;
+                passesFilter = Path.GetFileNameWithoutExtension(filePath).ToLower().Contains(this.textBoxFileNameThatContains.Text.ToLower());
             if (this.checkBoxFilesThatareSmallerThan.Checked && this.textBoxFilesThatareSmallerThan.Text != string.Empty)
             {
                 if (this.GetFileSizeInFilterPannelUnit(new FileInfo(filePath).Length) >= Convert.ToDouble(this.textBoxFilesThatareSmallerThan.Text))
-                    flag = flag & false;
+                    passesFilter = passesFilter & false;
             }
             // The larger-than test is also strict: a file whose size equals the limit fails.
             if (this.checkBoxFilesthatareLargerThan.Checked && this.textBoxFilesThatareLargerThan.Text != string.Empty && this.GetFileSizeInFilterPannelUnit(new FileInfo(filePath).Length) <= Convert.ToDouble(this.textBoxFilesThatareLargerThan.Text))
-                flag = flag & false;
-            return flag;
+                passesFilter = passesFilter & false;
+            return passesFilter;
         }
 
         /// <summary>
@@ -590,13 +590,13 @@ namespace IWatermarkPro
             switch (Settings.Default.filesLargerThanSize)
             {
                 case "Bytes":
-                    return (double)length;
+                    return length;
                 case "KB":
-                    return (double)length / 1024.0;
+                    return length / 1024.0;
                 case "MB":
-                    return (double)length / 1048576.0;
+                    return length / 1048576.0;
                 default:
-                    return (double)length;
+                    return length;
             }
         }
 
@@ -605,7 +605,7 @@ namespace IWatermarkPro
             // The file's extension is looked up ignoring case, so entries of either case below
             // match. With no format box checked the list is empty and every file
             // fails.
-            return ((IEnumerable<string>)this.GetSelectedImageExtensionsForFilter()).Contains<string>(Path.GetExtension(filePath), StringComparer.OrdinalIgnoreCase);
+            return this.GetSelectedImageExtensionsForFilter().Contains(Path.GetExtension(filePath), StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -658,50 +658,50 @@ namespace IWatermarkPro
 
         /// <summary>
         /// The decoder is chosen from the RawFormat of the processed image, while the metadata
-        /// itself is read from the stream opened on the file at Path.
+        /// itself is read from the stream opened on the file at filePath.
         /// </summary>
-        private bool IsMetadataFilterTestPassedImpl(string Path)
+        private bool IsMetadataFilterTestPassedImpl(string filePath)
         {
-            using (FileStream fileStream = new FileStream(Path, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
-                ImageTitleAndKeywords bitmapDecoder = (ImageTitleAndKeywords)null;
-                Image image1 = (Image)null;
+                ImageTitleAndKeywords titleAndKeywords = null;
+                Image resizedImage = null;
                 try
                 {
-                    Image image2 = utilUtilites.colorSpaceConverter.addColorProfileToImage(utilUtilites.sourceImage, Settings.Default.checkBoxNonDefinedProfile, Settings.Default.checkBoxDefinedProfile);
-                    image1 = utilUtilites.ResizeImageBasedOnAspectRatio(image2, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
+                    Image imageWithColorProfile = utilUtilites.colorSpaceConverter.addColorProfileToImage(utilUtilites.sourceImage, Settings.Default.checkBoxNonDefinedProfile, Settings.Default.checkBoxDefinedProfile);
+                    resizedImage = utilUtilites.ResizeImageBasedOnAspectRatio(imageWithColorProfile, new Size(utilUtilites.sourceImage.Height, utilUtilites.sourceImage.Width));
                 }
                 catch (OutOfMemoryException ex)
                 {
-                    LogManager.GetInstance().GoLogMessage("Out of memory while loading image file '" + Path + "'. Error detail is:\n\t" + ex.Message, 9);
+                    LogManager.GetInstance().GoLogMessage("Out of memory while loading image file '" + filePath + "'. Error detail is:\n\t" + ex.Message, 9);
                     // A load failure makes the file fail the filter instead of aborting the whole
                     // scan.
                     return false;
                 }
                 catch (Exception ex)
                 {
-                    LogManager.GetInstance().GoLogMessage("Error occured while loading image file '" + Path + "'. Error detail is:\n\t" + ex.Message, 9);
+                    LogManager.GetInstance().GoLogMessage("Error occured while loading image file '" + filePath + "'. Error detail is:\n\t" + ex.Message, 9);
                     return false;
                 }
                 try
                 {
-                    bitmapDecoder = ImageTitleAndKeywords.Read((Stream)fileStream);
+                    titleAndKeywords = ImageTitleAndKeywords.Read(fileStream);
                     // A file that MetadataExtractor can't read as an image fails the metadata
                     // filter.
-                    if (bitmapDecoder == null)
+                    if (titleAndKeywords == null)
                     {
                         fileStream.Dispose();
                         return false;
                     }
-                    ImageTitleAndKeywords metadata = bitmapDecoder;
+                    ImageTitleAndKeywords metadata = titleAndKeywords;
                     // The match is reversed: the file passes when the filter text contains the
                     // image title, not when the title contains the text. The match ignores case. A
                     // null Metadata cast throws here and the catch turns it into false.
                     if (metadata.Title != null && this.textBoxMetadata.Text.IndexOf(metadata.Title.ToString(), StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         fileStream.Dispose();
-                        bitmapDecoder = (ImageTitleAndKeywords)null;
-                        metadata = (ImageTitleAndKeywords)null;
+                        titleAndKeywords = null;
+                        metadata = null;
                         return true;
                     }
                     if (metadata.Keywords != null)
@@ -713,8 +713,8 @@ namespace IWatermarkPro
                             if (this.textBoxMetadata.Text.IndexOf(metadata.Keywords[index].ToString(), StringComparison.OrdinalIgnoreCase) >= 0)
                             {
                                 fileStream.Dispose();
-                                bitmapDecoder = (ImageTitleAndKeywords)null;
-                                metadata = (ImageTitleAndKeywords)null;
+                                titleAndKeywords = null;
+                                metadata = null;
                                 return true;
                             }
                         }
@@ -731,12 +731,12 @@ namespace IWatermarkPro
                     // more. The processed image is released here on every exit path.
                     if (fileStream != null)
                         fileStream.Dispose();
-                    bitmapDecoder = (ImageTitleAndKeywords)null;
-                    if (image1 != null)
+                    titleAndKeywords = null;
+                    if (resizedImage != null)
                     {
                         if (Settings.Default.checkBoxGeneral)
-                            LogManager.GetInstance().GoLogMessage("Image Dispose: #(" + image1.GetHashCode().ToString() + ")", 12);
-                        image1.Dispose();
+                            LogManager.GetInstance().GoLogMessage("Image Dispose: #(" + resizedImage.GetHashCode().ToString() + ")", 12);
+                        resizedImage.Dispose();
                     }
                 }
             }
@@ -758,8 +758,8 @@ namespace IWatermarkPro
             // button is disabled.
             this.labelPreviewedImageIndex.Text = "1";
             this.labelTotalImageCount.Text = frmIWaterMarkPro._sourceImageFilesList.Count.ToString();
-            this.labelImageCount.Text = "0" + frmIWaterMarkPro.gResx.GetString("of", Thread.CurrentThread.CurrentCulture) + (object)frmIWaterMarkPro._sourceImageFilesList.Count;
-            this.pictureBoxSlideShow.Image = (Image)null;
+            this.labelImageCount.Text = "0" + frmIWaterMarkPro.gResx.GetString("of", Thread.CurrentThread.CurrentCulture) + frmIWaterMarkPro._sourceImageFilesList.Count;
+            this.pictureBoxSlideShow.Image = null;
         }
     }
 }
