@@ -108,7 +108,7 @@ namespace IWatermarkPro
                     // Items are ordered by descending OffsetY, so marks with negative offsets come
                     // last, most negative last. Each canvas extension then only needs to cover the
                     // gap beyond the previous one.
-                    List<WatermarkItem> list = this.collectiveWatermarkObjects.OrderByDescending((WatermarkItem o) => o.OffsetY).ToList<WatermarkItem>();
+                    List<WatermarkItem> list = this.collectiveWatermarkObjects.OrderByDescending(o => o.OffsetY).ToList();
                     if (this.collectiveWatermarkObjects != null && Properties.Settings.Default.checkBoxWatermarkImageswith)
                     {
                         for (int i = 0; i < list.Count; i++)
@@ -126,7 +126,7 @@ namespace IWatermarkPro
                                     // current height.
                                     if (i > 0 && (int)list[i - 1].OffsetY < 0)
                                     {
-                                        num = (int)list[i].OffsetY + (int)list[i].OffsetY * -2;
+                                        num = -(int)list[i].OffsetY;
                                         num += (int)list[i - 1].OffsetY;
                                         num *= -1f;
                                     }
@@ -199,19 +199,18 @@ namespace IWatermarkPro
             }
             else
             {
-                Image result2;
+                Image returnedImage;
                 try
                 {
                     Bitmap bitmap = new Bitmap(underProcessImage);
-                    float num = 0f;
-                    num = (int)yOffset + (int)yOffset * -2;
-                    int num2 = (int)((float)underProcessImage.Height * (num / 100f));
-                    object obj = null;
-                    if (num2 > 0)
+                    float extendPercent = -(int)yOffset;
+                    int extraHeight = (int)((float)underProcessImage.Height * (extendPercent / 100f));
+                    Image extendedImage = null;
+                    if (extraHeight > 0)
                     {
-                        Image image = new Bitmap(bitmap.Width, num2);
-                        obj = new Bitmap(bitmap.Width, bitmap.Height + num2);
-                        Graphics graphics = Graphics.FromImage((Image)obj);
+                        Image image = new Bitmap(bitmap.Width, extraHeight);
+                        extendedImage = new Bitmap(bitmap.Width, bitmap.Height + extraHeight);
+                        Graphics graphics = Graphics.FromImage(extendedImage);
                         graphics.Clear(Properties.Settings.Default.ExtendedAreaBackColor);
                         // The original is drawn at the top, so the added rows form the bottom
                         // strip and show ExtendedAreaBackColor from the Clear call.
@@ -234,20 +233,20 @@ namespace IWatermarkPro
                             underProcessImage.Dispose();
                         }
                     }
-                    if (obj == null)
+                    if (extendedImage == null)
                     {
-                        result2 = underProcessImage;
+                        returnedImage = underProcessImage;
                     }
                     else
                     {
-                        result2 = (Image)obj;
+                        returnedImage = extendedImage;
                     }
                 }
                 catch (Exception)
                 {
-                    result2 = underProcessImage;
+                    returnedImage = underProcessImage;
                 }
-                result = result2;
+                result = returnedImage;
             }
             return result;
         }
@@ -317,52 +316,51 @@ namespace IWatermarkPro
             }
             else
             {
-                Image result2;
+                Image returnedImage;
                 try
                 {
                     Bitmap bitmap = new Bitmap(underProcessImage);
-                    float num = 0f;
-                    num = (int)yOffset + (int)yOffset * -2;
-                    int num2 = (int)((float)underProcessImage.Height * (num / 100f));
-                    object obj = null;
-                    int num3 = 0;
+                    float extendPercent = -(int)yOffset;
+                    int extraHeight = (int)((float)underProcessImage.Height * (extendPercent / 100f));
+                    Image extendedImage = null;
+                    int reservedHeight = 0;
                     // For example, height 1000 and yOffset -20 give 200 here, and this is removed
                     // later. With shadow 15 and angle 180, the strip is 200 + 5 - 200 = 5 rows.
                     if (yOffset < -1f)
                     {
-                        num3 = num2;
+                        reservedHeight = extraHeight;
                     }
                     // An offset that truncates to 0 still reserves 7 rows. For example, yOffset 0,
                     // shadow 15, angle 180 and rotation 0 give 7 + 5 = 12 rows.
-                    if (num2 == 0)
+                    if (extraHeight == 0)
                     {
-                        num2 = 7;
+                        extraHeight = 7;
                     }
                     // Only shadow angles strictly between 80 and 270 add space below the image.
                     if (shodowAngle > 80 && shodowAngle < 270 && shodowOffset > 0)
                     {
                         if (shodowOffset > 0)
                         {
-                            num2 += shodowOffset - 10;
+                            extraHeight += shodowOffset - 10;
                         }
                         if (rotation > 0 && shodowOffset > 0)
                         {
-                            num2 += rotation;
+                            extraHeight += rotation;
                         }
                         if (rotation == 0 && shodowOffset == 0)
                         {
-                            num2 += 5;
+                            extraHeight += 5;
                         }
                     }
                     // If the subtraction leaves zero or fewer rows, the Bitmap constructor throws
                     // and the catch returns the input unchanged. A positive yOffset usually leaves
                     // the total negative, so no growth happens.
-                    if (num2 > 0)
+                    if (extraHeight > 0)
                     {
-                        num2 -= num3;
-                        Image image = new Bitmap(bitmap.Width, num2);
-                        obj = new Bitmap(bitmap.Width, bitmap.Height + num2);
-                        Graphics graphics = Graphics.FromImage((Image)obj);
+                        extraHeight -= reservedHeight;
+                        Image image = new Bitmap(bitmap.Width, extraHeight);
+                        extendedImage = new Bitmap(bitmap.Width, bitmap.Height + extraHeight);
+                        Graphics graphics = Graphics.FromImage(extendedImage);
                         graphics.Clear(Properties.Settings.Default.ExtendedAreaBackColor);
                         graphics.DrawImage(bitmap, new Point(0, 0));
                         graphics.DrawImage(image, new Point(0, image.Height));
@@ -383,20 +381,20 @@ namespace IWatermarkPro
                             underProcessImage.Dispose();
                         }
                     }
-                    if (obj == null)
+                    if (extendedImage == null)
                     {
-                        result2 = underProcessImage;
+                        returnedImage = underProcessImage;
                     }
                     else
                     {
-                        result2 = (Image)obj;
+                        returnedImage = extendedImage;
                     }
                 }
                 catch (Exception)
                 {
-                    result2 = underProcessImage;
+                    returnedImage = underProcessImage;
                 }
-                result = result2;
+                result = returnedImage;
             }
             return result;
         }
@@ -419,34 +417,33 @@ namespace IWatermarkPro
                 try
                 {
                     Bitmap bitmap = null;
-                    List<WatermarkItem> list = null;
-                    list = this.collectiveWatermarkObjects.OrderByDescending((WatermarkItem o) => o.OffsetY).ToList<WatermarkItem>();
-                    float num = list[0].OffsetY;
+                    List<WatermarkItem> list = this.collectiveWatermarkObjects.OrderByDescending(o => o.OffsetY).ToList();
+                    float lowestOffsetY = list[0].OffsetY;
                     for (int i = 0; i < list.Count; i++)
                     {
                         if (list[i].Type == WatermarkItem.WatermarkTypes.ios_GRAPHIC || list[i].Type == WatermarkItem.WatermarkTypes.ios_QR_CODE)
                         {
-                            if (list[i].OffsetY < num)
+                            if (list[i].OffsetY < lowestOffsetY)
                             {
-                                num = list[i].OffsetY;
+                                lowestOffsetY = list[i].OffsetY;
                             }
                         }
                     }
-                    float num2 = (int)num + (int)num * -2;
-                    int num3 = (int)((float)image.Height * (num2 / 100f));
-                    if (num3 > 0)
+                    float extendPercent = -(int)lowestOffsetY;
+                    int extraHeight = (int)((float)image.Height * (extendPercent / 100f));
+                    if (extraHeight > 0)
                     {
-                        Bitmap bitmap2 = new Bitmap(image.Width, num3);
-                        bitmap = new Bitmap(image.Width, image.Height + num3);
+                        Bitmap bottomStrip = new Bitmap(image.Width, extraHeight);
+                        bitmap = new Bitmap(image.Width, image.Height + extraHeight);
                         Graphics graphics = Graphics.FromImage(bitmap);
                         graphics.Clear(Properties.Settings.Default.ExtendedAreaBackColor);
                         graphics.DrawImage(image, new Point(0, 0));
-                        if (bitmap2 != null)
+                        if (bottomStrip != null)
                         {
-                            graphics.DrawImage(bitmap2, new Point(bitmap2.Width, bitmap2.Height));
+                            graphics.DrawImage(bottomStrip, new Point(bottomStrip.Width, bottomStrip.Height));
                         }
                         image.Dispose();
-                        bitmap2.Dispose();
+                        bottomStrip.Dispose();
                     }
                     result = bitmap;
                 }
