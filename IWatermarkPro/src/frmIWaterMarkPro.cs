@@ -452,7 +452,7 @@ namespace IWatermarkPro
                 if (!IsFrmAboutVisible)
                 {
                     _frmAbout = new frmAbout();
-                    _frmAbout.Show((IWin32Window)this);
+                    _frmAbout.Show(this);
                 }
             }
             catch (Exception ex)
@@ -848,17 +848,17 @@ namespace IWatermarkPro
             {
                 // Tokens are split on '[' and then on ']'. For example "[A]_[B].[C]" gives "A]_",
                 // "B]." and "C]", i.e. the token/literal pairs (A,"_"), (B,".") and (C,""). Each
-                // piece must contain ']' or str2[1] is out of range, so the pattern has to start
+                // piece must contain ']' or tokenAndLiteral[1] is out of range, so the pattern has to start
                 // with '[' and close every token.
-                string[] str1 = Properties.Settings.Default.textBoxFileNamePattern.Split(new string[] { "[" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] patternPieces = Properties.Settings.Default.textBoxFileNamePattern.Split(new string[] { "[" }, StringSplitOptions.RemoveEmptyEntries);
 
                 string output = string.Empty;
 
-                for (int i = 0; i < str1.Count(); ++i)
+                for (int i = 0; i < patternPieces.Count(); ++i)
                 {
-                    string[] str2 = str1[i].Split(new char[] { ']' });
+                    string[] tokenAndLiteral = patternPieces[i].Split(new char[] { ']' });
 
-                    string sVal = str2[0];
+                    string sVal = tokenAndLiteral[0];
                     if (sVal.LastIndexOf(".") + 1 == sVal.Length && sVal != "FileExt")
                     {
                         // The total passed is the current filtered list size, so count-based
@@ -880,9 +880,9 @@ namespace IWatermarkPro
 
                     // Literal text between a closing ']' and the next '[' is copied into the name
                     // unchanged.
-                    if (str2[1].Length > 0)
+                    if (tokenAndLiteral[1].Length > 0)
                     {
-                        output = output + str2[1].ToString();
+                        output = output + tokenAndLiteral[1].ToString();
                     }
                 }
 
