@@ -138,8 +138,8 @@ namespace IWatermarkPro
 		{
 			try
 			{
-				string text = frmBarcode.NormalizeIsbn(this.BarCodeText.Text);
-				if (!this.IsDigitsOnly(text))
+				string normalizedIsbn = frmBarcode.NormalizeIsbn(this.BarCodeText.Text);
+				if (!this.IsDigitsOnly(normalizedIsbn))
 				{
 					LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, 8);
 					System.Windows.Forms.MessageBox.Show(globalDefines.ISBNBarcodeFormatError, globalDefines.iWatermarkProMessageBoxTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -147,25 +147,25 @@ namespace IWatermarkPro
 					this.picPreview.Image = null;
 					return false;
 				}
-				if (text.Length == 12 || text.Length == 13)
+				if (normalizedIsbn.Length == 12 || normalizedIsbn.Length == 13)
 				{
-					Image image = this.GenerateEAN13Barcode(text);
+					Image image = this.GenerateEAN13Barcode(normalizedIsbn);
 					if (image != null)
 					{
 						this.picPreview.Image = image;
 					}
 					// The normalized number becomes the file name used by buttonSave_Click.
-					this.TextBoxFileName.Text = text;
+					this.TextBoxFileName.Text = normalizedIsbn;
 					return true;
 				}
-				if (text.Length == 9 || text.Length == 10)
+				if (normalizedIsbn.Length == 9 || normalizedIsbn.Length == 10)
 				{
-					Image image2 = this.GenerateEAN10Barcode(text);
+					Image image2 = this.GenerateEAN10Barcode(normalizedIsbn);
 					if (image2 != null)
 					{
 						this.picPreview.Image = image2;
 					}
-					this.TextBoxFileName.Text = text;
+					this.TextBoxFileName.Text = normalizedIsbn;
 					return true;
 				}
 				LogManager.GetInstance().GoLogMessage(globalDefines.ISBNBarcodeFormatError, 8);
@@ -196,10 +196,10 @@ namespace IWatermarkPro
 		private Image GenerateEAN10Barcode(string code)
 		{
 			Barcode barcode = new Barcode();
-			string text = frmBarcode.IsbnToEan13(code);
+			string ean13 = frmBarcode.IsbnToEan13(code);
 			Image barCodeImage = barcode.Encode(BarcodeLib.TYPE.BOOKLAND, code, Color.Black, Color.White, globalDefines.BarCodeImageWidth, globalDefines.BarCodeImageHeight);
-			string header = "ISBN: " + text;
-			string footer = text;
+			string header = "ISBN: " + ean13;
+			string footer = ean13;
 			return this.AddHeaderFootertoBarcodeImage(barCodeImage, header, footer);
 		}
 
@@ -217,16 +217,16 @@ namespace IWatermarkPro
 			try
 			{
 				bitmap = (Bitmap)barCodeImage;
-				Bitmap bitmap2 = new Bitmap(bitmap.Width, bitmap.Height + 40);
-				LogManager.GetInstance().GoLogMessage("File Open: #(" + bitmap2.GetHashCode().ToString() + ") new Bitmap(X,Y)", 8);
-				graphics = Graphics.FromImage(bitmap2);
+				Bitmap canvas = new Bitmap(bitmap.Width, bitmap.Height + 40);
+				LogManager.GetInstance().GoLogMessage("File Open: #(" + canvas.GetHashCode().ToString() + ") new Bitmap(X,Y)", 8);
+				graphics = Graphics.FromImage(canvas);
 				graphics.DrawString(header, SystemFonts.DefaultFont, Brushes.Black, new RectangleF(0f, 5f, (float)bitmap.Width, 50f));
 				graphics.DrawImageUnscaled(bitmap, 0, 20);
 				graphics.DrawString(footer, SystemFonts.DefaultFont, Brushes.Black, new RectangleF(0f, (float)(bitmap.Height + 25), (float)bitmap.Width, 50f));
 				// The same bitmap is both returned and kept for buttonSave_Click, which saves this
 				// field, not picPreview.
-				this.globalBarcodeImage = bitmap2;
-				result = bitmap2;
+				this.globalBarcodeImage = canvas;
+				result = canvas;
 			}
 			catch (Exception ex)
 			{
@@ -254,10 +254,10 @@ namespace IWatermarkPro
 		private static string IsbnToEan13(string isbn)
 		{
 			isbn = frmBarcode.NormalizeIsbn(isbn);
-			string text = "978" + isbn.Substring(0, 9);
+			string ean13 = "978" + isbn.Substring(0, 9);
 			// 48 is the code of '0', turning the digit 0-9 into its character.
-			text += ((char)(48 + frmBarcode.CalculateChecksum(text))).ToString();
-			return text;
+			ean13 += ((char)(48 + frmBarcode.CalculateChecksum(ean13))).ToString();
+			return ean13;
 		}
 
 		/// <summary>
@@ -271,17 +271,17 @@ namespace IWatermarkPro
 			{
 				throw new ArgumentException("Code length should be 12, i.e. excluding the checksum digit");
 			}
-			int num = 0;
+			int weightedSum = 0;
 			for (int i = 0; i < 12; i++)
 			{
-				int num2;
-				if (!int.TryParse(code[i].ToString(), out num2))
+				int currentDigit;
+				if (!int.TryParse(code[i].ToString(), out currentDigit))
 				{
 					throw new ArgumentException("Invalid character encountered in specified code.");
 				}
-				num += ((i % 2 == 0) ? num2 : (num2 * 3));
+				weightedSum += ((i % 2 == 0) ? currentDigit : (currentDigit * 3));
 			}
-			return (10 - num % 10) % 10;
+			return (10 - weightedSum % 10) % 10;
 		}
 
 		private static string NormalizeIsbn(string isbn)
