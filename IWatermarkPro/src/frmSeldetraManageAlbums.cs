@@ -262,19 +262,19 @@ namespace IWatermarkPro
         /// Code 1 means success. Any other code replaces responseBody with a fixed message, so the
         /// server's own text is never shown.
         /// </summary>
-        public void UpdateFormOnCreateAlbum(int _logoutStatusCode, string responseBody)
+        public void UpdateFormOnCreateAlbum(int _statusCode, string responseBody)
         {
-            if (_logoutStatusCode == 1)
+            if (_statusCode == (int)MessageStatus.Success)
             {
                 textBoxSeldetraLoginStatus.Text = "Album created successfully... Reloading album list";
                 return;
             }
 
-            if (_logoutStatusCode == 206)
+            if (_statusCode == 206)
             {
                 responseBody = "Server failed to create album";
             }
-            else if (_logoutStatusCode == 302)
+            else if (_statusCode == 302)
             {
                 responseBody = "Album with same name already exist";
             }
@@ -286,23 +286,23 @@ namespace IWatermarkPro
             // would throw.
             textBoxSeldetraLoginStatus.Text = String.Format(responseBody);
         }
-        public void UpdateFormOnRenameAlbum(int _logoutStatusCode, string responseBody)
+        public void UpdateFormOnRenameAlbum(int _statusCode, string responseBody)
         {
-            if (_logoutStatusCode == 1)
+            if (_statusCode == (int)MessageStatus.Success)
             {
                 textBoxSeldetraLoginStatus.Text = "Album renamed successfully... Reloading album list";
                 return;
             }
 
-            if (_logoutStatusCode == 206)
+            if (_statusCode == 206)
             {
                 responseBody = "Server failed to rename album";
             }
-            else if (_logoutStatusCode == 401)
+            else if (_statusCode == 401)
             {
                 responseBody = "Only album owner can rename album";
             }
-            else if (_logoutStatusCode == 498)
+            else if (_statusCode == 498)
             {
                 responseBody = "Token expired";
             }
@@ -312,23 +312,23 @@ namespace IWatermarkPro
             }
             textBoxSeldetraLoginStatus.Text = String.Format(responseBody);
         }
-        public void UpdateFormOnDeleteAlbum(int _logoutStatusCode, string responseBody)
+        public void UpdateFormOnDeleteAlbum(int _statusCode, string responseBody)
         {
-            if (_logoutStatusCode == 1)
+            if (_statusCode == (int)MessageStatus.Success)
             {
                 textBoxSeldetraLoginStatus.Text = "Album deleted successfully... Reloading album list";
                 return;
             }
 
-            if (_logoutStatusCode == 206)
+            if (_statusCode == 206)
             {
                 responseBody = "Server failed to delete album";
             }
-            else if(_logoutStatusCode == 401)
+            else if(_statusCode == 401)
             {
                 responseBody = "Only album owner can delete album";
             }
-            else if(_logoutStatusCode == 498)
+            else if(_statusCode == 498)
             {
                 responseBody = "Token expired";
             }
@@ -340,16 +340,16 @@ namespace IWatermarkPro
         }
         public void UpdateFormOnLogout(int _logoutStatusCode, string responseBody)
         {
-            if (_logoutStatusCode == 1)
+            if (_logoutStatusCode == (int)MessageStatus.Success)
             {
                 comboBoxSeldetraSelectAlbum.Items.Clear();
                 textBoxSeldetraAlbumName.Text = "";
                 textBoxSeldetraLoginStatus.Text = "Not logged in... or still downloading list";
             }
         }
-        public void UpdateFormOnLogin(int _logoutStatusCode, string responseBody)
+        public void UpdateFormOnLogin(int _statusCode, string responseBody)
         {
-            if (_logoutStatusCode == 1)
+            if (_statusCode == (int)MessageStatus.Success)
             {
                 textBoxSeldetraLoginStatus.Text = "Manage albums...";
             }

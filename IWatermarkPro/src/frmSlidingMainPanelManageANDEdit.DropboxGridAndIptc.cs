@@ -479,11 +479,11 @@ namespace IWatermarkPro
         public void GetDeleteResultsOnCallback(IAsyncResult ar)
         {
 
-            DropboxDeleteDelegate oDropboxUploadDelegate = (DropboxDeleteDelegate)((AsyncResult)ar).AsyncDelegate;
+            DropboxDeleteDelegate oDropboxDeleteDelegate = (DropboxDeleteDelegate)((AsyncResult)ar).AsyncDelegate;
 
             try
             {
-                oDropboxUploadDelegate.EndInvoke(ar);
+                oDropboxDeleteDelegate.EndInvoke(ar);
             }
             catch (Exception)
             {

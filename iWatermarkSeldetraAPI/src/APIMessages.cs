@@ -132,11 +132,11 @@ namespace iWatermarkSeldetraAPI
             {
                 getToken();
             }
-            catch (Exception ioe)
+            catch (Exception ex)
             {
                 // Rethrowing here drops the original stack trace. In practice getToken catches its
                 // own errors and reports them through _reply.
-                throw ioe;
+                throw ex;
             }
             return true;
         }
