@@ -51,7 +51,7 @@ namespace IWatermarkPro
                 textarcwatermark.BackGroundColor = Color.Transparent;
             }
 
-            textarcwatermark.Opacity = (int)trackBarOpacity.Value;
+            textarcwatermark.Opacity = trackBarOpacity.Value;
 
             // int.Parse throws on an empty or non-numeric radius, so the radius box must hold a
             // whole number.
@@ -83,13 +83,13 @@ namespace IWatermarkPro
             }
 
             textarcwatermark.BackColor = Color.Transparent;
-            textarcwatermark.Opacity = (int)trackBarOpacity.Value;
+            textarcwatermark.Opacity = trackBarOpacity.Value;
             textarcwatermark.TextColor = labelTextColor.BackColor;
             textarcwatermark.EmbossColor = labelTextDropShadowColor.BackColor;
 
             textarcwatermark.DropAmount = 0;
             textarcwatermark.LocationOnImage = (int)comboBoxLocation.SelectedValue;
-            textarcwatermark.Opacity = (int)trackBarOpacity.Value;
+            textarcwatermark.Opacity = trackBarOpacity.Value;
 
             textarcwatermark.BorderColor = Color.White;
             textarcwatermark.BorderThickness = 0;
@@ -383,7 +383,7 @@ namespace IWatermarkPro
                     textwatermark.BackGroundColor = Color.Transparent;
                 }
 
-                textwatermark.Opacity = (int)trackBarOpacity.Value;
+                textwatermark.Opacity = trackBarOpacity.Value;
                 textwatermark.ForeColor = labelTextColor.BackColor;
                 textwatermark.EmbossColor = labelTextDropShadowColor.BackColor;
                 textwatermark.DropAmount = 0;
@@ -566,11 +566,11 @@ namespace IWatermarkPro
 
             borderwatermark.SourceImagePath = SourceImagePath;
             borderwatermark.SourceImage = SourceImage;
-            borderwatermark.Opacity = (int)trackBarBorderOpacity.Value;
+            borderwatermark.Opacity = trackBarBorderOpacity.Value;
             borderwatermark.BorderFillColor = colorButtonBorderFillColor.Color;
             borderwatermark.BorderStrokeColor = colorButtonBorderStokeColor.Color;
-            borderwatermark.BorderLineWidth = (int)trackBarBorderLineWidth.Value;
-            borderwatermark.BorderInset = (int)trackBarBorderInset.Value;
+            borderwatermark.BorderLineWidth = trackBarBorderLineWidth.Value;
+            borderwatermark.BorderInset = trackBarBorderInset.Value;
             
             borderwatermark.DrawBorder();
 
@@ -601,7 +601,7 @@ namespace IWatermarkPro
                 vectorwatermark.LocationUnit = WatermarkItem.LocationUnits.Percentage;
             }
 
-            vectorwatermark.Opacity = (int)trackBarOpacity.Value;
+            vectorwatermark.Opacity = trackBarOpacity.Value;
             vectorwatermark.BackGroundColor = labelGraphicsBackgroundColor.BackColor;
 
             // Background opacity is only read from the trackbar when a real background colour is
@@ -683,7 +683,7 @@ namespace IWatermarkPro
             graphicswatermark.SourceImage = SourceImage;
             // Fixed font handed to the graphic watermark; it is not taken from the font combo.
             graphicswatermark.font = new Font(FontFamily.GenericSerif, 100);
-            graphicswatermark.Opacity = (int)trackBarOpacity.Value;
+            graphicswatermark.Opacity = trackBarOpacity.Value;
             graphicswatermark.BackGroundColor = labelGraphicsBackgroundColor.BackColor;
 
             if (labelGraphicsBackgroundColor.BackColor != Color.Transparent)
@@ -777,19 +777,19 @@ namespace IWatermarkPro
             lineswatermark.PictureWidth = pictureContainer.Image.Width;
             lineswatermark.PictureHeight = pictureContainer.Image.Height;
 
-            lineswatermark.Opacity = (int)trackBarOpacity.Value;
+            lineswatermark.Opacity = trackBarOpacity.Value;
             lineswatermark.BackGroundColor = labelLinesBackgroundColor.BackColor;
             // The opacity check reads the graphics background colour label, not the lines one.
             if (labelGraphicsBackgroundColor.BackColor != Color.Transparent)
             {
-                lineswatermark.BackgroundOpacity = (int)trackBarGraphicBackgroundOpacity.Value;
+                lineswatermark.BackgroundOpacity = trackBarGraphicBackgroundOpacity.Value;
             }
             lineswatermark.CreatePlusLines = (checkBoxLinePatternPlus.Checked);
             lineswatermark.CreateCrossLines = (checkBoxLinePatternX.Checked);
-            lineswatermark.LineWidth = (int)trackBarLineWidth.Value;
-            lineswatermark.XMargin = (int)trackBarLineXmargin.Value;
-            lineswatermark.YMargin = (int)trackBarLineYmargin.Value;
-            lineswatermark.BorderThickness = (int)trackBarLinebroder.Value;
+            lineswatermark.LineWidth = trackBarLineWidth.Value;
+            lineswatermark.XMargin = trackBarLineXmargin.Value;
+            lineswatermark.YMargin = trackBarLineYmargin.Value;
+            lineswatermark.BorderThickness = trackBarLinebroder.Value;
 
             lineswatermark.DrawLines();
 
@@ -849,7 +849,7 @@ namespace IWatermarkPro
                 qrcodewatermark.RepeattoCoverGap = trackBarRepeattoCoverGap.Value;
             }
 
-            qrcodewatermark.Opacity = (int)trackBarOpacity.Value;
+            qrcodewatermark.Opacity = trackBarOpacity.Value;
             qrcodewatermark.LocationOnImage = (int)comboBoxLocation.SelectedValue;
 
             if (_isLocationUnitPixel)
@@ -933,7 +933,7 @@ namespace IWatermarkPro
                         {
                             textwatermark.OffsetX = iOffsetX;
                             textwatermark.OffsetY = iOffsetY;
-                            textwatermark.LocationOnImage = (int)lp.Id;
+                            textwatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)textwatermark);
                         }
@@ -944,7 +944,7 @@ namespace IWatermarkPro
                         {
                             textarcwatermark.OffsetX = iOffsetX;
                             textarcwatermark.OffsetY = iOffsetY;
-                            textarcwatermark.LocationOnImage = (int)lp.Id;
+                            textarcwatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)textarcwatermark);
                         }
@@ -955,7 +955,7 @@ namespace IWatermarkPro
                         {
                             bannerwatermark.OffsetX = iOffsetX;
                             bannerwatermark.OffsetY = iOffsetY;
-                            bannerwatermark.LocationOnImage = (int)lp.Id;
+                            bannerwatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)bannerwatermark);
                         }
@@ -966,7 +966,7 @@ namespace IWatermarkPro
                         {
                             graphicswatermark.OffsetX = iOffsetX;
                             graphicswatermark.OffsetY = iOffsetY;
-                            graphicswatermark.LocationOnImage = (int)lp.Id;
+                            graphicswatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)graphicswatermark);
                         }
@@ -977,7 +977,7 @@ namespace IWatermarkPro
                         {
                             qrcodewatermark.OffsetX = iOffsetX;
                             qrcodewatermark.OffsetY = iOffsetY;
-                            qrcodewatermark.LocationOnImage = (int)lp.Id;
+                            qrcodewatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)qrcodewatermark);
                         }
@@ -988,7 +988,7 @@ namespace IWatermarkPro
                         {
                             vectorwatermark.OffsetX = iOffsetX;
                             vectorwatermark.OffsetY = iOffsetY;
-                            vectorwatermark.LocationOnImage = (int)lp.Id;
+                            vectorwatermark.LocationOnImage = lp.Id;
 
                             UpdateWatermarkLocation((Control)vectorwatermark);
                         }
@@ -1013,42 +1013,42 @@ namespace IWatermarkPro
                     case WatermarkItem.WatermarkTypes.ios_TEXT:
                         if (textwatermark != null)
                         {
-                            textwatermark.LocationOnImage = (int)lp.Id;
+                            textwatermark.LocationOnImage = lp.Id;
                         }
                         break;
 
                     case WatermarkItem.WatermarkTypes.ios_ARC_TEXT:
                         if (textarcwatermark != null)
                         {
-                            textarcwatermark.LocationOnImage = (int)lp.Id;
+                            textarcwatermark.LocationOnImage = lp.Id;
                         }
                         break;
 
                     case WatermarkItem.WatermarkTypes.ios_BANNER_TEXT:
                         if (bannerwatermark != null)
                         {
-                            bannerwatermark.LocationOnImage = (int)lp.Id;
+                            bannerwatermark.LocationOnImage = lp.Id;
                         }
                         break;
 
                     case WatermarkItem.WatermarkTypes.ios_GRAPHIC:
                         if (graphicswatermark != null)
                         {
-                            graphicswatermark.LocationOnImage = (int)lp.Id;
+                            graphicswatermark.LocationOnImage = lp.Id;
                         }
                         break;
 
                     case WatermarkItem.WatermarkTypes.ios_QR_CODE:
                         if (qrcodewatermark != null)
                         {
-                            qrcodewatermark.LocationOnImage = (int)lp.Id;
+                            qrcodewatermark.LocationOnImage = lp.Id;
                         }
                         break;
 
                     case WatermarkItem.WatermarkTypes.ios_VECTOR:
                         if (vectorwatermark != null)
                         {
-                            vectorwatermark.LocationOnImage = (int)lp.Id;
+                            vectorwatermark.LocationOnImage = lp.Id;
                         }
                         break;
 

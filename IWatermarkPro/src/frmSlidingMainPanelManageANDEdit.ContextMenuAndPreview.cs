@@ -285,12 +285,12 @@ namespace IWatermarkPro
         }
         public string GetSelectedSourceImageFilePath()
         {
-            return ((frmIWaterMarkPro)(object)_oOwner).GetSelectedSourceImageFilePath();
+            return ((frmIWaterMarkPro)_oOwner).GetSelectedSourceImageFilePath();
         }
 
         public void SetDefaultSourceImageFilePath(string path)
         {
-            ((frmIWaterMarkPro)(object)_oOwner).SetDefaultSourceImageFilePath(path);
+            ((frmIWaterMarkPro)_oOwner).SetDefaultSourceImageFilePath(path);
         }
 
         private void Panel1_Resize(object sender, EventArgs e)
