@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Extension.Tests
 {
-    // Explorer's part of J17: hand the extension the selection, ask for its menu, click an item.
+    // Explorer's part of the context menu: hand the extension the selection, ask for its menu, click an item.
     public class ExtensionMenuTests
     {
         private static ToolStripMenuItem MenuIn(string appData, params string[] selected)

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // J10 and J11: the batch through the Start button's handler, the overwrite prompt, quiet mode through Main.
+    // The batch through the Start button's handler, the overwrite prompt, quiet mode through Main.
     public class BatchTests
     {
         static BatchTests()

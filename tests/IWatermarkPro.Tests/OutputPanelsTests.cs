@@ -12,7 +12,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // J7 thumbnails and J8 metadata: the thumbnail generator, the IPTC grid's file, the input's metadata on the output.
+    // Thumbnails and metadata: the thumbnail generator, the IPTC grid's file, the input's metadata on the output.
     public class OutputPanelsTests
     {
         static string Folder()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IWatermarkPro.Tests
 {
-    // J9: the preview button opens frmOutpurPreview with the current input and the selected watermark drawn on it.
+    // The preview button opens frmOutpurPreview with the current input and the selected watermark drawn on it.
     public class PreviewTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
