@@ -100,7 +100,7 @@ namespace IWatermarkPro
                     }
                     else
                     {
-                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage) ?? NativeColorSpaceImage;
+                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage);
                     }
 
                 }
@@ -120,7 +120,7 @@ namespace IWatermarkPro
                     // unlike the RGB branch, which adds one whenever the source has no profile.
                     if (selfAddedColorProfile == true)
                     {
-                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage) ?? NativeColorSpaceImage;
+                        NativeColorSpaceImage = this.AddUserSelectedColorProfile(NativeColorSpaceImage);
                     }
                 }
 
@@ -154,7 +154,7 @@ namespace IWatermarkPro
                 (this.sourceImageColorProfile != null  & removeOldAddNewProfile == true))
             {
                 //this.sourceImageColorProfile is different, so now try to override the existing one
-                magickImage = this.AddUserSelectedColorProfile(magickImage) ?? magickImage;
+                magickImage = this.AddUserSelectedColorProfile(magickImage);
             }
             else
             {
@@ -187,7 +187,7 @@ namespace IWatermarkPro
         /// <summary>
         /// Embeds the profile configured in the settings for the source colour space. Only the
         /// listed formats and the CMYK, sRGB, RGB and Gray colour spaces are changed; any other
-        /// image is returned as it came in. Returns null after a MagickException.
+        /// image is returned as it came in, and so is the image after a MagickException.
         /// </summary>
         private MagickImage AddUserSelectedColorProfile(MagickImage image)
         {
@@ -271,7 +271,7 @@ namespace IWatermarkPro
                 LogManager.GetInstance().GoLogMessage("Error: Adding Color Profile to Image" + magickExp.Message, 4);
 
             }
-            return null;
+            return image;
 
         }
         /// <summary>
