@@ -834,9 +834,6 @@ namespace IWatermarkPro
                         // What gets saved for index 1 is "KB" with the values 2048 and
                         // 30720.
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "KB";
-
-                        /* changing to KBs, since value is in Byte, since its a reversal, you need to loop trough the clockwise to 0 */
-                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "KB";
                         textBoxFilesThatareLargerThan.Text = (2048).ToString(); // 2mb
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanFilter = Convert.ToInt32(textBoxFilesThatareLargerThan.Text);
 
@@ -846,9 +843,6 @@ namespace IWatermarkPro
                     case (2):
                         // What gets saved for index 2 is "MB" with the values 2 and
                         // 30.
-                        IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "MB";
-
-                        /* changing to MBs, since value is in Byte, since its a reversal, you need to loop trough the clockwise to 0 */
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanSize = "MB";
                         textBoxFilesThatareLargerThan.Text = (2).ToString(); // 2mb
                         IWatermarkPro.Properties.Settings.Default.filesLargerThanFilter = Convert.ToInt32(textBoxFilesThatareLargerThan.Text);
