@@ -30,15 +30,10 @@ namespace IWatermarkPro
                 if (selectedIWatermarkCollection != null)
                 {
                     IWKExporter objIWKExporter = new IWKExporter();
-                    string newIWKFile = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), selectedIWatermarkCollection + globalDefines.IWKFileExtension);
-                    string newIWKFileName = selectedIWatermarkCollection;
                     // The localized "Copy" word is appended until the name is free. For example,
                     // if "Logo" and "Logo Copy" both exist, the result is "Logo Copy Copy".
-                    while (System.IO.File.Exists(newIWKFile))
-                    {
-                        newIWKFileName = newIWKFileName + " " + frmIWaterMarkPro.gResx.GetString("Copy", System.Threading.Thread.CurrentThread.CurrentCulture);
-                        newIWKFile = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
-                    }
+                    string newIWKFileName = GetFreeWatermarkName(selectedIWatermarkCollection, " " + frmIWaterMarkPro.gResx.GetString("Copy", System.Threading.Thread.CurrentThread.CurrentCulture));
+                    string newIWKFile = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
 
                     objIWKExporter.SaveWatermarkToFile(newIWKFile, watermarkItemsToMerge, newIWKFileName);
                     watermarkItemsToMerge = null;
@@ -143,13 +138,8 @@ namespace IWatermarkPro
                 var objIWKParser = new IWKParser();
                 var objIWKExporter = new IWKExporter();
                 watermarkItemsToMerge = objIWKParser.Load(wmi.iwkFileFullyQualifiedName, true);
-                string newIWKFileName = wmi.Name + " Copy";
+                string newIWKFileName = GetFreeWatermarkName(wmi.Name + " Copy", " Copy");
                 string newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
-                while (System.IO.File.Exists(newIWKFileFullyQualifiedName))
-                {
-                    newIWKFileName = newIWKFileName + " Copy";
-                    newIWKFileFullyQualifiedName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), newIWKFileName + globalDefines.IWKFileExtension);
-                }
                 objIWKExporter.SaveWatermarkToFile(newIWKFileFullyQualifiedName, watermarkItemsToMerge, newIWKFileName);
 
                 if (IWatermarkPro.Properties.Settings.Default.checkBoxGeneral) { LogManager.GetInstance().GoLogMessage("Duplicate of watermark is created: " + System.IO.Path.GetFileName(newIWKFileFullyQualifiedName), 9); }

@@ -13,6 +13,19 @@ namespace IWatermarkPro
     public partial class frmSlidingMainPanelManageANDEdit
     {
         /// <summary>
+        /// name, lengthened by suffix while a watermark file of that name exists, so a new file never
+        /// overwrites one: "A Copy" exists, so try "A Copy Copy", then "A Copy Copy Copy", and so on.
+        /// </summary>
+        private static string GetFreeWatermarkName(string name, string suffix)
+        {
+            while (System.IO.File.Exists(System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), name + globalDefines.IWKFileExtension)))
+            {
+                name = name + suffix;
+            }
+            return name;
+        }
+
+        /// <summary>
         /// Opens a watermark for editing. A locked watermark is never edited in place: a new
         /// unlocked copy is saved, listed, and opened instead. An unlocked one opens directly in
         /// the editor for its type.
@@ -33,23 +46,10 @@ namespace IWatermarkPro
                 {
                     IWKExporter exporter = new IWKExporter();
                     IWKParser parser = new IWKParser();
-                    string bookmarkName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), wminfo.Name + " Copy" + globalDefines.IWKFileExtension);
-
-                    // The base name of the copy starts as the locked watermark's name plus "
-                    // Copy"; the loop below lengthens it while that file is taken.
-                    string tmpBookmarkName = wminfo.Name + " Copy"; ;
-
-                    if (System.IO.File.Exists(bookmarkName))
-                    {
-                        // Appends " Copy" until no file of that name exists, so the copy never
-                        // overwrites a file: "A Copy" exists, so try "A Copy Copy", then "A Copy
-                        // Copy Copy", and so on.
-                        while (System.IO.File.Exists(bookmarkName))
-                        {
-                            tmpBookmarkName = tmpBookmarkName + " Copy";
-                            bookmarkName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), tmpBookmarkName + globalDefines.IWKFileExtension);
-                        }
-                    }
+                    // The copy is named after the locked watermark plus " Copy", lengthened while
+                    // that file is taken.
+                    string tmpBookmarkName = GetFreeWatermarkName(wminfo.Name + " Copy", " Copy");
+                    string bookmarkName = System.IO.Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), tmpBookmarkName + globalDefines.IWKFileExtension);
                     if(Properties.Settings.Default.checkBoxEditors)
                         LogManager.GetInstance().GoLogMessage("Copy of watermark: " + wminfo.Name + " is created", 9);
 
