@@ -294,9 +294,9 @@ namespace IWatermarkPro
                 if (LocationUnit.Equals(WatermarkItem.LocationUnits.Percentage)) {
                     // In percentage mode, ActualFontSize is a percent of the shorter side. 5% of a
                     // 4000x3000 photo gives a font size of 150.
-                    font = new Font(font.FontFamily, ActualFontSize / 100f * Math.Min(PictureWidth, PictureHeight));
+                    font = new Font(font.FontFamily, ActualFontSize / 100f * Math.Min(PictureWidth, PictureHeight), font.Style);
                 } else {
-                    font = new Font(font.FontFamily, font.Size);
+                    font = new Font(font.FontFamily, font.Size, font.Style);
                 }
                 // A 1x1 bitmap gives a Graphics used only to measure the text. That bitmap is
                 // never disposed.

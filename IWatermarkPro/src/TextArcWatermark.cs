@@ -468,7 +468,7 @@ namespace IWatermarkPro
                     if (scaleOrientations != WatermarkItem.ScaleOrientations.None)
                         fontsize = ActualFontSize * GetScaleFactor();
 
-                    this.font = new System.Drawing.Font(font.FontFamily,fontsize);
+                    this.font = new System.Drawing.Font(font.FontFamily,fontsize, font.Style);
                     // With AutoRadius, the image is a square at least 100 pixels wide, growing to
                     // the width of the text on one line. RadiusOfCircle is ignored in that case.
                     if (AutoRadius)
