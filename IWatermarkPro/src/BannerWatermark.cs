@@ -377,14 +377,8 @@ namespace IWatermarkPro
             bannerWatermarkItem.location = this.LocationOnImage;
             bannerWatermarkItem.Opacity = this.Opacity;
             bannerWatermarkItem.Effect = this.LabelEffect;
+            // For inverted effects the item keeps the chosen colour too: drawing inverts it.
             bannerWatermarkItem.TextColor = this.TextColor;
-            // For inverted effects, this call inverts this.TextColor, which is the live object.
-            // The saved item already holds the value from before the inversion. Calling it twice
-            // inverts the colour back.
-            if (bannerWatermarkItem.Effect == 99 || bannerWatermarkItem.Effect == 98) {
-                Color txtColor = Color.FromArgb((WaterMarkConstants.Rgbmax - TextColor.R), (WaterMarkConstants.Rgbmax - TextColor.G), (WaterMarkConstants.Rgbmax - TextColor.B));
-                TextColor = txtColor;
-            }
             bannerWatermarkItem.TextArcOutward_ios = this.TextInvert;
             bannerWatermarkItem.TextAlignment = GetTextAlignmentValue(this.TextAlignment);
             // Only the left padding is saved, and loading applies it to all four sides.

@@ -596,24 +596,9 @@ namespace IWatermarkPro
             item.location = LocationOnImage;
             item.Opacity = Opacity;
             item.Effect = LabelEffect;
+            // For the inverted-colour effects the item keeps the chosen colour too: drawing
+            // inverts it.
             item.TextColor = TextColor;
-            
-            // For the inverted-colour effects this writes the complement back into this instance's
-            // TextColor. The item already holds the colour from before, so TextColor changes after
-            // each save.
-            if (Repeattocover == false)
-            {
-                if (item.Effect == 99 ||
-                    item.Effect == 98)
-                {
-                    Color textcolor = Color.FromArgb(WaterMarkConstants.Rgbmax - TextColor.R,
-                                                          WaterMarkConstants.Rgbmax - TextColor.G,
-                                                          WaterMarkConstants.Rgbmax - TextColor.B);
-                    TextColor = textcolor;
-                }
-
-
-            }
             item.RepeatToCoverImage = Repeattocover;
             item.RepeatToCoverGap = RepeattoCoverGap * 10;
 
