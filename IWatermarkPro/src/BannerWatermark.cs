@@ -439,6 +439,9 @@ namespace IWatermarkPro
             this.PictureWidth = sourceimage.Width;
             this.PictureHeight = sourceimage.Height;
             DrawBanner();
+            // Empty text draws nothing: the photo is returned as it is.
+            if (this.Image == null)
+                return sourceimage;
             int WatermarkWidth = this.Width;
             int WatermarkHeight = this.Height;
             // Offsets of (0,0) mean they have not been set, so the default location logic runs

@@ -684,6 +684,9 @@ namespace IWatermarkPro
             this.PictureHeight = sourceimage.Height;
 
             DrawArcText();
+            // Empty text draws nothing: the photo is returned as it is.
+            if (this.Image == null)
+                return sourceimage;
             int WatermarkWidth = this.Width;
             int WatermarkHeight = this.Height;
             // A zero offset on both axes means no offset was set, so SetWatermarkLocation fills it

@@ -132,6 +132,37 @@ namespace IWatermarkPro.Tests
             Assert.False(Marked(img, new Rectangle(160, 0, 140, 200), Color.White));
         }
 
+        // Banner and arc text keep a bold font and the chosen colour of an inverted effect through
+        // drawing and saving, and an empty text leaves the photo as it is.
+        [Fact]
+        public void BannerAndArcTextKeepStyleAndColourAndSkipAnEmptyText()
+        {
+            WatermarkItem item = new WatermarkItem { Type = WatermarkItem.WatermarkTypes.ios_BANNER_TEXT, Text = "Banner", FontName = FontFamily.GenericSansSerif.Name,
+                FontSize = 20, fontStyle = FontStyle.Bold, TextColor = Color.FromArgb(200, 10, 10), Effect = 99, Opacity = 100, TextArcRadius_ios = 50,
+                LocationUnit = WatermarkItem.LocationUnits.Pixel };
+            BannerWatermark banner = new BannerWatermark { PictureWidth = 300, PictureHeight = 200 };
+            banner.ToBannerTextWatermark(item);
+            banner.DrawBanner();
+            TextArcWatermark arc = new TextArcWatermark { PictureWidth = 300, PictureHeight = 200 };
+            arc.ToArcTextWatermark(item);
+            arc.DrawArcText();
+            foreach (Func<WatermarkItem> save in new Func<WatermarkItem>[] { banner.ToWatermarkItem, arc.ToWatermarkItem })
+            {
+                Assert.Equal(FontStyle.Bold, save().fontStyle);
+                Assert.Equal(item.TextColor.ToArgb(), save().TextColor.ToArgb());
+            }
+
+            item.Text = string.Empty;
+            banner.ToBannerTextWatermark(item);
+            arc.ToArcTextWatermark(item);
+            using (Bitmap photo = Plain(300, 200, Color.White))
+            {
+                Assert.Same(photo, banner.WatermarkImage(photo));
+                Assert.Same(photo, arc.WatermarkImage(photo));
+                Assert.False(Marked(photo, new Rectangle(0, 0, 300, 200), Color.White));
+            }
+        }
+
         [Fact]
         public void TagsInTextAreExpandedFromTheFile()
         {
