@@ -2201,10 +2201,10 @@ namespace IWatermarkPro
             {
                 case WatermarkItem.ScaleOrientations.Horizontal: //FIT HORIZONTAL TO OVERLAYIMAGE
                     {
-                        // The target size is ScalePercent of srcImageMaxY. For example, 1000 x 20
+                        // The target width is ScalePercent of srcImageMaxX. For example, 1000 x 20
                         // gives 200. The other side is scaled by the same ratio to keep the aspect
                         // ratio.
-                        float ScalingFactor = (float)(srcImageMaxY * watermarkItem.ScalePercent / 100d);
+                        float ScalingFactor = (float)(srcImageMaxX * watermarkItem.ScalePercent / 100d);
 
                         WatermarkXSize = (float)Math.Ceiling(ScalingFactor);
                         ratio = ScalingFactor / watermarkWidth;

@@ -163,6 +163,18 @@ namespace IWatermarkPro.Tests
             }
         }
 
+        // Horizontal scaling takes its share of the photo's width.
+        [Fact]
+        public void HorizontalScaleSizesTheWatermarkByThePhotoWidth()
+        {
+            WatermarkItem item = new WatermarkItem { ScaleOrientation = WatermarkItem.ScaleOrientations.Horizontal, ScalePercent = 50, LocationUnit = WatermarkItem.LocationUnits.Pixel };
+            using (Bitmap photo = Plain(400, 200, Color.White))
+            using (Bitmap mark = Plain(100, 50, Color.Red))
+            {
+                Assert.Equal(new Size(200, 100), WaterMarking.GetWatermarkPosition(photo, mark, item).Size);
+            }
+        }
+
         [Fact]
         public void TagsInTextAreExpandedFromTheFile()
         {
