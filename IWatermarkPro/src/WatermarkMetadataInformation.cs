@@ -121,7 +121,7 @@ namespace IWatermarkPro {
                     Enabled = true;
                     break;
                 case "globalID":
-                    globalID = Guid.NewGuid().ToString("D").ToUpper();
+                    globalID = value;
                     break;
                 case "DATE":
                     DATE = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + "T" + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString() + "Z";
