@@ -631,6 +631,9 @@ namespace IWatermarkPro
             catch (Exception o)
             {
                 LogManager.GetInstance().GoLogMessage("Error details: " + o.Message, 9);
+                // A failed run must not leave the batch marked as running.
+                buttonStartProcessing.Enabled = true;
+                processingInProgress = false;
             }
         }
 

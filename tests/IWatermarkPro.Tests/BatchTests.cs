@@ -141,6 +141,26 @@ namespace IWatermarkPro.Tests
             Assert.Equal(1, outputs.Count(o => new FileInfo(o).Length == 1));
         }
 
+        // A run that fails (here the backups folder cannot be made) leaves Start free for the next one.
+        [Fact]
+        public void StartWorksAgainAfterAFailedRun()
+        {
+            string dir = Work();
+            string backups = globalDefines.GetBackupsFolderFullyQualifiedPath();
+            using (frmIWaterMarkPro form = new frmIWaterMarkPro())
+            {
+                form.Show();
+                Application.DoEvents();
+                Directory.Delete(backups);
+                File.WriteAllText(backups, "not a folder");
+                Invoke(form, "buttonStartProcessing_Click");
+                Assert.False(File.Exists(Path.Combine(dir, "out", "a.jpg")));
+                File.Delete(backups);
+                Invoke(form, "buttonStartProcessing_Click");
+            }
+            Assert.True(File.Exists(Path.Combine(dir, "out", "a.jpg")));
+        }
+
         [Fact]
         public void ShellApplyWatermarksTheFilesIntoTheOutputFolder()
         {
