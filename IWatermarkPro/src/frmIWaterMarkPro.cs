@@ -691,9 +691,9 @@ namespace IWatermarkPro
         string SourceAndThumbnailConflictExist(string outputFileName)
         {
             string thumbName = FormateOutputThumbName(outputFileName);
-            // String.Compare here is case-sensitive, so "photo.JPG" and "photo.jpg" do not count
-            // as a clash.
-            if (String.Compare(outputFileName, thumbName) == 0)
+            // The compare ignores case, because "photo.JPG" and "photo.jpg" are the same file on
+            // Windows.
+            if (String.Compare(outputFileName, thumbName, true) == 0)
             {
                 return null;
             }

@@ -161,6 +161,24 @@ namespace IWatermarkPro.Tests
             Assert.True(File.Exists(Path.Combine(dir, "out", "a.jpg")));
         }
 
+        // A thumbnail in the output folder whose name differs from its output's in case only is a clash.
+        [Fact]
+        public void ThumbnailNamedAsItsOutputInOtherCaseIsAClash()
+        {
+            Work();
+            Settings.Default.textBoxThumbnailExtension = string.Empty;
+            Settings.Default.checkBoxLowerCaseExtension = false;
+            Settings.Default.comboBoxThumbnailFormat = "JPEG";
+            using (frmIWaterMarkPro form = new frmIWaterMarkPro())
+            {
+                form.Show();
+                Application.DoEvents();
+                MethodInfo conflict = typeof(frmIWaterMarkPro).GetMethod("SourceAndThumbnailConflictExist", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal("a.JPEG", conflict.Invoke(form, new object[] { "a.png" }));
+                Assert.Null(conflict.Invoke(form, new object[] { "a.jpeg" }));
+            }
+        }
+
         [Fact]
         public void ShellApplyWatermarksTheFilesIntoTheOutputFolder()
         {
