@@ -90,9 +90,9 @@ namespace IWatermarkPro
         {
             try
             {
-                if (!Directory.Exists(Path.GetDirectoryName(outputPath)))
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(outputPath))))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(outputPath));
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(outputPath)));
                 }
 
                 // Null input or text that is not valid Base64 throws here. The catch only logs it,
@@ -117,9 +117,9 @@ namespace IWatermarkPro
         {
             try
             {
-                if (!Directory.Exists(Path.GetDirectoryName(outputPath)))
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(outputPath))))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(outputPath));
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(outputPath)));
                 }
                 Bitmap img = null;
 
