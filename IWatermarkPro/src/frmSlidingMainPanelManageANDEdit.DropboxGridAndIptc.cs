@@ -237,7 +237,8 @@ namespace IWatermarkPro
                 accessToken = GetAccessToken();
 
             DropboxApi oDropboxApi = new DropboxApi(ConsumerKey, ConsumerSecret, accessToken);
-            System.Windows.Forms.DataGridViewSelectedRowCollection selectedRows = dataGridViewManageandEdit.SelectedRows;
+            // This runs on a worker thread: the grid and message boxes are reached on the window's thread.
+            System.Windows.Forms.DataGridViewSelectedRowCollection selectedRows = (System.Windows.Forms.DataGridViewSelectedRowCollection)Invoke(new Func<object>(() => dataGridViewManageandEdit.SelectedRows));
 
             try
             {
@@ -272,7 +273,7 @@ namespace IWatermarkPro
                             // name, so the delete and share-link calls must build it the same way.
                             oDropboxApi.UploadFile("dropbox", globalDefines.DropboxFolderPath + System.IO.Path.GetFileName(fulyQualifiedName), fulyQualifiedName);
                             // After a successful upload, the file is marked as shared.
-                            AddShareInfoToFile(fulyQualifiedName, true);
+                            Invoke((MethodInvoker)(() => AddShareInfoToFile(fulyQualifiedName, true)));
                         }
                     }
                 }
@@ -282,7 +283,7 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to upload all file(s) to dropbox. Error Details: " + ex.Message, 9);
-                System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedUpload", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle);
+                Invoke((MethodInvoker)(() => System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedUpload", System.Threading.Thread.CurrentThread.CurrentCulture), globalDefines.iWatermarkProMessageBoxTitle)));
                 return false;
 
             }
@@ -421,7 +422,8 @@ namespace IWatermarkPro
                 accessToken = GetAccessToken();
 
             DropboxApi oDropboxApi = new DropboxApi(ConsumerKey, ConsumerSecret, accessToken);
-            System.Windows.Forms.DataGridViewSelectedRowCollection selectedRows = dataGridViewManageandEdit.SelectedRows;
+            // This runs on a worker thread: the grid and message boxes are reached on the window's thread.
+            System.Windows.Forms.DataGridViewSelectedRowCollection selectedRows = (System.Windows.Forms.DataGridViewSelectedRowCollection)Invoke(new Func<object>(() => dataGridViewManageandEdit.SelectedRows));
 
             try
             {
@@ -441,7 +443,7 @@ namespace IWatermarkPro
                             // gets deleted is the one that was uploaded.
                             oDropboxApi.Delete("dropbox", globalDefines.DropboxFolderPath + System.IO.Path.GetFileName(fulyQualifiedName));
                             // After the delete, the file is marked as no longer shared.
-                            AddShareInfoToFile(fulyQualifiedName, false);
+                            Invoke((MethodInvoker)(() => AddShareInfoToFile(fulyQualifiedName, false)));
 
                         }
                     }
@@ -452,10 +454,10 @@ namespace IWatermarkPro
             catch (Exception ex)
             {
                 LogManager.GetInstance().GoLogMessage("Failed to delete all file(s) from dropbox. Error Details: " + ex.Message, 9);
-                System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedDeleteDropBox", System.Threading.Thread.CurrentThread.CurrentCulture),
+                Invoke((MethodInvoker)(() => System.Windows.Forms.MessageBox.Show(frmIWaterMarkPro.gResx.GetString("FailedDeleteDropBox", System.Threading.Thread.CurrentThread.CurrentCulture),
                                                  globalDefines.iWatermarkProMessageBoxTitle,
                                                  System.Windows.Forms.MessageBoxButtons.OK,
-                                                 System.Windows.Forms.MessageBoxIcon.Error);
+                                                 System.Windows.Forms.MessageBoxIcon.Error)));
                 return false;
 
             }

@@ -67,16 +67,30 @@ namespace IWatermarkPro.Tests
             }
             manager.Reset();
             manager.dataGridViewManageandEdit.ClearSelection();
-            manager.dataGridViewManageandEdit.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["ColumnName"].Value == "Shared").Selected = true;
+            DataGridViewRow row = manager.dataGridViewManageandEdit.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["ColumnName"].Value == "Shared");
+            row.Selected = true;
             typeof(frmSlidingMainPanelManageANDEdit).GetField("accessToken", any).SetValue(manager, new OAuthToken("t", "s"));
             Func<string, object[], object> call = (m, a) => typeof(frmSlidingMainPanelManageANDEdit).GetMethod(m, any).Invoke(manager, a);
             string inAccount = Path.Combine(DropboxApi.AccountFolder, globalDefines.DropboxFolderPath, "Shared" + globalDefines.IWKFileExtension);
+            // The menu items upload and remove on a worker thread, which reaches the grid through the window's thread.
+            Action<string, string> clickAndWait = (item, shared) =>
+            {
+                call(item, new object[] { null, EventArgs.Empty });
+                for (int wait = 0; wait < 500 && (string)row.Cells[4].Value != shared; wait++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.Equal(shared, row.Cells[4].Value);
+            };
+            manager.Show();
+            Application.DoEvents();
 
-            Assert.True((bool)call("UploadDropboxFile", null));
+            clickAndWait("contextMenuWaterMarkManagerDropboxUploadToDropnbox_Click", "Yes");
             Assert.True(File.Exists(inAccount));
             call("contextMenuWaterMarkManagerDropboxSharelinkCopyClipboard_Click", new object[] { null, EventArgs.Empty });
             Assert.Equal(new Uri(inAccount).AbsoluteUri, Clipboard.GetText());
-            Assert.True((bool)call("DeleteDropboxFile", null));
+            clickAndWait("contextMenuWaterMarkManagerDropboxRemoveFromDropbox_Click", "No");
             Assert.False(File.Exists(inAccount));
             File.Delete(Path.Combine(globalDefines.GetWatermarksFolderFullyQualifiedPath(), "Shared" + globalDefines.IWKFileExtension));
         }
