@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Management;
@@ -179,11 +180,14 @@ namespace IWatermarkPro
             // The Image loaded here is disposed at once, so GDI+ does not keep a lock on the file.
             System.Drawing.Image im = System.Drawing.Image.FromFile(imgPath);
             im.Dispose();
-            // The stream is closed as soon as parsing ends. A file with malformed XMP throws out
-            // of this method to the caller.
+            // The stream is closed as soon as parsing ends. The XMP packet is taken from inside
+            // the image file (a JPEG's APP1 segment, for example); a file with no readable packet
+            // has no properties to read.
             using (FileStream stream = File.OpenRead(imgPath)) {
-                m = XmpCore.XmpMetaFactory.Parse(stream, null);
+                m = MetadataExtractor.ImageMetadataReader.ReadMetadata(stream).OfType<MetadataExtractor.Formats.Xmp.XmpDirectory>().Select(x => x.XmpMeta).FirstOrDefault();
             }
+            if (m == null)
+                return;
             foreach (var p in m.Properties)
             {
                 string str = p.ToString();
