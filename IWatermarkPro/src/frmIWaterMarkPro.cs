@@ -693,7 +693,7 @@ namespace IWatermarkPro
             string thumbName = FormateOutputThumbName(outputFileName);
             // The compare ignores case, because "photo.JPG" and "photo.jpg" are the same file on
             // Windows.
-            if (String.Compare(outputFileName, thumbName, true) == 0)
+            if (String.Compare(outputFileName, thumbName, StringComparison.OrdinalIgnoreCase) == 0)
             {
                 return null;
             }
