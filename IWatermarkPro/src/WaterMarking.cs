@@ -1572,8 +1572,9 @@ namespace IWatermarkPro
         {
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             // The size is converted from points to pixels at the surface DPI. For example, 12 pt
-            // at 96 DPI gives 16 px. It uses the unscaled FontSize, not the scaled font's size.
-            path.AddString(TexttoDraw, font.FontFamily, 0, e.DpiY * watermarkitem.FontSize / 72, topLayerPos, new StringFormat());
+            // at 96 DPI gives 16 px. It takes the size of the font it is given, which is already
+            // scaled to the photo.
+            path.AddString(TexttoDraw, font.FontFamily, 0, e.DpiY * font.Size / 72, topLayerPos, new StringFormat());
 
             e.DrawPath(new Pen(ApplyOpacity(watermarkitem.TextColor, watermarkitem.Opacity)), path);
         }
