@@ -351,7 +351,7 @@ namespace IWatermarkPro
             bannerWatermarkItem.Name = this.WatermarkName;
             bannerWatermarkItem.Text = this.BannerWatermarkText;
             bannerWatermarkItem.BackgroundColor = this.BackGroundColor;
-            if (BackGroundColor != Color.Transparent && BackgroundOpacity != 0) {
+            if (BackGroundColor != Color.Transparent) {
                 // For example, 50% gives (255 * 50) / 100 = 127.
                 int BackgroundOpValue = (255 * BackgroundOpacity) / 100;
                 bannerWatermarkItem.BackgroundColor = Color.FromArgb(BackgroundOpValue, BackGroundColor);

@@ -562,8 +562,9 @@ namespace IWatermarkPro
             item.BackgroundColor = BackGroundColor;
 
             // Background opacity is stored as a percentage, and the item keeps it as the colour
-            // alpha from 0 to 255. For example, 50 gives 127 by integer division.
-            if (BackgroundOpacity != 0)
+            // alpha from 0 to 255. For example, 50 gives 127 by integer division, and 0 gives a
+            // clear background. A background that is switched off stays transparent.
+            if (BackGroundColor != Color.Transparent)
             {
                 int newBgOpacity = (255 * BackgroundOpacity) / 100;
                 item.BackgroundColor = Color.FromArgb(newBgOpacity, BackGroundColor); ;

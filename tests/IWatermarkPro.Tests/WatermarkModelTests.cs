@@ -163,6 +163,22 @@ namespace IWatermarkPro.Tests
             }
         }
 
+        // Arc text and banner draw a background at opacity 0 clear, and save it clear, so it stays
+        // clear when the watermark is opened again; an arc text whose background was switched off
+        // saves no background.
+        [Fact]
+        public void ABackgroundAtOpacityZeroOrSwitchedOffIsSavedClear()
+        {
+            TextArcWatermark arc = new TextArcWatermark { BackGroundColor = Color.Red, BackgroundOpacity = 0, font = new Font(FontFamily.GenericSansSerif, 12) };
+            BannerWatermark banner = new BannerWatermark { BackGroundColor = Color.Red, BackgroundOpacity = 0, font = arc.font };
+            foreach (WatermarkItem item in new[] { arc.ToWatermarkItem(), banner.ToWatermarkItem() })
+                Assert.Equal(0, item.BackgroundColor.A);
+
+            arc.BackGroundColor = Color.Transparent;
+            arc.BackgroundOpacity = 100;
+            Assert.Equal(0, arc.ToWatermarkItem().BackgroundColor.A);
+        }
+
         // Horizontal scaling takes its share of the photo's width.
         [Fact]
         public void HorizontalScaleSizesTheWatermarkByThePhotoWidth()
